@@ -1,0 +1,160 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Threading;
+using Domino;
+using Aspose.Email.Outlook;
+
+public partial class MainForm3 : Form
+{
+    private RecordData selectedItem;
+    private List<RecordData> items;
+    private Boolean isExporting;
+    private Boolean hasOpenedFile;
+    private Boolean isBusy;
+    private int processedCount;
+    private int nodeCount;
+    private string currentFolderPath;
+    private TreeNode rootNode;
+    private Boolean isLoaded;
+    private string databaseFilePath;
+    public NotesDatabase Database;
+    private string databaseTitle;
+    private MainForm exportContext;
+    private Thread loadThread;
+    public int ProgressPercent;
+    private string outputFolder;
+    private Cursor waitCursor;
+
+    private IContainer components;
+    private ToolStrip mainToolStrip;
+    private ToolStripButton openToolButton;
+    private ToolStripButton exportToolButton;
+    private ToolStripButton refreshToolButton;
+    private ToolStripButton stopToolButton;
+    private StatusStrip statusStrip;
+    private SplitContainer mainSplitContainer;
+    private TabControl contentTabs;
+    private TabPage mailTabPage;
+    private TabPage taskTabPage;
+    private DataGridView resultGrid;
+    private SplitContainer treeSplitContainer;
+    private Panel detailsPanel;
+    private OpenFileDialog fileDialog;
+    private BackgroundWorker exportWorker;
+    private FolderBrowserDialog folderBrowserDialog;
+    public TreeView FolderTree;
+    private ListBox logListBox;
+    private WebBrowser previewBrowser;
+    private ToolStripStatusLabel statusLabel;
+    private ToolStripProgressBar progressBar;
+    private ImageList iconImages;
+    private PictureBox logoPictureBox;
+    private DataGridViewTextBoxColumn nameColumn;
+    private DataGridViewTextBoxColumn typeColumn;
+    private DataGridViewTextBoxColumn dateColumn;
+    private DataGridViewTextBoxColumn sizeColumn;
+    private DataGridViewTextBoxColumn pathColumn;
+    private ToolStripSeparator firstSeparator;
+    private ToolStripSeparator secondSeparator;
+    private ToolStripSeparator thirdSeparator;
+    private ToolStripButton exitToolButton;
+    private ToolStripSeparator fourthSeparator;
+    private ToolStripSeparator fifthSeparator;
+    private ToolStripButton helpToolButton;
+    private MenuStrip menuStrip;
+    private ToolStripMenuItem fileMenu;
+    private ToolStripMenuItem editMenu;
+    private ToolStripMenuItem viewMenu;
+    private ToolStripMenuItem toolsMenu;
+    private ToolStripMenuItem helpMenu;
+    private ToolStripMenuItem openMenuItem;
+    private ToolStripMenuItem exportMenuItem;
+    private ToolStripMenuItem exitMenuItem;
+    private ToolStripMenuItem aboutMenuItem;
+    private ToolStripMenuItem settingsMenuItem;
+    private ToolStripMenuItem logMenuItem;
+    private LinkLabel linkLabel;
+    private Label statusLabel2;
+    private Label subtitleLabel;
+    private Label authorLabel;
+    private Label dateLabel;
+    private Label countLabel;
+    private Label pathLabel;
+    private Label statusMessageLabel;
+    private Label versionLabel;
+    private Label footerLabel;
+    private PictureBox headerPictureBox;
+    private PictureBox footerPictureBox;
+
+    List<MapiTask> mapiTasks = new List<MapiTask>();
+    List<string> fileNames = new List<string>();
+    private List<string> folderPaths = new List<string>();
+    List<int> pendingIndexes = new List<int>();
+    ArrayList stateCache = CreateList();
+    List<TextValues> exportRecords = new List<TextValues>();
+    /// <summary>
+    /// -1 marks that no item kind has been chosen yet.
+    /// </summary>
+    int itemKind = -1;
+
+    string lastError = string.Empty;
+
+    string completionCaption = Module1.cw<string>(1604851791U);
+    string currentKey = string.Empty;
+    string chosenFilePath = string.Empty;
+
+    private string cachedText = Module1.cx<string>(3805679986U);
+
+    public MainForm3()
+    {
+        // Set before InitializeComponent, so the default output folder already exists when
+        // designer-created controls and their handlers first run.
+        outputFolder = Module1.cw<string>(1739464176U);
+        // The list is created here rather than left null, so code reading items after construction
+        // sees an empty list.
+        items = new List<RecordData>();
+        InitializeComponent();
+
+    }
+
+
+    private void ShowProgressForm(object sender, EventArgs e)
+    {
+        // The context object carries both this form and the dialog, so the closed handler can
+        // reach them without fields on MainForm3.
+        FormContext context = new FormContext();
+        context.Owner = this;
+        context.Item = new MainForm2();
+        context.Item.Owner = this;
+        context.Item.StartPosition = FormStartPosition.CenterScreen;
+        context.Item.FormClosed += new FormClosedEventHandler(context.OnFormClosed);
+        // ShowDialog blocks this handler until MainForm2 closes; the FormClosed subscription is
+        // attached before showing so context.OnFormClosed still runs on that close.
+        context.Item.ShowDialog();
+    }
+
+    /// <summary>
+    /// Runs on the BackgroundWorker's thread, not the UI thread, so ImportNotesViews and anything
+    /// it touches must not rely on thread affinity with the form's controls unless it marshals back
+    /// itself.
+    /// </summary>
+    private void RunExportWork(object sender, DoWorkEventArgs e)
+    {
+        
+        try
+        {
+            ImportNotesViews();
+            // The completion box is shown only when ImportNotesViews returns normally; if it
+            // throws, the empty catch swallows the exception, so the worker finishes without an
+            // error in RunWorkerCompletedEventArgs and the user sees no message.
+            MessageBox.Show(Module1.cw<string>(2362010005U), completionCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+        }
+        catch { }
+
+
+    }
+}

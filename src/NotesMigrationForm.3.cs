@@ -1,0 +1,38 @@
+using System;
+using System.Windows.Forms;
+
+public partial class NotesMigrationForm : Form
+{
+	private void ProcessActivation()
+	{
+		try
+		{
+			string mailBoxPath = string.Empty;
+			string mailBoxName = string.Empty;
+			mailBoxPath = GetFileNameWithoutExt(ObjectToText(Address));
+			// The working folder is named from the mailbox file without its extension, so
+			// "C:\mail\box.nsf" gives OutputFolder + "NotesTemp_box".
+			string text = ConcatThree(OutputFolder, "NotesTemp_", mailBoxPath);
+			CreateDirectoryAt(text);
+			// The folder must already exist before the mailbox folders are exported into it.
+			ExportFolder(null, text, ObjectToText(Address), "");
+			ConcatFour(text, "SampleOrg", mailBoxName, "<password>");
+			SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
+			EnableOptions();
+
+			if (!SuppressPrompts)
+			{
+				ShowMessageBox("Completed!", Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			}
+			else
+			{
+				ShowMessageBox(Module1.cu<string>(619148440u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			// Runs only after the completion message has been issued.
+			StartProcessing();
+		}
+		catch (Exception)
+		{
+		}
+	}
+}

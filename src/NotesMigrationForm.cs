@@ -1,0 +1,454 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using Aspose.Email.Outlook.Pst;
+using Aspose.Email.Outlook;
+using MarkupConverter;
+using Domino;
+using System.Threading;
+using System.IO;
+
+public partial class NotesMigrationForm : Form
+{
+    public List<string> FolderPaths;
+    public List<string> PendingFolderIds;
+    public string pstFileName;
+    private string selectedPath;
+    public string SelectedPath
+    {
+        get
+        {
+            return selectedPath;
+        }
+        set
+        {
+            selectedPath = value;
+        }
+    }
+
+    public string Caption;
+    private string displayTitle = string.Empty;
+    public string Address = string.Empty;
+    private string extractPrefix = string.Empty;
+    Thread extractThread;
+    bool SuppressPrompts;
+    string currentValue = string.Empty;
+    int processedCount;
+    ArrayList fileList = NewArrayList();
+    int selectedIndex;
+    string DatabaseTitle;
+    string LastFolderPath;
+    PersonalStorage personalStorage;
+    int errorCount;
+    int skippedCount;
+    public string exportPath;
+    private string OutputFolder = string.Empty;
+
+    IContainer components;
+    ProgressBar progressBar;
+    Button browseButton;
+    TextBox inputBox;
+    Label sourceLabel;
+    GroupBox formatGroup;
+    RadioButton OptionOneRadio;
+    RadioButton OptionTwoRadio;
+    RadioButton OptionThreeRadio;
+    RadioButton OptionFourRadio;
+    RadioButton OptionFiveRadio;
+    RadioButton OptionSixRadio;
+    Button actionButton;
+    TextBox outputTextBox;
+    Label countLabel;
+    FolderBrowserDialog folderDialog;
+    SaveFileDialog saveDialog;
+    RadioButton OptionSevenRadio;
+    RadioButton OptionEightRadio;
+    RadioButton OptionNineRadio;
+    Label messageLabel;
+    GroupBox optionsGroup;
+    Label elapsedLabel;
+    Label countLabel2;
+    Label sizeLabel;
+    Label folderLabel;
+    Label messageLabel2;
+    Label itemLabel;
+    Label dateLabel;
+    Label subjectLabel;
+    Label totalLabel;
+    ProgressBar detailProgressBar;
+    LinkLabel statusLink;
+    Label copyrightLabel;
+    Label versionLabel;
+    PictureBox logoBox;
+
+    public NotesMigrationForm()
+    {
+        // Cross-thread checks are turned off before the controls are built because the worker
+        // methods started from OnStartClick touch controls directly. ExtractMessages, for example,
+        // sets statusLink.Text and re-enables the option radios from the background thread.
+        SetCrossThreadCallCheck(false);
+        InitializeComponent();
+    }
+
+    private void HandleLoad(object sender, EventArgs args)
+    {
+    }
+
+    List<string> CollectFolderNames(TreeNodeCollection nodes, ref List<string> ids)
+    {
+        TreeNode node = null;
+
+        List<string> names = new List<string>();
+        if (nodes != null)
+        {
+            foreach (TreeNode current in nodes)
+            {
+                node = current;
+                names.Add(GetNodeFullPath(node));
+                ids.Add(ObjectToText(GetNodeTag(node)));
+                if (IsNodeChecked(node))
+                {
+                    names.AddRange(CollectFolderNames(GetChildNodes(node), ref ids));
+                }
+            }
+        }
+        return names;
+    }
+
+    void RefreshOptionStates()
+    {
+        if (OptionSixRadio.Checked)
+        {
+            SetControlEnabled(OptionOneRadio, false);
+            SetControlEnabled(OptionTwoRadio, false);
+            SetControlEnabled(OptionThreeRadio, false);
+            SetControlEnabled(OptionFourRadio, false);
+            SetControlEnabled(OptionFiveRadio, false);
+            SetControlEnabled(OptionSevenRadio, false);
+            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(OptionNineRadio, false);
+        }
+        else if (OptionFiveRadio.Checked)
+        {
+            SetControlEnabled(OptionOneRadio, false);
+            SetControlEnabled(OptionTwoRadio, false);
+            SetControlEnabled(OptionThreeRadio, false);
+            SetControlEnabled(OptionFourRadio, false);
+            SetControlEnabled(OptionSixRadio, false);
+            SetControlEnabled(OptionSevenRadio, false);
+            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(OptionNineRadio, false);
+        }
+        else if (OptionFourRadio.Checked)
+        {
+            SetControlEnabled(OptionOneRadio, false);
+            SetControlEnabled(OptionTwoRadio, false);
+            SetControlEnabled(OptionThreeRadio, false);
+            SetControlEnabled(OptionFiveRadio, false);
+            SetControlEnabled(OptionSixRadio, false);
+            SetControlEnabled(OptionSevenRadio, false);
+            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(OptionNineRadio, false);
+        }
+        else if (OptionThreeRadio.Checked)
+        {
+            SetControlEnabled(OptionOneRadio, false);
+            SetControlEnabled(OptionTwoRadio, false);
+            SetControlEnabled(OptionFourRadio, false);
+            SetControlEnabled(OptionFiveRadio, false);
+            SetControlEnabled(OptionSixRadio, false);
+            SetControlEnabled(OptionSevenRadio, false);
+            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(OptionNineRadio, false);
+        }
+        else if (OptionTwoRadio.Checked)
+        {
+            SetControlEnabled(OptionOneRadio, false);
+            SetControlEnabled(OptionThreeRadio, false);
+            SetControlEnabled(OptionFourRadio, false);
+            SetControlEnabled(OptionFiveRadio, false);
+            SetControlEnabled(OptionSixRadio, false);
+            SetControlEnabled(OptionSevenRadio, false);
+            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(OptionNineRadio, false);
+        }
+        else if (OptionEightRadio.Checked)
+        {
+            SetControlEnabled(OptionOneRadio, false);
+            SetControlEnabled(OptionTwoRadio, false);
+            SetControlEnabled(OptionThreeRadio, false);
+            SetControlEnabled(OptionFourRadio, false);
+            SetControlEnabled(OptionFiveRadio, false);
+            SetControlEnabled(OptionSixRadio, false);
+            SetControlEnabled(OptionSevenRadio, false);
+            SetControlEnabled(OptionNineRadio, false);
+        }
+        else if (OptionOneRadio.Checked)
+        {
+            SetControlEnabled(OptionTwoRadio, false);
+            SetControlEnabled(OptionThreeRadio, false);
+            SetControlEnabled(OptionFourRadio, false);
+            SetControlEnabled(OptionFiveRadio, false);
+            SetControlEnabled(OptionSixRadio, false);
+            SetControlEnabled(OptionSevenRadio, false);
+            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(OptionNineRadio, false);
+        }
+        else if (OptionNineRadio.Checked)
+        {
+            SetControlEnabled(OptionOneRadio, false);
+            SetControlEnabled(OptionTwoRadio, false);
+            SetControlEnabled(OptionThreeRadio, false);
+            SetControlEnabled(OptionFourRadio, false);
+            SetControlEnabled(OptionFiveRadio, false);
+            SetControlEnabled(OptionSixRadio, false);
+            SetControlEnabled(OptionSevenRadio, false);
+            SetControlEnabled(OptionEightRadio, false);
+        }
+        else if (OptionSevenRadio.Checked)
+        {
+            SetControlEnabled(OptionOneRadio, false);
+            SetControlEnabled(OptionTwoRadio, false);
+            SetControlEnabled(OptionThreeRadio, false);
+            SetControlEnabled(OptionFourRadio, false);
+            SetControlEnabled(OptionFiveRadio, false);
+            SetControlEnabled(OptionSixRadio, false);
+            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(OptionNineRadio, false);
+        }
+    }
+
+    void EnableOptions()
+    {
+        SetControlEnabled(OptionSixRadio, true);
+        SetControlEnabled(OptionThreeRadio, true);
+        SetControlEnabled(OptionTwoRadio, true);
+        SetControlEnabled(OptionOneRadio, true);
+        SetControlEnabled(OptionFourRadio, true);
+        SetControlEnabled(OptionFiveRadio, true);
+        SetControlEnabled(OptionSevenRadio, true);
+        SetControlEnabled(OptionEightRadio, true);
+        SetControlEnabled(OptionNineRadio, true);
+    }
+
+    void OnStartClick(object sender, EventArgs args)
+    {
+        try
+        {
+            // The action button's caption is the only run-state flag. It is set to this value just
+            // before the worker starts, so a second click while a job runs takes this branch
+            // instead of starting another thread.
+            if (AreStringsEqual(GetControlText(actionButton), Module1.cy<string>(3580395660u)))
+            {
+                if (extractThread != null)
+                {
+                    // The worker is suspended only while the confirmation box is open. It is
+                    // resumed right after, whatever the answer, so it is never left suspended.
+                    SuspendThread(extractThread);
+                }
+                // A Yes answer sets SuppressPrompts. Workers read it to skip their remaining
+                // import and to show the stopped message instead of the finished one. A No answer
+                // clears it again.
+                SuppressPrompts = ShowMessageBox(Module1.cy<string>(230005458u), Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                if (extractThread != null)
+                {
+                    ResumeThread(extractThread);
+                }
+            }
+            else if (AreStringsEqual(GetControlText(actionButton), Module1.cu<string>(3765129807u)))
+            {
+                // This caption means the job has ended, so the click hides the window instead of
+                // starting a new run.
+                HideControl(this);
+            }
+            else
+            {
+                // This message is informational only. Execution continues into the input check
+                // below.
+                if (AreStringsEqual(SelectedPath, Module1.cw<string>(2959339445u)))
+                {
+                    ShowMessageBox(Module1.cy<string>(2547077820u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                // An input that is empty or only whitespace stops here, before any folder or
+                // thread is created.
+                if (AreStringsEqual(TrimText(GetControlText(inputBox)), string.Empty))
+                {
+                    ShowMessageBox(Module1.cx<string>(3372638598u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                // The radios other than the chosen one are disabled for the whole run.
+                // EnableOptions undoes this when a worker finishes.
+                RefreshOptionStates();
+                // Each export option builds its own output folder under the input path and creates
+                // it if it is missing, and only then creates its worker. The order of these checks
+                // matters: option five and option three share one folder and one worker.
+                if (IsRadioChecked(OptionFourRadio))
+                {
+                    OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cx<string>(3746930575u));
+                    if (!DirectoryExists(OutputFolder))
+                    {
+                        CreateDirectoryAt(OutputFolder);
+                    }
+                    extractThread = CreateThread(new ThreadStart(RunValidation));
+                }
+                else if (IsRadioChecked(OptionTwoRadio))
+                {
+                    OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cy<string>(2369596328u));
+                    if (!DirectoryExists(OutputFolder))
+                    {
+                        CreateDirectoryAt(OutputFolder);
+                    }
+                    extractThread = CreateThread(new ThreadStart(ProcessActivation));
+                }
+                else if (IsRadioChecked(OptionOneRadio))
+                {
+                    OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cw<string>(1293516388u));
+                    if (!DirectoryExists(OutputFolder))
+                    {
+                        CreateDirectoryAt(OutputFolder);
+                    }
+                    extractThread = CreateThread(new ThreadStart(ExportOptionOne));
+                }
+                else if (IsRadioChecked(OptionFiveRadio) || IsRadioChecked(OptionThreeRadio))
+                {
+                    OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(2100097870u));
+                    if (!DirectoryExists(OutputFolder))
+                    {
+                        CreateDirectoryAt(OutputFolder);
+                    }
+                    extractThread = CreateThread(new ThreadStart(ProcessInput));
+                }
+                else if (IsRadioChecked(OptionEightRadio))
+                {
+                    OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(1226130031u));
+                    if (!DirectoryExists(OutputFolder))
+                    {
+                        CreateDirectoryAt(OutputFolder);
+                    }
+                    extractThread = CreateThread(new ThreadStart(ExportSinglePst));
+                }
+                else if (IsRadioChecked(OptionSevenRadio))
+                {
+                    OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(2379965008u));
+                    if (!DirectoryExists(OutputFolder))
+                    {
+                        CreateDirectoryAt(OutputFolder);
+                    }
+                    extractThread = CreateThread(new ThreadStart(ExportAllContacts));
+                }
+                else if (IsRadioChecked(OptionNineRadio))
+                {
+                    OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cw<string>(3985764088u));
+                    if (!DirectoryExists(OutputFolder))
+                    {
+                        CreateDirectoryAt(OutputFolder);
+                    }
+                    extractThread = CreateThread(new ThreadStart(OnStartClicked));
+                }
+                else if (IsRadioChecked(OptionSixRadio))
+                {
+                    // Option six writes a single PST next to the input instead of into a
+                    // per-option folder, so no OutputFolder is prepared.
+                    extractThread = CreateThread(new ThreadStart(ExtractMessages));
+                }
+                // If no radio is checked, extractThread keeps its previous value. It can then be
+                // null, and StartThread is still reached. Any exception from it is swallowed by
+                // the empty catch below.
+                if (extractThread != null)
+                {
+                    SetControlText(actionButton, Module1.cy<string>(3580395660u));
+                }
+                StartThread(extractThread);
+            }
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Worker for option six: it creates one Unicode PST, imports the Notes data at Address into
+    /// it, disposes the store, and then reports the result. It runs on the background thread and
+    /// touches the form's controls directly.
+    /// </summary>
+    void ExtractMessages()
+    {
+        string text = null;
+        string text2 = null;
+        try
+        {
+            personalStorage = null;
+            string text3;
+            // The file name is the input text, then a fixed piece, then the current time in a
+            // fixed format, then a suffix. Because of the timestamp, repeated runs write separate
+            // files instead of overwriting one.
+            text = GetControlText(inputBox) + Module1.cu<string>(2225720415u) + System.DateTime.Now.ToString(Module1.cv<string>(3306716419u)) + Module1.cy<string>(109693600u);
+            // Trim strips surrounding whitespace, including any that was typed into the input box,
+            // before the file is created.
+            personalStorage = Aspose.Email.Outlook.Pst.PersonalStorage.Create(text.Trim(), FileFormatVersion.Unicode);
+            text.ToString();
+            try
+            {
+                // If the user already confirmed cancelling before this point, the import is
+                // skipped. An empty PST is still created and then disposed.
+                if (!SuppressPrompts)
+                {
+                    FolderInfo rootFolder;
+                    text2 = string.Empty;
+                    text3 = string.Empty;
+                    // The store's display name is taken from the database file name without its
+                    // extension. For example, an Address of "mail\jdoe.nsf" gives "jdoe".
+                    text3 = System.IO.Path.GetFileNameWithoutExtension(Address.ToString());
+                    text2 = text3;
+                    personalStorage.Store.ChangeDisplayName(text2);
+                    try
+                    {
+                        // The retry repeats the same property read once. If the second read also
+                        // throws, the exception reaches the outer empty catch and the import is
+                        // skipped.
+                        rootFolder = personalStorage.RootFolder;
+                    }
+                    catch
+                    {
+                        rootFolder = personalStorage.RootFolder;
+                    }
+                    // Import starts at the PST root, with empty strings for the first and last
+                    // arguments.
+                    ImportNotesEntries(rootFolder, "", Address.ToString(), "");
+                }
+            }
+            catch
+            {
+            }
+            // Disposal is reached even when the import threw, because that exception is swallowed
+            // above. If PersonalStorage.Create itself failed, this point is never reached.
+            if (personalStorage != null)
+            {
+                personalStorage.Dispose();
+            }
+            // SuppressPrompts chooses between the finished message and the stopped message. These
+            // boxes are shown from the worker thread.
+            if (!SuppressPrompts)
+            {
+                MessageBox.Show(Module1.cv<string>(3860311646u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            else
+            {
+                MessageBox.Show(Module1.cw<string>(2589165801u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            // This undoes the disabling done by RefreshOptionStates so that a new format can be
+            // picked.
+            EnableOptions();
+            statusLink.Text = inputBox.Text.ToString();
+            StartProcessing();
+        }
+        catch (Exception)
+        {
+            // On a failure, such as the PST not being creatable, no message box is shown and the
+            // options are not re-enabled. Only StartProcessing runs.
+            StartProcessing();
+        }
+    }
+}
