@@ -38,36 +38,36 @@ public partial class MainForm3 : System.Windows.Forms.Form
 			{
 				try
 				{
-					string text = this.ConcatStrings(this.GetTempFolder(), Module1.cw<string>(3943695114u));
+					string text = ConcatStrings(GetTempFolder(), Module1.cw<string>(3943695114u));
 					try
 					{
 						// Deleting and re-creating the folder empties it of files from an earlier
 						// run, so counter-based names cannot mix with old ones. IO errors are
 						// ignored and the run goes on with whatever folder exists.
-						if (!this.DirectoryExists(text))
+						if (!DirectoryExists(text))
 						{
-							this.CreateFolder(text);
+							CreateFolder(text);
 						}
 						else
 						{
-							this.DeleteDirectory(text, true);
-							this.CreateFolder(text);
+							DeleteDirectory(text, true);
+							CreateFolder(text);
 						}
 					}
 					catch
 					{
 					}
-					string text2 = this.ConcatStrings(text, Module1.cu<string>(3460072443u));
+					string text2 = ConcatStrings(text, Module1.cu<string>(3460072443u));
 					try
 					{
-						if (!this.DirectoryExists(text2))
+						if (!DirectoryExists(text2))
 						{
-							this.CreateFolder(text2);
+							CreateFolder(text2);
 						}
 						else
 						{
-							this.DeleteDirectory(text2, true);
-							this.CreateFolder(text2);
+							DeleteDirectory(text2, true);
+							CreateFolder(text2);
 						}
 					}
 					catch
@@ -78,13 +78,13 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						// lastError holds the view name here and is trimmed before lookup. A view
 						// that is missing or fails to open lands in the catch below and produces
 						// no rows.
-						NotesView view = this.OpenView(this.Database, this.TrimText(this.lastError));
-						NotesViewNavigator notesViewNavigator = this.CreateViewNavigator(view, 0);
-						NotesViewEntry notesViewEntry = this.GetFirstViewEntry(notesViewNavigator);
+						NotesView view = OpenView(this.Database, TrimText(this.lastError));
+						NotesViewNavigator notesViewNavigator = CreateViewNavigator(view, 0);
+						NotesViewEntry notesViewEntry = GetFirstViewEntry(notesViewNavigator);
 						// The loop runs only when the first entry exists and its document has a
 						// nonzero size. A first entry of size 0 skips the whole view, even if
 						// later entries have content.
-						if (notesViewEntry != null && this.GetDocumentSize(this.GetEntryDocument(notesViewEntry)) != 0)
+						if (notesViewEntry != null && GetDocumentSize(GetEntryDocument(notesViewEntry)) != 0)
 						{
 							// isBusy is read on every pass, so setting it from elsewhere stops the
 							// loop before the next document.

@@ -1514,7 +1514,7 @@ public partial class MainForm3 : Form
         /// Holds the second form alongside the owner that opened it, so handlers created for that
         /// form can reach both.
         /// </summary>
-        public MainForm2 Item;
+        public FileBrowserForm Item;
         public MainForm3 Owner;
     }
 }

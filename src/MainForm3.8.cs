@@ -7,11 +7,11 @@ public partial class MainForm3 : Form
     {
         public void OnFormClosed(object sender, FormClosedEventArgs e)
         {
-            // Runs only when a dialog item exists and was not confirmed; otherwise closing the
+            // Runs only when a dialog item exists and was closed with OK; otherwise closing the
             // dialog starts no export and leaves the form state untouched.
-            if (this.Item != null && !this.Item.IsConfirmed)
+            if (this.Item != null && !this.Item.Cancelled)
             {
-                this.Owner.databaseFilePath = this.Item.FolderPath;
+                this.Owner.databaseFilePath = this.Item.ResultPath;
                 FormContext.SetControlVisible(this.Owner.statusLabel2, true);
                 FormContext.SetToolItemVisible(this.Owner.progressBar, true);
                 // The flag is raised before the tree is cleared and the worker starts, so anything

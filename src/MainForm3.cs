@@ -127,11 +127,11 @@ public partial class MainForm3 : Form
         // reach them without fields on MainForm3.
         FormContext context = new FormContext();
         context.Owner = this;
-        context.Item = new MainForm2();
+        context.Item = new FileBrowserForm();
         context.Item.Owner = this;
         context.Item.StartPosition = FormStartPosition.CenterScreen;
         context.Item.FormClosed += new FormClosedEventHandler(context.OnFormClosed);
-        // ShowDialog blocks this handler until MainForm2 closes; the FormClosed subscription is
+        // ShowDialog blocks this handler until FileBrowserForm closes; the FormClosed subscription is
         // attached before showing so context.OnFormClosed still runs on that close.
         context.Item.ShowDialog();
     }

@@ -1,7 +1,6 @@
 using Domino;
 using System;
 using System.Windows.Forms;
-using AxGDHUdheMYAhMqmTworyDuurUrs;
 using MarkupConverter;
 using Aspose.Email.Outlook;
 using System.IO;

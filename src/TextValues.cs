@@ -1,0 +1,7 @@
+/// <summary>
+/// One text value collected from a Notes document, such as an attachment's file name.
+/// </summary>
+public class TextValues
+{
+    public string PrimaryText { get; set; }
+}

@@ -1,0 +1,59 @@
+// Stand-in for the Lotus Notes client (COM library `Domino`); this is NOT the real client.
+// NotesSessionClass is the one class the program creates. It accepts any password and opens
+// a "database" that is a plain XML file (format described in Database.cs), ignoring the server.
+
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace Domino
+{
+    public class NotesSessionClass : NotesSession
+    {
+        private bool initialized;
+
+        public NotesSessionClass()
+        {
+        }
+
+        public virtual void Initialize(string pPassword)
+        {
+            initialized = true;
+        }
+
+        public virtual NotesDatabase GetDatabase(string server, string dbfile, bool createOnFail)
+        {
+            if (!initialized)
+            {
+                throw new COMException("Notes session is not initialized: call Initialize first.");
+            }
+            if (string.IsNullOrEmpty(dbfile))
+            {
+                throw new COMException("No database file name given.");
+            }
+            string path = ResolvePath(dbfile);
+            try
+            {
+                return Database.Load(path, dbfile);
+            }
+            catch (Exception ex)
+            {
+                throw new COMException("Cannot open database " + dbfile + ": " + ex.Message, ex);
+            }
+        }
+
+        // Paths written for Windows may use backslashes; on a Unix file system try them as '/'.
+        private static string ResolvePath(string dbfile)
+        {
+            if (!File.Exists(dbfile) && Path.DirectorySeparatorChar == '/' && dbfile.IndexOf('\\') >= 0)
+            {
+                string unixPath = dbfile.Replace('\\', '/');
+                if (File.Exists(unixPath))
+                {
+                    return unixPath;
+                }
+            }
+            return dbfile;
+        }
+    }
+}
