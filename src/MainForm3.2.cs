@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Domino;
 
@@ -31,8 +32,8 @@ public partial class MainForm3 : Form
                 // Never true with the one-element array built above.
                 if (dbNames.Length <= 0)
                     return;
-                int lastSlash = LastIndexOfChar(ObjectToString(dbNames[0]), '\\');
-                // A path with no backslash is taken as a plain file name. It goes to the file
+                int lastSlash = LastIndexOfChar(ObjectToString(dbNames[0]), Path.DirectorySeparatorChar);
+                // A path with no directory separator is taken as a plain file name. It goes to the file
                 // dialog and rebuilds the tree without opening a Notes session.
                 if (lastSlash == -1)
                 {
@@ -77,8 +78,8 @@ public partial class MainForm3 : Form
             {
                 string dbName = dbNames[i];
                 string nodeTitle = string.Empty;
-                int slashPos = LastIndexOfChar(ObjectToString(dbName), '\\');
-                // With no backslash the title stays empty.
+                int slashPos = LastIndexOfChar(ObjectToString(dbName), Path.DirectorySeparatorChar);
+                // With no directory separator the title stays empty.
                 if (slashPos != -1)
                     nodeTitle = SubstringFrom(ObjectToString(dbName), slashPos + 1);
                 // Strips a five-character suffix, compared case by case by StringEquals, so the
@@ -266,6 +267,8 @@ public partial class MainForm3 : Form
                 // previous database in use.
                 Database = null;
             }
+            // Ends the import as the folder scan ends: hides the progress and selects the new tree.
+            RebuildTree();
         }
         catch { }
     }

@@ -31,8 +31,8 @@ public partial class MainForm3 : Form
                 nodeCount++;
 
                 string dbFileSubFolder = string.Empty;
-                // The node text is the bare file name; with no backslash it stays empty.
-                int tempFilenameSep = LastIndexOfChar(ObjectToString(tempFilename), '\\');
+                // The node text is the bare file name; with no directory separator it stays empty.
+                int tempFilenameSep = LastIndexOfChar(ObjectToString(tempFilename), Path.DirectorySeparatorChar);
                 if (tempFilenameSep != -1)
                 {
                     dbFileSubFolder = SubstringFrom(ObjectToString(tempFilename), tempFilenameSep + 1);
@@ -215,7 +215,7 @@ public partial class MainForm3 : Form
             {
                 string subFolder = subFolders[j];
                 string subFolderName = string.Empty;
-                int subFolderSep = LastIndexOfChar(ObjectToString(subFolder), '\\');
+                int subFolderSep = LastIndexOfChar(ObjectToString(subFolder), Path.DirectorySeparatorChar);
                 if (subFolderSep != -1)
                 {
                     subFolderName = SubstringFrom(ObjectToString(subFolder), subFolderSep + 1);
