@@ -1,10 +1,11 @@
 // Replacement for the part of the Aspose.Email library's Outlook API (namespace
 // Aspose.Email.Outlook) that this program uses: MAPI messages, calendar items and tasks. The real
-// library is paid and not available; Outlook .msg files are written with MsgKit, calendar items
-// with the iCalendar code in Ics.cs.
+// library is paid and not available; Outlook .msg files are written with MsgKit (see Msg.cs),
+// calendar items with the iCalendar code in Ics.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Aspose.Email.Mail;
 using Aspose.Email.Outlook.Pst;
 
@@ -20,15 +21,21 @@ namespace Aspose.Email.Outlook
 
         public string Body { get; set; }
 
+        /// <summary>
+        /// The HTML body; for an item with only a plain-text body, that text HTML-encoded with
+        /// its line breaks kept.
+        /// </summary>
         public string BodyHtml
         {
-            get { throw new NotImplementedException(); }
+            get { return string.IsNullOrEmpty(HtmlBody) ? HtmlPage.TextToHtml(Body) : HtmlBody; }
         }
 
         public BodyContentType BodyType
         {
-            get { throw new NotImplementedException(); }
+            get { return string.IsNullOrEmpty(HtmlBody) ? BodyContentType.PlainText : BodyContentType.Html; }
         }
+
+        internal string HtmlBody { get; set; }
 
         public MapiSensitivity Sensitivity { get; internal set; }
 
@@ -39,38 +46,113 @@ namespace Aspose.Email.Outlook
     {
         internal MapiMessage()
         {
+            MessageClass = "IPM.Note";
         }
 
+        /// <summary>
+        /// The display names of the To recipients, separated by "; ".
+        /// </summary>
         public string DisplayTo
         {
-            get { throw new NotImplementedException(); }
+            get { return Display(To); }
         }
 
         public string DisplayCc
         {
-            get { throw new NotImplementedException(); }
+            get { return Display(Cc); }
         }
 
+        /// <summary>
+        /// The address of the Sender, or of the From address when there is no separate sender.
+        /// </summary>
         public string SenderEmailAddress
         {
-            get { throw new NotImplementedException(); }
+            get
+            {
+                MailAddress sender = Sender ?? From;
+                return sender == null ? string.Empty : sender.Address;
+            }
         }
 
         public string MessageClass { get; internal set; }
 
+        internal MailAddress From { get; set; }
+
+        internal MailAddress Sender { get; set; }
+
+        internal List<MailAddress> To { get; } = new List<MailAddress>();
+
+        internal List<MailAddress> Cc { get; } = new List<MailAddress>();
+
+        internal List<MailAddress> Bcc { get; } = new List<MailAddress>();
+
+        internal DateTime Date { get; set; }
+
+        internal MapiMessageFlags Flags { get; private set; }
+
+        /// <summary>
+        /// Copies the message's addresses, subject, bodies, date and attachments. The message
+        /// class is "IPM.Note".
+        /// </summary>
         public static MapiMessage FromMailMessage(MailMessage message, MapiConversionOptions options)
         {
-            throw new NotImplementedException();
+            if (message == null)
+            {
+                throw new ArgumentNullException(nameof(message));
+            }
+            MapiMessage result = new MapiMessage();
+            result.From = message.From;
+            result.Sender = message.Sender;
+            result.To.AddRange(message.To.Items);
+            result.Cc.AddRange(message.CC.Items);
+            result.Bcc.AddRange(message.Bcc.Items);
+            result.Subject = message.Subject;
+            result.Body = message.Body;
+            result.HtmlBody = message.HtmlBody;
+            result.Date = message.Date;
+            foreach (Attachment attachment in message.Attachments.Items)
+            {
+                result.Attachments.Add(attachment.Name, attachment.Data);
+            }
+            return result;
         }
 
         public void SetMessageFlags(MapiMessageFlags flags)
         {
-            throw new NotImplementedException();
+            Flags |= flags;
         }
 
+        /// <summary>
+        /// Writes the message as an Outlook .msg file (MsgKit).
+        /// </summary>
         public void Save(string fileName)
         {
-            throw new NotImplementedException();
+            MsgFile.WriteMessage(this, fileName);
+        }
+
+        // Builds the MailMessage back from this message.
+        internal MailMessage ToMailMessage()
+        {
+            MailMessage message = new MailMessage();
+            message.From = From;
+            message.Sender = Sender;
+            message.To.Items.AddRange(To);
+            message.CC.Items.AddRange(Cc);
+            message.Bcc.Items.AddRange(Bcc);
+            message.Subject = Subject ?? string.Empty;
+            message.Body = Body ?? string.Empty;
+            message.HtmlBody = HtmlBody;
+            message.Date = Date;
+            foreach (MapiAttachment attachment in Attachments)
+            {
+                message.Attachments.Add(new Attachment(attachment.LongFileName, attachment.Data));
+            }
+            return message;
+        }
+
+        private static string Display(List<MailAddress> addresses)
+        {
+            return string.Join("; ", addresses.Select(a => a.ShownName));
         }
     }
 
@@ -100,9 +182,12 @@ namespace Aspose.Email.Outlook
 
         public static MailMessageInterpretorFactory Instance { get; } = new MailMessageInterpretorFactory();
 
+        /// <summary>
+        /// One interpretor serves every message class.
+        /// </summary>
         public MailMessageInterpretor GetIntepretor(string messageClass)
         {
-            throw new NotImplementedException();
+            return new MailMessageInterpretor();
         }
     }
 
@@ -114,7 +199,11 @@ namespace Aspose.Email.Outlook
 
         public MailMessage Interpret(MapiMessage message)
         {
-            throw new NotImplementedException();
+            if (message == null)
+            {
+                throw new ArgumentNullException(nameof(message));
+            }
+            return message.ToMailMessage();
         }
     }
 
@@ -123,7 +212,7 @@ namespace Aspose.Email.Outlook
         internal MapiAttachment(string name, byte[] data)
         {
             LongFileName = name;
-            Data = data;
+            Data = data ?? new byte[0];
         }
 
         public string LongFileName { get; private set; }
@@ -182,11 +271,26 @@ namespace Aspose.Email.Outlook
 
         public DateTime EndDate { get; private set; }
 
+        /// <summary>
+        /// The zone the start and end times are in. Without one they are written as floating
+        /// (zone-less) times; with one they are written in UTC.
+        /// </summary>
         public MapiCalendarTimeZone StartDateTimeZone { internal get; set; }
 
+        /// <summary>
+        /// Writes an iCalendar (.ics) file with one event.
+        /// </summary>
         public void Save(string fileName, AppointmentSaveFormat format)
         {
-            throw new NotImplementedException();
+            IcsEvent item = new IcsEvent();
+            item.Summary = Subject;
+            item.Description = Body;
+            item.Location = Location;
+            item.Start = StartDate;
+            item.End = EndDate;
+            item.TimeZone = StartDateTimeZone == null ? null : StartDateTimeZone.TimeZone;
+            item.Attachments.AddRange(Attachments);
+            IcsFile.Write(fileName, item);
         }
     }
 
@@ -214,16 +318,21 @@ namespace Aspose.Email.Outlook
 
         public DateTime DueDate { get; private set; }
 
+        // The program never sets these, so a task stays not started, at 0 percent.
         public MapiTaskStatus Status { get; private set; }
 
         public int PercentComplete { get; private set; }
 
+        /// <summary>
+        /// Writes the task as an Outlook task .msg file (MsgKit).
+        /// </summary>
         public void Save(string fileName, TaskSaveFormat format)
         {
-            throw new NotImplementedException();
+            MsgFile.WriteTask(this, fileName);
         }
     }
 
+    // Waiting and WaitingOnOthers are two names the program uses for the same status.
     public enum MapiTaskStatus
     {
         NotStarted = 0,

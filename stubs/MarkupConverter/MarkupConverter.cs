@@ -1,6 +1,6 @@
 // Replacement for the MarkupConverter library's RTF-to-HTML converter as this program uses it.
 // The conversion is handed to RtfPipe.
-using System;
+using RtfPipe;
 
 namespace MarkupConverter
 {
@@ -10,9 +10,16 @@ namespace MarkupConverter
         {
         }
 
+        /// <summary>
+        /// Converts RTF text to HTML; null or empty text gives an empty string.
+        /// </summary>
         public string ConvertRtfToHtml(string rtfText)
         {
-            throw new NotImplementedException();
+            if (string.IsNullOrEmpty(rtfText))
+            {
+                return string.Empty;
+            }
+            return Rtf.ToHtml(rtfText, null);
         }
     }
 }
