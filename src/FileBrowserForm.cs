@@ -250,6 +250,11 @@ public class FileBrowserForm : Form
             LastPath = SelectedName;
         }
 
+        // Kept for the next search, which FileBrowserForm_Load starts from.
+        SettingsStorage.Settings.FolderPath = txtFolder.Text;
+        SettingsStorage.Settings.IncludeSubfolders = checkBox1.Checked;
+        SettingsStorage.SaveSettings();
+
         Cancelled = false;
         this.Close();
     }
@@ -265,8 +270,7 @@ public class FileBrowserForm : Form
         Resultmsg += new FileHandler(delegate_Result);
         Exceptionmsg += new ErrorHandler(delegate_Exception);
 
-        // Static events: this form subscribes on every load and never unsubscribes in the code
-        // shown.
+        // Static events: this form subscribes on every load and unsubscribes in OnFormClosed.
         ContentScanner.FileFound += new ContentScanner.FileFoundHandler(Scanner_FileFound);
         ContentScanner.StatusChanged += new ContentScanner.StatusHandler(Scanner_StatusChanged);
 
@@ -274,6 +278,14 @@ public class FileBrowserForm : Form
         // Cancelled.
         Cancelled = true;
         SelectedName = "";
+    }
+
+    protected override void OnFormClosed(FormClosedEventArgs e)
+    {
+        // Left subscribed, a closed dialog's failing Invoke would end the next dialog's search.
+        ContentScanner.FileFound -= new ContentScanner.FileFoundHandler(Scanner_FileFound);
+        ContentScanner.StatusChanged -= new ContentScanner.StatusHandler(Scanner_StatusChanged);
+        base.OnFormClosed(e);
     }
 
     protected override void Dispose(bool disposing)
