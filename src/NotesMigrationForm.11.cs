@@ -325,7 +325,7 @@ public partial class NotesMigrationForm : Form
                                                 // Demo mode cap. The check runs before the
                                                 // increment, so at most 25 items are processed per
                                                 // folder.
-                                                if (AreStringsEqual(SelectedPath, Module1.cy<string>(1085841806)) && itemCount >= 25)
+                                                if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)) && itemCount >= 25)
                                                 {
                                                     break;
                                                 }

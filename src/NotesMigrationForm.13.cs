@@ -1,51 +1,235 @@
 using System;
 using System.Windows.Forms;
+using Aspose.Email.Mail;
+using Aspose.Email.Outlook;
 using Aspose.Email.Outlook.Pst;
+using Domino;
 
 public partial class NotesMigrationForm : Form
 {
-    private void InitializeComponent()
+    private void OnBrowseClick(object sender, EventArgs args)
     {
-        throw new NotImplementedException();
+        if (ShowCommonDialog(folderDialog) == DialogResult.OK)
+        {
+            SetControlText(inputBox, GetSelectedFolderPath(folderDialog));
+        }
     }
 
+    /// <summary>
+    /// The workers set the link to the destination folder when they end; a click opens it.
+    /// </summary>
+    private void OnStatusLinkClicked(object sender, LinkLabelLinkClickedEventArgs args)
+    {
+        StartProcess(GetControlText(statusLink), string.Empty);
+    }
+
+    /// <summary>
+    /// Worker for option one: the checked folders as HTML pages, in a subfolder of OutputFolder
+    /// named after the database file.
+    /// </summary>
     private void ExportOptionOne()
     {
-        throw new NotImplementedException();
+        try
+        {
+            string fileName = GetFileNameWithoutExt(ObjectToText(Address));
+            string exportFolder = ConcatThree(OutputFolder, Module1.cx<string>(3446169569U), fileName);
+            CreateDirectoryAt(exportFolder);
+            ExportFolder2(null, exportFolder, ObjectToText(Address), "");
+            if (!SuppressPrompts)
+            {
+                ShowMessageBox(Module1.cw<string>(363858717U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            else
+            {
+                ShowMessageBox(Module1.cv<string>(1272774554U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
+            EnableOptions();
+            StartProcessing();
+        }
+        catch
+        {
+        }
     }
 
+    /// <summary>
+    /// Worker for option nine: the contacts of the checked folders as CSV, in a subfolder of
+    /// OutputFolder named after the database file.
+    /// </summary>
     private void OnStartClicked()
     {
-        throw new NotImplementedException();
+        try
+        {
+            string fileName = GetFileNameWithoutExt(ObjectToText(Address));
+            string exportFolder = ConcatThree(OutputFolder, Module1.cx<string>(3446169569U), fileName);
+            CreateDirectoryAt(exportFolder);
+            ExportContacts(null, exportFolder, ObjectToText(Address), "");
+            if (!SuppressPrompts)
+            {
+                ShowMessageBox(Module1.cw<string>(363858717U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            else
+            {
+                ShowMessageBox(Module1.cv<string>(1272774554U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
+            EnableOptions();
+            StartProcessing();
+        }
+        catch
+        {
+        }
     }
 
+    /// <summary>
+    /// Writes one Outlook message file per document of each checked folder of databasePath, into
+    /// a directory per folder under outputPath. A folder or document that fails is skipped.
+    /// </summary>
     private void ExportNotesFolder(FolderInfo folder, string outputPath, string databasePath, string folderPath)
     {
-        throw new NotImplementedException();
+        try
+        {
+            UpdateProgressValue(0);
+            NotesSession session = CreateNotesSession();
+            InitializeSession(session, "");
+            NotesDatabase database = GetNotesDatabase(session, "", databasePath, false);
+            DatabaseTitle = GetDatabaseFileName(database);
+            for (int folderIndex = 0; folderIndex < FolderPaths.Count && !SuppressPrompts; folderIndex++)
+            {
+                if (IndexOfText(FolderPaths[folderIndex], databasePath, 0) != 0 || GetStringLength(PendingFolderIds[folderIndex]) <= 0)
+                {
+                    continue;
+                }
+                try
+                {
+                    // The folder is named as in the tree, less what follows the last marker.
+                    folderPath = SubstringFrom(FolderPaths[folderIndex], GetStringLength(databasePath) + 1);
+                    int markIndex = LastIndexOfText(folderPath, Module1.cw<string>(2256837570u));
+                    if (markIndex > 0)
+                    {
+                        folderPath = SubstringAt(folderPath, 0, markIndex);
+                    }
+                    LastFolderPath = GetStringLength(folderPath) > 40 ? ConcatStrings(Module1.cx<string>(707496421u), RemoveTextAt(folderPath, 0, GetStringLength(folderPath) - 40)) : folderPath;
+                    string folderDirectory = ConcatObjects(outputPath, '\\', folderPath);
+                    CreateDirectoryAt(folderDirectory);
+
+                    NotesViewNavigator navigator = CreateViewNavigator(GetNotesView(database, PendingFolderIds[folderIndex]), 0);
+                    int count = 0;
+                    for (NotesViewEntry entry = GetFirstViewEntry(navigator); entry != null && !SuppressPrompts; entry = navigator.GetNextDocument(entry))
+                    {
+                        if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)) && count >= 25)
+                        {
+                            break;
+                        }
+                        count++;
+                        UpdateProgressValue(count);
+                        UpdateProgress(count, folderPath, null);
+                        try
+                        {
+                            NotesDocument document = GetEntryDocument(entry);
+                            MailMessage message = new MailMessage();
+                            try { message.Subject = GetItemText(GetFirstItemNamed(document, Module1.cx<string>(1419880133u))); } catch { }
+                            try { message.From = GetItemText(GetFirstItemNamed(document, Module1.cv<string>(877530043u))); } catch { }
+                            try { message.To = GetItemText(GetFirstItemNamed(document, Module1.cv<string>(4245745928u))); } catch { }
+                            try { message.CC = GetItemText(GetFirstItemNamed(document, Module1.cv<string>(2398382155u))); } catch { }
+                            try { message.Bcc = GetItemText(GetFirstItemNamed(document, Module1.cw<string>(3258004165u))); } catch { }
+                            try { message.Body = GetItemText(GetFirstItemNamed(document, Module1.cw<string>(1230412927u))); } catch { }
+                            try { message.Date = ParseDateTime(GetItemText(GetFirstItemNamed(document, Module1.cu<string>(2026743073u)))); } catch { }
+
+                            MapiMessage mapiMessage = MapiMessage.FromMailMessage(message, MapiConversionOptions.UnicodeFormat);
+                            foreach (NotesItem item in (object[])GetDocumentItems(document))
+                            {
+                                if (item.type == IT_TYPE.ATTACHMENT)
+                                {
+                                    string attachmentName = ExtractArgument(GetItemValues(item));
+                                    string tempFilePath = ConcatStrings(GetTempFolderPath(), System.IO.Path.GetFileName(attachmentName));
+                                    ExtractEmbeddedFile(GetAttachmentByName(document, attachmentName), tempFilePath);
+                                    AddAttachment(mapiMessage.Attachments, attachmentName, ReadAllBytes(tempFilePath));
+                                    DeleteFile(tempFilePath);
+                                }
+                            }
+                            mapiMessage.Save(folderDirectory + Module1.cx<string>(3446169569u) + ToFileName(CollapseSpaces(message.Subject ?? string.Empty)) + Module1.cw<string>(3165460754u) + count.ToString() + Module1.cv<string>(44067678u));
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+        catch
+        {
+        }
     }
 
+    /// <summary>
+    /// Ends a run: the progress is cleared and the action button shows the caption that
+    /// OnStartClick reads as ended, so the next click hides the window.
+    /// </summary>
     private void StartProcessing()
     {
-        throw new NotImplementedException();
+        if (IsInvokeRequired(this))
+        {
+            InvokeDelegate(new CompletedHandler(StartProcessing), new object[0]);
+            return;
+        }
+        SetControlVisible(progressBar, false);
+        detailProgressBar.Value = 0;
+        SetControlText(actionButton, Module1.cu<string>(3765129807u));
     }
 
     private void UpdateProgress(int Total, string foldername, string subject)
     {
-        throw new NotImplementedException();
+        if (IsInvokeRequired(this))
+        {
+            InvokeDelegate(new FolderProgressHandler(UpdateProgress), new object[] { Total, foldername, subject });
+            return;
+        }
+        SetControlText(sizeLabel, DatabaseTitle);
+        SetControlText(messageLabel2, LastFolderPath);
+        SetControlText(outputTextBox, foldername);
+        SetControlText(itemLabel, subject);
+        SetControlText(countLabel, Total.ToString());
     }
 
+    /// <summary>
+    /// Every worker reports 0 once as it starts and then the count of each folder from 1, so a 1
+    /// moves the folder bar on.
+    /// </summary>
     private void UpdateProgressValue(int Total)
     {
-        throw new NotImplementedException();
+        if (IsInvokeRequired(this))
+        {
+            InvokeDelegate(new ProgressUpdateDelegate(UpdateProgressValue), new object[] { Total });
+            return;
+        }
+        SetControlVisible(progressBar, true);
+        if (Total == 0)
+        {
+            detailProgressBar.Maximum = FolderPaths.Count;
+            detailProgressBar.Value = 0;
+        }
+        else if (Total == 1 && detailProgressBar.Value < detailProgressBar.Maximum)
+        {
+            detailProgressBar.Value++;
+        }
+        SetControlText(countLabel, Total.ToString());
     }
 
     private static string CollapseSpaces(string text)
     {
-        throw new NotImplementedException();
+        return RegexReplace(text, "\\s+", " ", System.Text.RegularExpressions.RegexOptions.None);
     }
 
+    /// <summary>
+    /// The first value of a GetItemValue result, as text. An absent item gives an empty array,
+    /// and then this throws.
+    /// </summary>
     private static string ExtractArgument(object value)
     {
-        throw new NotImplementedException();
+        return ObjectToText(((object[])value)[0]);
     }
 }

@@ -571,7 +571,7 @@ public partial class NotesMigrationForm : Form
                                         // When SelectedPath equals this value, at most 25 entries
                                         // are imported per folder, because entryCount is reset for
                                         // each folder.
-                                        if (AreStringsEqual(SelectedPath, Module1.cy<string>(1085841806u)) && entryCount >= 25)
+                                        if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)) && entryCount >= 25)
                                         {
                                             break;
                                         }

@@ -259,7 +259,7 @@ public partial class NotesMigrationForm : Form
 
 								// In trial mode at most 25 messages are taken per folder. Reaching
 								// the cap ends this folder but not the export.
-								if (!AreStringsEqual(SelectedPath, Module1.cw<string>(2959339445u)))
+								if (!AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)))
 								{
 									messageCount++;
 								}

@@ -298,7 +298,7 @@ public partial class NotesMigrationForm : Form
                                         // With this SelectedPath value, each folder stops after 25
                                         // documents. The check runs before the increment, so
                                         // exactly 25 are processed.
-                                        if (AreStringsEqual(SelectedPath, Module1.cu<string>(1437342268u)) && itemCount >= 25)
+                                        if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)) && itemCount >= 25)
                                         {
                                             break;
                                         }

@@ -33,6 +33,7 @@ public partial class NotesMigrationForm : Form
                         continue;
 
                     int entryCount = 0;
+                    isContactFolder = false;
                     // The temporary working folder is emptied and recreated for every folder.
                     // Errors are ignored so a locked directory does not stop the export.
                     string tempFolder = ConcatStrings(GetTempFolderPath(), Module1.cu<string>(3700477631u));

@@ -267,7 +267,7 @@ public partial class NotesMigrationForm : Form
             {
                 // This message is informational only. Execution continues into the input check
                 // below.
-                if (AreStringsEqual(SelectedPath, Module1.cw<string>(2959339445u)))
+                if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)))
                 {
                     ShowMessageBox(Module1.cy<string>(2547077820u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

@@ -237,7 +237,7 @@ public partial class NotesMigrationForm : Form
 											// In this mode at most 25 entries per folder are
 											// processed, because the count is checked before it is
 											// incremented.
-											if (AreStringsEqual(SelectedPath, Module1.cu<string>(1437342268u)) && itemCount >= 25)
+											if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)) && itemCount >= 25)
 											{
 												break;
 											}

@@ -200,7 +200,7 @@ public partial class NotesMigrationForm : Form
                                             if (SuppressPrompts)
                                                 break;
 
-                                            if (AreStringsEqual(SelectedPath, Module1.cu<string>(1437342268u)) && count >= 25)
+                                            if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)) && count >= 25)
                                                 break;
 
                                             count++;

@@ -1,0 +1,168 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>
+/// Each export option run through the dialog as the main window opens it, in trial mode, on a
+/// checked folder of 30 documents: the run ends, writes under the destination and stops at 25.
+/// </summary>
+public class ExportTests
+{
+    private static readonly string Mail = "Inbox";
+    private static readonly string Contacts = Module1.cv<string>(398806715u);
+    private static readonly string Calendar = Module1.cw<string>(839204796u);
+
+    [Fact]
+    public void HtmlWritesTwoPagesPerDocument()
+    {
+        string destination = Export("OptionOneRadio", Mail);
+        Assert.Equal(25, Files(destination, Module1.cy<string>(4284349038u)).Length);
+        Assert.Equal(25, Files(destination, Module1.cw<string>(1726793493u)).Length);
+    }
+
+    [Fact]
+    public void MboxMakesTheFolderDirectory()
+    {
+        Assert.NotEmpty(Directory.GetDirectories(Export("OptionTwoRadio", Mail), Mail, SearchOption.AllDirectories));
+    }
+
+    [Fact]
+    public void EmlOptionThreeMakesTheFolderDirectory()
+    {
+        Assert.NotEmpty(Directory.GetDirectories(Export("OptionThreeRadio", Mail), Mail, SearchOption.AllDirectories));
+    }
+
+    [Fact]
+    public void MsgWritesOneMessagePerDocument()
+    {
+        string[] messages = Files(Export("OptionFourRadio", Mail), Module1.cv<string>(44067678u));
+        Assert.Equal(25, messages.Length);
+        Assert.Contains("note.txt", File.ReadAllText(messages[0]));
+    }
+
+    [Fact]
+    public void EmlOptionFiveMakesTheFolderDirectory()
+    {
+        Assert.NotEmpty(Directory.GetDirectories(Export("OptionFiveRadio", Mail), Mail, SearchOption.AllDirectories));
+    }
+
+    [Fact]
+    public void PstListsTheMessages()
+    {
+        string pst = Assert.Single(Files(Export("OptionSixRadio", Mail), Module1.cy<string>(109693600u)));
+        Assert.Equal(25, File.ReadAllLines(pst).Count(line => line.StartsWith("Item\t")));
+    }
+
+    [Fact]
+    public void VCardWritesOneCardPerContact()
+    {
+        Assert.Equal(25, Files(Export("OptionSevenRadio", Contacts), Module1.cw<string>(3888997116u)).Length);
+    }
+
+    [Fact]
+    public void IcsMsgMakesTheFolderDirectory()
+    {
+        Assert.NotEmpty(Directory.GetDirectories(Export("OptionEightRadio", Calendar), Calendar, SearchOption.AllDirectories));
+    }
+
+    [Fact]
+    public void CsvWritesOneRowPerContactOfContactFoldersOnly()
+    {
+        string csv = Assert.Single(Files(Export("OptionNineRadio", Contacts, Mail), Module1.cw<string>(999033570u)));
+        Assert.Equal(25, Regex.Matches(File.ReadAllText(csv), Module1.cv<string>(3623417851u)).Count);
+    }
+
+    [Fact]
+    public void StartWithAnEmptyDestinationStartsNothing()
+    {
+        using (NotesMigrationForm form = Open(NotesFile.NewFolder() + "\\mail.nsf", Mail))
+        using (AnswerMessageBoxes())
+        {
+            Ui.Field<RadioButton>(form, "OptionFourRadio").Checked = true;
+            Ui.Field<Button>(form, "actionButton").PerformClick();
+            Assert.Equal("Start", Ui.Field<Button>(form, "actionButton").Text);
+            Assert.Null(Ui.Field<Thread>(form, "extractThread"));
+            Assert.True(Ui.Field<RadioButton>(form, "OptionOneRadio").Enabled);
+        }
+    }
+
+    private static string[] Files(string destination, string ending)
+    {
+        return Directory.GetFiles(destination, "*" + ending, SearchOption.AllDirectories);
+    }
+
+    /// <summary>
+    /// Runs one option on a database whose folders, all checked, hold 30 documents each, and
+    /// returns the destination. Each document has the mail and contact items the workers read
+    /// (named by their ids) and one attached file.
+    /// </summary>
+    private static string Export(string option, params string[] views)
+    {
+        string folder = NotesFile.NewFolder();
+        NotesFile.Save(Path.Combine(folder, "mail.nsf"), views.Select(view => NotesFile.View(view, true, Enumerable.Range(1, 30).Select(i => NotesFile.Document(
+            NotesFile.Item(Module1.cw<string>(2130630648u), "Message  " + i),
+            NotesFile.Item(Module1.cx<string>(1419880133u), "Message  " + i),
+            NotesFile.Item(Module1.cu<string>(1513606609u), "Message  " + i),
+            NotesFile.Item(Module1.cw<string>(1230412927u), "Body " + i),
+            NotesFile.Item(Module1.cv<string>(877530043u), "a@example.org"),
+            NotesFile.Item(Module1.cv<string>(4245745928u), "b@example.org", "c@example.org"),
+            NotesFile.Item(Module1.cu<string>(3829781983u), "Ann" + i),
+            NotesFile.Item(Module1.cx<string>(1970420343u), "Lee"),
+            NotesFile.File("note.txt", new byte[] { 65, 66 }))).ToArray())).ToArray());
+        string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
+        using (NotesMigrationForm form = Open(folder + "\\mail.nsf", views))
+        using (AnswerMessageBoxes())
+        {
+            Ui.Field<TextBox>(form, "inputBox").Text = destination;
+            Ui.Field<RadioButton>(form, option).Checked = true;
+            Button action = Ui.Field<Button>(form, "actionButton");
+            action.PerformClick();
+            for (int i = 0; i < 1000 && action.Text != Module1.cu<string>(3765129807u); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.Equal(Module1.cu<string>(3765129807u), action.Text);
+            Assert.Equal("25", Ui.Field<Label>(form, "countLabel").Text);
+        }
+        return destination;
+    }
+
+    /// <summary>
+    /// The dialog as the main window opens it: the database node's tree path, the checked folder
+    /// nodes' paths and view names, and the trial marker.
+    /// </summary>
+    private static NotesMigrationForm Open(string address, params string[] views)
+    {
+        NotesMigrationForm form = new NotesMigrationForm();
+        form.Address = address;
+        form.FolderPaths = views.Select(view => address + "\\" + view).ToList();
+        form.PendingFolderIds = views.ToList();
+        form.SelectedPath = Module1.cx<string>(3805679986u);
+        form.Caption = "Export";
+        form.Show();
+        Application.DoEvents();
+        return form;
+    }
+
+    /// <summary>
+    /// Answers the message boxes that Start and the workers show, as a user closes them.
+    /// </summary>
+    private static System.Windows.Forms.Timer AnswerMessageBoxes()
+    {
+        System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 };
+        user.Tick += (sender, e) =>
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                box.BeginInvoke(new MethodInvoker(box.Close));
+            }
+        };
+        user.Start();
+        return user;
+    }
+}
