@@ -221,6 +221,8 @@ public partial class MainForm3 : Form
         exportForm.Caption = completionCaption;
         SetOwner(exportForm, this);
         ShowAsDialog(exportForm);
+        // The dialog ends by hiding itself; Mono then leaves its owner disabled.
+        SetControlEnabled(this, true);
     }
 
     /// <summary>

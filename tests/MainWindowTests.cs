@@ -140,7 +140,9 @@ public class MainWindowTests
         using (Answer<NotesMigrationForm>(dialog =>
         {
             opened = dialog;
-            dialog.Close();
+            // A finished run leaves this caption, and the next click hides the dialog.
+            Ui.Field<Button>(dialog, "actionButton").Text = Module1.cu<string>(3765129807u);
+            Ui.Field<Button>(dialog, "actionButton").PerformClick();
         }))
         {
             Ui.SetField(form, "databaseFilePath", Path.Combine(folder, "mail.nsf"));
@@ -157,6 +159,7 @@ public class MainWindowTests
             Assert.Equal(new[] { archive.FullPath }, opened.FolderPaths);
             Assert.Equal(new[] { "Archive" }, opened.PendingFolderIds);
             Assert.Equal(Module1.cx<string>(3805679986u), opened.SelectedPath);
+            Assert.True(form.Enabled);
         }
     }
 
