@@ -221,8 +221,10 @@ public partial class MainForm3 : Form
         exportForm.Caption = completionCaption;
         SetOwner(exportForm, this);
         ShowAsDialog(exportForm);
-        // The dialog ends by hiding itself; Mono then leaves its owner disabled.
+        // The dialog ends by hiding itself; Mono then leaves its owner disabled, and a hidden
+        // dialog left to the finalizer fails there at exit.
         SetControlEnabled(this, true);
+        DisposeResource(exportForm);
     }
 
     /// <summary>
