@@ -24,46 +24,33 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Worker for option one: the checked folders as HTML pages, in a subfolder of OutputFolder
-    /// named after the database file.
+    /// Worker for option one: the checked folders as HTML pages.
     /// </summary>
     private void ExportOptionOne()
     {
-        try
-        {
-            string fileName = GetFileNameWithoutExt(ObjectToText(Address));
-            string exportFolder = ConcatThree(OutputFolder, Module1.cx<string>(3446169569U), fileName);
-            CreateDirectoryAt(exportFolder);
-            ExportFolder2(null, exportFolder, ObjectToText(Address), "");
-            if (!SuppressPrompts)
-            {
-                ShowMessageBox(Module1.cw<string>(363858717U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
-            else
-            {
-                ShowMessageBox(Module1.cv<string>(1272774554U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            }
-            SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
-            EnableOptions();
-            StartProcessing();
-        }
-        catch
-        {
-        }
+        RunExport(ExportFolder2);
     }
 
     /// <summary>
-    /// Worker for option nine: the contacts of the checked folders as CSV, in a subfolder of
-    /// OutputFolder named after the database file.
+    /// Worker for option nine: the contacts of the checked folders as CSV.
     /// </summary>
     private void OnStartClicked()
+    {
+        RunExport(ExportContacts);
+    }
+
+    /// <summary>
+    /// Runs one export as ProcessInput does: into a subfolder of OutputFolder named after the
+    /// database file, then the result message, the link and the end of the run.
+    /// </summary>
+    private void RunExport(Action<FolderInfo, string, string, string> export)
     {
         try
         {
             string fileName = GetFileNameWithoutExt(ObjectToText(Address));
             string exportFolder = ConcatThree(OutputFolder, Module1.cx<string>(3446169569U), fileName);
             CreateDirectoryAt(exportFolder);
-            ExportContacts(null, exportFolder, ObjectToText(Address), "");
+            export(null, exportFolder, ObjectToText(Address), "");
             if (!SuppressPrompts)
             {
                 ShowMessageBox(Module1.cw<string>(363858717U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
