@@ -396,15 +396,14 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									{
 										this.selectedItem.Entries = this.exportRecords;
 									}
-									// The record is added before the appointment is built. A
-									// document whose dates then fail to parse still leaves a
-									// record in items, but no row or file.
-									this.items.Add(this.selectedItem);
 									MailAddressCollection attendees = new MailAddressCollection();
 									// Unlike the task branch, the dates are not guarded here. An
 									// empty or unparsable start or end throws, and the outer catch
 									// drops the whole document.
 									Appointment appointment = new Appointment(location, Convert.ToDateTime(startText), Convert.ToDateTime(endText), (MailAddress)null, attendees);
+									// The record is added only once the appointment is built, so a
+									// document whose dates do not parse leaves no record in items.
+									this.items.Add(this.selectedItem);
 									try
 									{
 										appointment.Summary = summary;

@@ -37,7 +37,7 @@ public partial class MainForm3 : Form
 
     /// <summary>
     /// Unregistered, the window starts disabled under the trial notice; OnFormClosed enables it
-    /// again when the notice closes.
+    /// again when the notice closes. Registered, the export limit takes the registered text.
     /// </summary>
     private void MainFormLoad(object sender, EventArgs e)
     {
@@ -49,6 +49,10 @@ public partial class MainForm3 : Form
             AddFormClosedHandler(exportContext, OnFormClosed);
             SetControlEnabled(this, false);
             exportContext.Show();
+        }
+        else
+        {
+            cachedText = Module1.cx<string>(1317916529u);
         }
     }
 

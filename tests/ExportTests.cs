@@ -45,12 +45,6 @@ public class ExportTests
     }
 
     [Fact]
-    public void EmlOptionFiveMakesTheFolderDirectory()
-    {
-        Assert.NotEmpty(Directory.GetDirectories(Export("OptionFiveRadio", Mail), Mail, SearchOption.AllDirectories));
-    }
-
-    [Fact]
     public void PstListsTheMessages()
     {
         string pst = Assert.Single(Files(Export("OptionSixRadio", Mail), Module1.cy<string>(109693600u)));

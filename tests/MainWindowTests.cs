@@ -116,6 +116,21 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void CalendarRowAfterADocumentWithABadDateListsOnlyItsOwnAttachments()
+    {
+        string path = NotesFile.Save(Path.Combine(NotesFile.NewFolder(), "mail.nsf"), NotesFile.View("Calendar", false,
+            Appointment("Dentist", "next Tuesday", NotesFile.Item(Module1.cu<string>(2766162153u), "dentist-form.txt"), NotesFile.File("dentist-form.txt", new byte[] { 1 })),
+            Appointment("Team lunch", new DateTime(2020, 1, 2, 12, 0, 0))));
+        using (MainForm3 form = Shown())
+        {
+            Load(form, path, "Calendar", 2, "ConfigureGridWidths");
+
+            Assert.Single(Ui.Field<DataGridView>(form, "resultGrid").Rows.Cast<DataGridViewRow>());
+            Assert.Empty(Ui.Field<ListBox>(form, "logListBox").Items);
+        }
+    }
+
+    [Fact]
     public void CheckingANodeChecksItsSubtree()
     {
         using (MainForm3 form = Shown())
@@ -246,6 +261,11 @@ public class MainWindowTests
     private static System.Xml.Linq.XElement Task(string subject)
     {
         return NotesFile.Document(NotesFile.Item(Module1.cy<string>(1147917923u), subject), NotesFile.Item(Module1.cw<string>(2017052750u), new DateTime(2020, 1, 2)));
+    }
+
+    private static System.Xml.Linq.XElement Appointment(string summary, object start, params System.Xml.Linq.XElement[] more)
+    {
+        return NotesFile.Document(new[] { NotesFile.Item(Module1.cu<string>(1513606609u), summary), NotesFile.Item(Module1.cw<string>(4221325347u), start), NotesFile.Item(Module1.cy<string>(2457270967u), new DateTime(2020, 1, 2, 13, 0, 0)) }.Concat(more).ToArray());
     }
 
     /// <summary>

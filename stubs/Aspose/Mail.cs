@@ -12,22 +12,6 @@ using System.Text.RegularExpressions;
 using Aspose.Email.Outlook;
 using MimeKit;
 
-namespace Aspose
-{
-    // The program only names this namespace in a using directive.
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Aspose.Email
-{
-    // The program only names this namespace in a using directive.
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Aspose.Email.Mail
 {
     public class MailMessage
@@ -264,10 +248,6 @@ namespace Aspose.Email.Mail
 
         public void Add(Attachment item)
         {
-            if (item == null)
-            {
-                throw new ArgumentNullException(nameof(item));
-            }
             Items.Add(item);
         }
     }
@@ -284,11 +264,11 @@ namespace Aspose.Email.Mail
         }
 
         /// <summary>
-        /// A new HtmlSaveOptions each time: no header, resources embedded.
+        /// A new HtmlSaveOptions each time.
         /// </summary>
         public static HtmlSaveOptions DefaultHtml
         {
-            get { return new HtmlSaveOptions { EmbedResources = true }; }
+            get { return new HtmlSaveOptions(); }
         }
 
         /// <summary>
@@ -306,9 +286,8 @@ namespace Aspose.Email.Mail
         {
         }
 
-        // Kept for the caller; the page has no external resources to embed, since the body
-        // is written into the page itself and attachments are only listed by name.
-        public bool EmbedResources { internal get; set; }
+        // Set by the caller and not read: the page has no external resources to embed.
+        public bool EmbedResources { get; set; }
 
         public HtmlFormatOptions HtmlFormatOptions { internal get; set; }
     }

@@ -21,10 +21,6 @@ namespace Aspose.Email.Formats.Mbox
 
         public MboxrdStorageWriter(Stream stream, bool leaveOpen)
         {
-            if (stream == null)
-            {
-                throw new ArgumentNullException(nameof(stream));
-            }
             this.stream = stream;
             this.leaveOpen = leaveOpen;
         }
@@ -35,10 +31,6 @@ namespace Aspose.Email.Formats.Mbox
         /// </summary>
         public void WriteMessage(MailMessage message)
         {
-            if (disposed)
-            {
-                throw new ObjectDisposedException(nameof(MboxrdStorageWriter));
-            }
             MimeMessage mime = MimeConversion.ToMime(message);
             FormatOptions format = FormatOptions.Default.Clone();
             format.NewLineFormat = NewLineFormat.Unix;

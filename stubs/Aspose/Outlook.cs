@@ -96,10 +96,6 @@ namespace Aspose.Email.Outlook
         /// </summary>
         public static MapiMessage FromMailMessage(MailMessage message, MapiConversionOptions options)
         {
-            if (message == null)
-            {
-                throw new ArgumentNullException(nameof(message));
-            }
             MapiMessage result = new MapiMessage();
             result.From = message.From;
             result.Sender = message.Sender;
@@ -199,10 +195,6 @@ namespace Aspose.Email.Outlook
 
         public MailMessage Interpret(MapiMessage message)
         {
-            if (message == null)
-            {
-                throw new ArgumentNullException(nameof(message));
-            }
             return message.ToMailMessage();
         }
     }

@@ -182,10 +182,6 @@ namespace Aspose.Email.Outlook.Pst
 
         public void AddMapiMessageItem(MapiMessageItemBase item)
         {
-            if (item == null)
-            {
-                throw new ArgumentNullException(nameof(item));
-            }
             string kind;
             string subject = item.Subject;
             if (item is MapiContact)

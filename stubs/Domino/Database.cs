@@ -184,10 +184,6 @@ namespace Domino
 
         public NotesViewEntry GetNextDocument(NotesViewEntry entry)
         {
-            if (entry == null)
-            {
-                throw new ArgumentNullException(nameof(entry));
-            }
             ViewEntry current = entry as ViewEntry;
             int index = current != null && current.Navigator == this
                 ? current.Index

@@ -10,27 +10,16 @@ namespace Domino
 {
     public class NotesSessionClass : NotesSession
     {
-        private bool initialized;
-
         public NotesSessionClass()
         {
         }
 
         public virtual void Initialize(string pPassword)
         {
-            initialized = true;
         }
 
         public virtual NotesDatabase GetDatabase(string server, string dbfile, bool createOnFail)
         {
-            if (!initialized)
-            {
-                throw new COMException("Notes session is not initialized: call Initialize first.");
-            }
-            if (string.IsNullOrEmpty(dbfile))
-            {
-                throw new COMException("No database file name given.");
-            }
             string path = ResolvePath(dbfile);
             try
             {
