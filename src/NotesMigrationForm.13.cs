@@ -40,8 +40,8 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Runs one export as ProcessInput does: into a subfolder of OutputFolder named after the
-    /// database file, then the result message, the link and the end of the run.
+    /// Runs one export into a subfolder of OutputFolder named after the database file without its
+    /// extension, then the result message, the link and the end of the run.
     /// </summary>
     private void RunExport(Action<FolderInfo, string, string, string> export)
     {
@@ -51,6 +51,8 @@ public partial class NotesMigrationForm : Form
             string exportFolder = ConcatThree(OutputFolder, Module1.cx<string>(3446169569U), fileName);
             CreateDirectoryAt(exportFolder);
             export(null, exportFolder, ObjectToText(Address), "");
+            // SuppressPrompts only chooses which message and icon appear; a box is shown either
+            // way.
             if (!SuppressPrompts)
             {
                 ShowMessageBox(Module1.cw<string>(363858717U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
