@@ -187,8 +187,15 @@ public class FileBrowserForm : Form
         if (!m_Cancel)
         {
             // Scanner events arrive off the UI thread; Invoke marshals to the form's thread before
-            // touching lvFiles, and blocks the scanner until the item is added.
-            this.Invoke(Resultmsg, new object[] { e });
+            // touching lvFiles, and blocks the scanner until the item is added. As in
+            // Scanner_StatusChanged, an Invoke on a form closed meanwhile throws, and is swallowed.
+            try
+            {
+                this.Invoke(Resultmsg, new object[] { e });
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 
@@ -392,7 +399,7 @@ public class FileBrowserForm : Form
         // btnCancel
         //
         this.btnCancel.Anchor = AnchorStyles.Left;
-        this.btnCancel.DialogResult = DialogResult.Cancel;
+        this.btnCancel.DialogResult = DialogResult.None;
         this.btnCancel.Enabled = false;
         this.btnCancel.Location = new Point(261, 56);
         this.btnCancel.Name = "btnCancel";

@@ -237,7 +237,7 @@ public class SettingsStorage
             fileStream.Close();
 
         }
-        catch (Exception e) { };
+        catch (Exception e) { ret = false; };
 
         return ret;
     }

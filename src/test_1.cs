@@ -185,9 +185,10 @@ public class ContentScanner
 		// The buffer holds pattern.Length - 1 carried bytes plus one 4096-byte block, so a match
 		// that spans two reads is still found.
 		byte[] buffer = new byte[pattern.Length - 1 + bufferSize];
+		FileStream fileStream = null;
 		try
 		{
-			FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
+			fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
 			int bytesRead = fileStream.Read(buffer, 0, buffer.Length);
 			while (true)
 			{
@@ -225,10 +226,16 @@ public class ContentScanner
 					break;
 				}
 			}
-			fileStream.Close();
 		}
 		catch (Exception)
 		{
+		}
+		finally
+		{
+			if (fileStream != null)
+			{
+				fileStream.Close();
+			}
 		}
 		return found;
 	}

@@ -243,6 +243,44 @@ public class MainWindowTests
         Assert.True(File.Exists(settings));
     }
 
+    [Fact]
+    public void FileSearchCancelStopsTheScanButKeepsTheDialogOpen()
+    {
+        string folder = NotesFile.NewFolder();
+        NotesFile.Save(Path.Combine(folder, "mail.nsf"));
+        DialogResult afterCancel = DialogResult.Abort;
+        using (FileBrowserForm dialog = new FileBrowserForm())
+        using (Answer<FileBrowserForm>(d =>
+        {
+            Ui.Field<TextBox>(d, "txtFolder").Text = folder;
+            Ui.Field<Button>(d, "btnCheck").PerformClick();
+            Ui.Field<Button>(d, "btnCancel").PerformClick();
+            afterCancel = d.DialogResult;
+            d.Close();
+        }))
+        {
+            dialog.ShowDialog();
+        }
+        Pump(() => typeof(ContentScanner).GetField("scanThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null) == null);
+        Assert.Equal(DialogResult.None, afterCancel);
+    }
+
+    [Fact]
+    public void ClosedFileSearchDialogLeavesTheScannerAndIgnoresALateFile()
+    {
+        FileBrowserForm dialog = new FileBrowserForm();
+        dialog.Show();
+        dialog.Close();
+
+        foreach (string name in new[] { "FileFound", "StatusChanged" })
+        {
+            Delegate handlers = (Delegate)typeof(ContentScanner).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Assert.DoesNotContain(dialog, (handlers?.GetInvocationList() ?? new Delegate[0]).Select(h => h.Target));
+        }
+        // A file the scanner had already begun to report when the dialog closed.
+        Ui.Call(dialog, "Scanner_FileFound", new FileSystemWrapper(new DirectoryInfo(Path.GetTempPath())));
+    }
+
     private static MainForm3 Shown()
     {
         MainForm3 form = new MainForm3();
