@@ -234,13 +234,13 @@ public partial class MainForm3 : System.Windows.Forms.Form
 								}
 								try
 								{
-									// If fetching the next entry throws, the entry stays
-									// unchanged. It stays non-null, so the loop does not end
-									// through the null check.
+									// If fetching the next entry throws, the entry is set to
+									// null, so the null check below ends the walk.
 									notesViewEntry = notesViewNavigator.GetNextDocument(notesViewEntry);
 								}
 								catch
 								{
+									notesViewEntry = null;
 								}
 								if (notesViewEntry == null)
 								{
@@ -467,6 +467,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 								}
 								catch
 								{
+									viewEntry3 = null;
 								}
 								if (viewEntry3 == null)
 								{
@@ -536,8 +537,8 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						NotesViewEntry viewEntry = viewNavigator.GetFirstDocument();
 						if (viewEntry != null && viewEntry.Document.Size != 0)
 						{
-							// This loop ends only on a null entry or on isBusy. There is no break
-							// after a failed GetNextDocument, unlike the other branches.
+							// This loop ends on a null entry, which a failed GetNextDocument
+							// also leaves, or on isBusy.
 							while (viewEntry != null)
 							{
 								// Every contact record gets the number 1. The running counter is
@@ -1093,6 +1094,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 								}
 								catch
 								{
+									viewEntry = null;
 								}
 							}
 						}
@@ -1191,10 +1193,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										// separators. Trailing dots and commas are then trimmed.
 										if (document2.GetItemValue(Module1.cx<string>(1698845628u)) != null)
 										{
-											// The null test above and this read use different item
-											// names. If the read returns null, values.Length
-											// throws and the catch ends the To handling.
-											values = (object[])document2.GetItemValue(Module1.cx<string>(399344635u));
+											values = (object[])document2.GetItemValue(Module1.cx<string>(1698845628u));
 											for (int i = 0; i < values.Length; i++)
 											{
 												string value = (string)values[i];
@@ -1636,9 +1635,10 @@ public partial class MainForm3 : System.Windows.Forms.Form
 								}
 								catch
 								{
+									notesViewEntry2 = null;
 								}
-								// A null next entry ends the walk. A throw in GetNextDocument
-								// leaves the entry unchanged.
+								// A null next entry ends the walk, as does a throw in
+								// GetNextDocument, which sets it to null.
 								if (notesViewEntry2 == null)
 								{
 									break;

@@ -413,10 +413,9 @@ public partial class MainForm3 : Form
                 {
                     NavigateBrowser(previewBrowser, Module1.cw<string>(3624079225u));
                     OpenNewDocument(GetBrowserDocument(previewBrowser), false);
-                    // The body is written only when the plain mail body is not empty, but whether
-                    // the browser is shown depends on the HTML body; a mail with HTML but no plain
-                    // body therefore shows an empty browser.
-                    if (GetLength(GetMailBody(mail)) > 0)
+                    // The body is written, and the browser shown, only when the HTML body is not
+                    // empty.
+                    if (!IsNullOrEmptyText(GetMessageBodyHtml(message)))
                     {
                         WriteHtml(GetBrowserDocument(previewBrowser), GetMessageBodyHtml(message));
                     }
@@ -433,9 +432,6 @@ public partial class MainForm3 : Form
                 }
                 else
                 {
-                    // Slot44 is added unconditionally first and then again if it is not empty, so
-                    // it can appear twice in the detail text.
-                    recordText = ConcatFour(recordText, Module1.cu<string>(604085998u), record.Slot44, Module1.cy<string>(75990274u));
                     if (!IsNullOrEmptyText(record.Slot26))
                     {
                         recordText = ConcatFour(recordText, Module1.cy<string>(3968637918u), record.Slot26, Module1.cw<string>(237735113u));

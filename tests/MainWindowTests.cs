@@ -79,7 +79,7 @@ public class MainWindowTests
     public void MailFolderListsOneRowPerMessageAndPreviewsTheFirst()
     {
         string path = NotesFile.Save(Path.Combine(NotesFile.NewFolder(), "mail.nsf"), NotesFile.View("Inbox", true,
-            Mail("First", "ann@example.org"), Mail("Second", "bob@example.org")));
+            Mail("First", "ann@example.org", NotesFile.Item(Module1.cx<string>(1698845628u), "carol@example.org")), Mail("Second", "bob@example.org")));
         using (MainForm3 form = Shown())
         {
             Load(form, path, "Inbox", 6, "ConfigureGridColumns");
@@ -89,6 +89,8 @@ public class MainWindowTests
             Assert.Equal(new object[] { "2", Module1.cx<string>(1543639248u), "bob@example.org", "Second" }, grid.Rows[1].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
             Assert.Equal("First", Ui.Field<Label>(form, "countLabel").Text);
             Assert.Equal("ann@example.org", Ui.Field<Label>(form, "footerLabel").Text);
+            // The recipient item that the To handling checks is the one it reads.
+            Assert.Contains("carol@example.org", Ui.Field<Label>(form, "versionLabel").Text);
         }
     }
 
@@ -253,9 +255,9 @@ public class MainWindowTests
         return form;
     }
 
-    private static System.Xml.Linq.XElement Mail(string subject, string from)
+    private static System.Xml.Linq.XElement Mail(string subject, string from, params System.Xml.Linq.XElement[] more)
     {
-        return NotesFile.Document(NotesFile.Item(Module1.cx<string>(1419880133u), subject), NotesFile.Item(Module1.cu<string>(1185324915u), from));
+        return NotesFile.Document(new[] { NotesFile.Item(Module1.cx<string>(1419880133u), subject), NotesFile.Item(Module1.cu<string>(1185324915u), from) }.Concat(more).ToArray());
     }
 
     private static System.Xml.Linq.XElement Task(string subject)
