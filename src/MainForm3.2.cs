@@ -162,11 +162,13 @@ public partial class MainForm3 : Form
                             continue;
                         }
 
-                        if (IsDefaultView(localView) || IsCategorizedView(localView))
+                        if ((IsDefaultView(localView) || IsCategorizedView(localView))
+                            && !(retryPass && StringEquals(sCatgs, Module1.cu<string>(1853500468u))))
                         {
                             bool isChild = false;
-                            // On the retry pass this view is left for the later branch whenever
-                            // its category text matches. That branch gives it a different label.
+                            // On the retry pass a view whose category text matches is left for
+                            // the later branch by the test above. That branch gives it a different
+                            // label.
                             if (StringEquals(viewName, Module1.cu<string>(2052477810u))
                                 && (!retryPass || !StringEquals(sCatgs, Module1.cu<string>(1853500468u))))
                             {
@@ -204,7 +206,7 @@ public partial class MainForm3 : Form
                                 AddPathNodes(viewLabel, nodes, sCatgs, isChild, viewName);
                             }
                             // Default and categorized views stop here, so the name checks below
-                            // apply only to other views.
+                            // apply only to other views and to those left for the later branch.
                             continue;
                         }
 
@@ -270,7 +272,12 @@ public partial class MainForm3 : Form
             // Ends the import as the folder scan ends: hides the progress and selects the new tree.
             RebuildTree();
         }
-        catch { }
+        catch
+        {
+            // A failed import hides the progress and goes to RunExportWork, which reports it.
+            ClearStatus();
+            throw;
+        }
     }
 
     public void PopulateNode(TreeNode parent, string title, int pt, int cns, string s)

@@ -19,8 +19,8 @@ public partial class MainForm3 : Form
 
             for (int i = 0; i < dbFileEntry.Length; i++)
             {
-                // isBusy is cleared by ClearStatus and RebuildTree, so setting it false elsewhere
-                // stops the scan between files; subfolders are still visited after the break.
+                // isBusy set true (the Stop button) stops the scan between files; ClearStatus and
+                // RebuildTree clear it. Subfolders are still visited after the break.
                 if (isBusy) break;
 
                 string tempFilename = dbFileEntry[i];

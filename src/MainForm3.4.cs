@@ -255,11 +255,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
             try
             {
                 // If the database cannot be opened, the method leaves the grid cleared, starts no
-                // loader and shows no error.
+                // loader and shows the error.
                 this.Database = OpenDatabase(session, "", this.chosenFilePath, false);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ShowMessageBox(ex.Message, completionCaption, MessageBoxButtons.OK);
                 return;
             }
 

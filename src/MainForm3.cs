@@ -148,12 +148,14 @@ public partial class MainForm3 : Form
         {
             ImportNotesViews();
             // The completion box is shown only when ImportNotesViews returns normally; if it
-            // throws, the empty catch swallows the exception, so the worker finishes without an
-            // error in RunWorkerCompletedEventArgs and the user sees no message.
+            // throws, the catch shows the error instead.
             MessageBox.Show(Module1.cw<string>(2362010005U), completionCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
         }
-        catch { }
+        catch (Exception ex)
+        {
+            MessageBox.Show(ex.Message, completionCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
 
 
     }
