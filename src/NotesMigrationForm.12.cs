@@ -3,8 +3,8 @@ using System.Windows.Forms;
 public partial class NotesMigrationForm : Form
 {
     /// <summary>
-    /// Every step runs inside one try with an empty catch, so a failure at any point silently skips
-    /// the remaining steps, including the result message, link update and moving on.
+    /// Worker for options five and three: the checked folders as MSG or EML files, through
+    /// RunExport, which reports a failure and ends the run.
     /// </summary>
     private void ProcessInput()
     {

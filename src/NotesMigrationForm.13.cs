@@ -65,14 +65,18 @@ public partial class NotesMigrationForm : Form
             EnableOptions();
             StartProcessing();
         }
-        catch
+        catch (Exception ex)
         {
+            ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            EnableOptions();
+            StartProcessing();
         }
     }
 
     /// <summary>
     /// Writes one Outlook message file per document of each checked folder of databasePath, into
-    /// a directory per folder under outputPath. A folder or document that fails is skipped.
+    /// a directory per folder under outputPath. A folder or document that fails is skipped; a
+    /// database that fails to open is reported and ends the run as stopped.
     /// </summary>
     private void ExportNotesFolder(FolderInfo folder, string outputPath, string databasePath, string folderPath)
     {
@@ -149,8 +153,10 @@ public partial class NotesMigrationForm : Form
                 }
             }
         }
-        catch
+        catch (Exception ex)
         {
+            ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            SuppressPrompts = true;
         }
     }
 

@@ -31,8 +31,11 @@ public partial class NotesMigrationForm : Form
 			// Runs only after the completion message has been issued.
 			StartProcessing();
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			EnableOptions();
+			StartProcessing();
 		}
 	}
 }

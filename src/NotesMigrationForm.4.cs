@@ -9,7 +9,7 @@ public partial class NotesMigrationForm : Form
 	/// Exports every folder under basePath from the groupware database into directories below
 	/// targetPath and, when the second option is chosen, into one mailbox file per folder. Every
 	/// stage sits in its own empty catch, so a failing folder, message or field is skipped and the
-	/// export goes on.
+	/// export goes on. A database that fails to open is reported and ends the run as stopped.
 	/// </summary>
 	public void ExportFolder(Aspose.Email.Outlook.Pst.FolderInfo folder, string targetPath, string basePath, string itemPath)
 	{
@@ -99,6 +99,7 @@ public partial class NotesMigrationForm : Form
 
 				string folderName = GetStringLength(parentPath) <= 0 ? relativePath : parentPath;
 				string folderType = string.Empty;
+				extractPrefix = string.Empty;
 
 				try
 				{
@@ -117,7 +118,7 @@ public partial class NotesMigrationForm : Form
 						string lowerName = TrimText(ToLowerText(folderName));
 						// The folder name decides extractPrefix. folderType is only ever given the
 						// empty string above, so the name tests decide the outcome. If no branch
-						// matches, extractPrefix keeps the value set for an earlier folder.
+						// matches, extractPrefix stays empty for this folder.
 						if (TextContains(lowerName, Module1.cx<string>(1728031919u))
 							|| TextContains(lowerName, Module1.cx<string>(597388379u))
 							|| TextContains(lowerName, Module1.cx<string>(3761712135u))
@@ -275,9 +276,9 @@ public partial class NotesMigrationForm : Form
 								UpdateProgressValue(messageCount);
 
 								string statusText = "";
-								// This consumes itemPath as it builds the status text. Once the
-								// first message has run, itemPath holds only the last segment, so
-								// later messages show just that segment.
+								// This consumes itemPath as it builds the status text, so itemPath
+								// starts again from the folder name for every message.
+								itemPath = folderName;
 								int pathIndex = IndexOfChar(itemPath, '\\');
 								while (pathIndex != -1)
 								{
@@ -692,14 +693,9 @@ public partial class NotesMigrationForm : Form
 													continue;
 												}
 												string filePath = attachmentFolder + Module1.cy<string>(292081575u) + localName;
-												// An existing file is reused rather than extracted
-												// again. Two messages in one folder with the same
-												// attachment name therefore share the first
-												// extracted file.
-												if (!File.Exists(filePath))
-												{
-													document.GetAttachment(fileName).ExtractFile(filePath);
-												}
+												// Extracted for every message, over any file of the
+												// same name, so each message gets its own attachment.
+												document.GetAttachment(fileName).ExtractFile(filePath);
 												if (File.Exists(filePath))
 												{
 													message.Attachments.Add(new Aspose.Email.Mail.Attachment(filePath));
@@ -745,7 +741,10 @@ public partial class NotesMigrationForm : Form
 								// null, which ends the loop.
 								entry = navigator.GetNextDocument(entry);
 							}
-							catch { }
+							catch
+							{
+								entry = null;
+							}
 						}
 
 						if (OptionTwoRadio.Checked)
@@ -764,6 +763,10 @@ public partial class NotesMigrationForm : Form
 				catch { }
 			}
 		}
-		catch { }
+		catch (Exception ex)
+		{
+			ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			SuppressPrompts = true;
+		}
 	}
 }

@@ -32,9 +32,9 @@ public partial class NotesMigrationForm : Form
     /// <summary>
     /// Exports every queued folder that belongs to databasePath. Each one becomes a directory tree
     /// under outputFolder, and each document is saved as two HTML files. Every step swallows its
-    /// own failures, so one bad folder, document or field is skipped and the run goes on. The
-    /// outputFolder and folderPath parameters are overwritten per folder and act as working
-    /// variables.
+    /// own failures, so one bad folder, document or field is skipped and the run goes on; a
+    /// database that fails to open is reported and ends the run as stopped. The outputFolder and
+    /// folderPath parameters are overwritten per folder and act as working variables.
     /// </summary>
     public void ExportFolder2(FolderInfo folder, string outputFolder, string databasePath, string folderPath)
     {
@@ -139,6 +139,7 @@ public partial class NotesMigrationForm : Form
                     string folderName = GetStringLength(trimmedPath) > 0 ? trimmedPath : relativePath;
 
                     string folderFlag = "";
+                    extractPrefix = string.Empty;
                     try
                     {
                         // A folder with no pending id is skipped without touching the output tree.
@@ -152,9 +153,9 @@ public partial class NotesMigrationForm : Form
                             {
                                 string checkedName = folderName;
                                 // The first matching test wins, and several tests give the same
-                                // prefix. If no branch matches, extractPrefix keeps whatever the
-                                // previous folder set. Only the value set at the last branch lets
-                                // documents be exported further down.
+                                // prefix. If no branch matches, extractPrefix stays empty for this
+                                // folder. Only the value set at the last branch lets documents be
+                                // exported further down.
                                 if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cu<string>(2979262067u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
@@ -307,10 +308,9 @@ public partial class NotesMigrationForm : Form
                                         UpdateProgressValue(itemCount);
                                         progressPath = "";
 
-                                        // This loop consumes folderPath itself. After the first
-                                        // document, folderPath holds only the leaf name, so for
-                                        // later documents the loop does not run and progressPath
-                                        // is just the leaf.
+                                        // This loop consumes folderPath itself, so folderPath
+                                        // starts again from the folder name for every document.
+                                        folderPath = folderName;
                                         int pathSeparatorIndex = IndexOfChar(folderPath, '\\');
                                         while (pathSeparatorIndex != -1)
                                         {
@@ -793,14 +793,11 @@ public partial class NotesMigrationForm : Form
                                                     {
                                                         string attachmentName = ((object[])item.Values)[0].ToString();
                                                         // ToFileName keeps the attachment name usable as a
-                                                        // path. Attachments with the same cleaned name share
-                                                        // one file within a folder, because an existing file
-                                                        // is not extracted again.
+                                                        // path. The file is extracted for every document,
+                                                        // over any file of the same cleaned name, so each
+                                                        // document gets its own attachment.
                                                         string attachmentPath = attachmentFolder + Module1.cw<string>(3279038652u) + ToFileName(attachmentName);
-                                                        if (!File.Exists(attachmentPath))
-                                                        {
-                                                            document.GetAttachment(attachmentName).ExtractFile(attachmentPath);
-                                                        }
+                                                        document.GetAttachment(attachmentName).ExtractFile(attachmentPath);
 
                                                         // The file is attached only if it exists after
                                                         // extraction, so a failed extraction just drops that
@@ -859,6 +856,7 @@ public partial class NotesMigrationForm : Form
                                     }
                                     catch
                                     {
+                                        entry = null;
                                     }
                                 }
                             }
@@ -872,8 +870,10 @@ public partial class NotesMigrationForm : Form
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                SuppressPrompts = true;
             }
         }
         catch

@@ -4,8 +4,8 @@ public partial class NotesMigrationForm : Form
 {
     /// <summary>
     /// Exports the mail database at Address into a subfolder of OutputFolder named after the
-    /// database file, then reports completion and moves on to processing. Any exception ends the
-    /// run silently, skipping the later steps.
+    /// database file, then reports completion and moves on to processing. Any exception is shown,
+    /// and the run ends with the options enabled again.
     /// </summary>
     private void RunValidation()
     {
@@ -30,8 +30,11 @@ public partial class NotesMigrationForm : Form
             this.EnableOptions();
             this.StartProcessing();
         }
-        catch
+        catch (System.Exception ex)
         {
+            ShowMessageBox(ex.Message, this.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            this.EnableOptions();
+            this.StartProcessing();
         }
     }
 }

@@ -52,13 +52,13 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
 
         Aspose.Email.Mail.MailAddressCollection attendees = CreateMailAddressCollection();
 
-        // Start and end are parsed from the extracted text, so an entry whose dates failed to read
-        // is parsed from empty strings.
-        Aspose.Email.Mail.Appointment appointment = CreateAppointment(location, ParseDateTime(startText), ParseDateTime(endText), null, attendees);
+        // Start and end are parsed from the extracted text; a date that failed to read is left
+        // empty, as DateTime.MinValue.
+        Aspose.Email.Mail.Appointment appointment = CreateAppointment(location, GetStringLength(startText) > 0 ? ParseDateTime(startText) : DateTime.MinValue, GetStringLength(endText) > 0 ? ParseDateTime(endText) : DateTime.MinValue, null, attendees);
 
         try
         {
-            SetAppointmentSummary(appointment, summary);
+            SetAppointmentSummary(appointment, shortSummary);
         }
         catch { }
 

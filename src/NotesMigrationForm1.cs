@@ -246,12 +246,13 @@ public partial class NotesMigrationForm : Form
 											itemCount++;
 											UpdateProgressValue(itemCount);
 											displayPath = "";
+											folderName = currentFolder;
 											int displaySeparatorIndex = 1;
 											while (displaySeparatorIndex != -1)
 											{
 												// This rebuilds the display path from folderName and
-												// consumes it. After the first entry no backslash is
-												// left, so later entries show only the last segment.
+												// consumes it; folderName is set again from the
+												// folder for every entry.
 												displaySeparatorIndex = IndexOfChar(folderName, '\\');
 												if (displaySeparatorIndex != -1)
 												{
@@ -419,11 +420,12 @@ public partial class NotesMigrationForm : Form
 										}
 										try
 										{
-											// If advancing throws, entry keeps its old value.
+											// If advancing throws, the walk ends.
 											entry = ((IViewNavigator)navigator).GetNextDocument(entry);
 										}
 										catch
 										{
+											entry = null;
 										}
 									}
 								}
@@ -441,8 +443,10 @@ public partial class NotesMigrationForm : Form
 					folderIndex++;
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				SuppressPrompts = true;
 			}
 		}
 		catch

@@ -94,6 +94,7 @@ public partial class NotesMigrationForm : Form
 
                         string folderName = GetStringLength(parentPath) > 0 ? parentPath : relativePath;
                         string folderType = string.Empty;
+                        extractPrefix = string.Empty;
 
                         try
                         {
@@ -207,6 +208,7 @@ public partial class NotesMigrationForm : Form
                                             UpdateProgressValue(count);
                                             int slashPos = 1;
                                             progressText = "";
+                                            folderPath = folderName;
 
                                             while (slashPos != -1)
                                             {
@@ -588,8 +590,7 @@ public partial class NotesMigrationForm : Form
                                                             string fullFilename = attachFolder + Module1.cx<string>(3446169569u) + fileName;
                                                             if (!IsInsideFolder(attachFolder, fullFilename))
                                                                 continue;
-                                                            if (!File.Exists(fullFilename))
-                                                                view_NotesDocument.GetAttachment(fileName).ExtractFile(fullFilename);
+                                                            view_NotesDocument.GetAttachment(fileName).ExtractFile(fullFilename);
                                                             if (File.Exists(fullFilename))
                                                                 eml.Attachments.Add(new Attachment(fullFilename));
                                                         }
@@ -620,7 +621,7 @@ public partial class NotesMigrationForm : Form
                                                         {
                                                             string FileName = string.Empty;
                                                             string subject = my.Subject.ToString();
-                                                            subject = CollapseSpaces(subject);
+                                                            subject = ToFileName(CollapseSpaces(subject));
                                                             string[] array;
                                                             if (OptionFiveRadio.Checked)
                                                             {
@@ -704,6 +705,7 @@ public partial class NotesMigrationForm : Form
                                         }
                                         catch
                                         {
+                                            notesViewEntry = null;
                                         }
                                     }
                                 }
@@ -719,8 +721,12 @@ public partial class NotesMigrationForm : Form
                     pstIndex++;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // A session or database that fails to open is reported, and the run ends as a
+                // stopped one instead of a finished one.
+                ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                SuppressPrompts = true;
             }
         }
         catch

@@ -64,6 +64,73 @@ public class ExportTests
     }
 
     [Fact]
+    public void HtmlSkipsAnExcludedFolderThatFollowsAMailFolder()
+    {
+        string excluded = Module1.cu<string>(3383808102u);
+        string destination = Export("OptionOneRadio", Mail, excluded);
+        Assert.Equal(25, Directory.GetFiles(destination, Mail + "*" + Module1.cy<string>(4284349038u), SearchOption.AllDirectories).Length);
+        Assert.Empty(Directory.GetFiles(destination, excluded + "*" + Module1.cy<string>(4284349038u), SearchOption.AllDirectories));
+    }
+
+    /// <summary>
+    /// Runs whose database file is gone, or whose export folder name is taken by a file: the
+    /// option, the file in the way (under the destination; none when the database is gone) and
+    /// the message the run shows when it finishes.
+    /// </summary>
+    public static IEnumerable<object[]> FailedRuns()
+    {
+        yield return new object[] { "OptionThreeRadio", null, Module1.cw<string>(363858717u) };
+        yield return new object[] { "OptionFourRadio", null, Module1.cx<string>(4048068410u) };
+        yield return new object[] { "OptionTwoRadio", Module1.cy<string>(2369596328u) + "NotesTemp_mail", "Completed!" };
+        yield return new object[] { "OptionFourRadio", Module1.cx<string>(3746930575u) + Module1.cx<string>(3446169569u) + "mail", Module1.cx<string>(4048068410u) };
+    }
+
+    [Theory]
+    [MemberData(nameof(FailedRuns))]
+    public void AFailedRunShowsItsErrorAndEndsWithTheOptionsUsable(string option, string fileInTheWay, string finished)
+    {
+        string folder = NotesFile.NewFolder();
+        string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
+        if (fileInTheWay != null)
+        {
+            NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View(Mail, true, NotesFile.Document(NotesFile.Item(Module1.cx<string>(1419880133u), "Hello"))));
+            Directory.CreateDirectory(Path.GetDirectoryName(destination + fileInTheWay));
+            File.WriteAllText(destination + fileInTheWay, "");
+        }
+        List<string> shown = new List<string>();
+        using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Mail))
+        using (AnswerMessageBoxes(shown))
+        {
+            Ui.Field<TextBox>(form, "inputBox").Text = destination;
+            Ui.Field<RadioButton>(form, option).Checked = true;
+            Button action = Ui.Field<Button>(form, "actionButton");
+            action.PerformClick();
+            for (int i = 0; i < 500 && action.Text != Module1.cu<string>(3765129807u); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.Equal(Module1.cu<string>(3765129807u), action.Text);
+            Assert.Contains(shown, text => text.Contains(fileInTheWay ?? "mail.nsf"));
+            Assert.DoesNotContain(finished, shown);
+            Assert.True(Ui.Field<RadioButton>(form, "OptionOneRadio").Enabled);
+        }
+    }
+
+    /// <summary>
+    /// Answers the message boxes as AnswerMessageBoxes does and keeps the text of each.
+    /// </summary>
+    private static System.Windows.Forms.Timer AnswerMessageBoxes(List<string> shown)
+    {
+        HashSet<Form> seen = new HashSet<Form>();
+        System.Windows.Forms.Timer user = AnswerMessageBoxes();
+        user.Tick += (sender, e) => shown.AddRange(Application.OpenForms.Cast<Form>()
+            .Where(f => f.GetType().Name == "MessageBoxForm" && seen.Add(f))
+            .Select(f => Ui.Field<string>(f, "msgbox_text")));
+        return user;
+    }
+
+    [Fact]
     public void CsvWritesOneRowPerContactOfContactFoldersOnly()
     {
         string csv = Assert.Single(Files(Export("OptionNineRadio", Contacts, Mail), Module1.cw<string>(999033570u)));
