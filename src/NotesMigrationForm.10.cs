@@ -5,9 +5,9 @@ using Aspose.Email.Outlook;
 public partial class NotesMigrationForm : System.Windows.Forms.Form
 {
     /// <summary>
-    /// Builds one row for a single contact. Every value is wrapped in double quotes and followed by
-    /// a comma, so the row always ends with a trailing comma. Only format 1 produces columns; any
-    /// other value returns an empty string.
+    /// Builds one row for a single contact. Every value is wrapped in double quotes, with any double
+    /// quote inside it doubled, and followed by a comma, so the row always ends with a trailing
+    /// comma. Only format 1 produces columns; any other value returns an empty string.
     /// </summary>
     private string ContactToCsvRow(MapiContact contact, int format)
     {
@@ -19,24 +19,28 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
             string quote = "\"";
             string comma = ",";
             string emptyField = quote + quote + comma;
+            // The row as it stood before a group of several columns, so that a group's catch
+            // replaces whatever part of the group was written with exactly its empty columns.
+            string groupStart;
 
             if (format == 1)
             {
                 //Contact Name
+                groupStart = row;
                 try
                 {
-                    // Values are inserted exactly as they are, with no escaping. A null value adds
-                    // nothing between the quotes, so it yields an empty column. Each property read
-                    // may throw, and each group has its own catch, so one unreadable part does not
-                    // drop the rest of the row.
-                    row = string.Concat(row, quote, contact.NameInfo.DisplayNamePrefix, quote, comma);
-                    row = string.Concat(row, quote, contact.NameInfo.GivenName, quote, comma);
-                    row = string.Concat(row, quote, contact.NameInfo.MiddleName, quote, comma);
-                    row = string.Concat(row, quote, contact.NameInfo.Surname, quote, comma);
+                    // Each value goes through CsvField, so a quote, comma or line break in it stays
+                    // inside its column. A null value adds nothing between the quotes, so it yields
+                    // an empty column. Each property read may throw, and each group has its own
+                    // catch, so one unreadable part does not drop the rest of the row.
+                    row = string.Concat(row, quote, CsvField(contact.NameInfo.DisplayNamePrefix), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.NameInfo.GivenName), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.NameInfo.MiddleName), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.NameInfo.Surname), quote, comma);
                 }
                 catch
                 {
-                    row += emptyField;
+                    row = groupStart;
                     row += emptyField;
                     row += emptyField;
                     row += emptyField;
@@ -48,7 +52,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 {
                     // The birthday is compared as text against the value that Module1.cv returns.
                     // When they match, the contact is treated as having no birthday and the column
-                    // is left empty.
+                    // is left empty. A failed read leaves one empty column as well.
                     string noBirthday = Module1.cv<string>(255201966u);
                     string birthday = Convert.ToString(contact.Events.Birthday);
                     if (noBirthday != birthday)
@@ -60,7 +64,10 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                         row += emptyField;
                     }
                 }
-                catch { }
+                catch
+                {
+                    row += emptyField;
+                }
 
                 //Contact Anniversary
                 try
@@ -78,25 +85,34 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                         row += emptyField;
                     }
                 }
-                catch { }
+                catch
+                {
+                    row += emptyField;
+                }
 
                 //Contact Spouse Name
                 try
                 {
-                    row = string.Concat(row, quote, contact.PersonalInfo.SpouseName, quote, comma);
-                }
-                catch { }
-
-                //Contact Job Detail
-                try
-                {
-                    row = string.Concat(row, quote, contact.ProfessionalInfo.CompanyName, quote, comma);
-                    row = string.Concat(row, quote, contact.ProfessionalInfo.DepartmentName, quote, comma);
-                    row = string.Concat(row, quote, contact.ProfessionalInfo.Title, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PersonalInfo.SpouseName), quote, comma);
                 }
                 catch
                 {
-                    // Three empty columns, one each for company, department and title.
+                    row += emptyField;
+                }
+
+                //Contact Job Detail
+                groupStart = row;
+                try
+                {
+                    row = string.Concat(row, quote, CsvField(contact.ProfessionalInfo.CompanyName), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.ProfessionalInfo.DepartmentName), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.ProfessionalInfo.Title), quote, comma);
+                }
+                catch
+                {
+                    // Three empty columns, one each for company, department and title, in place of
+                    // any of them already written.
+                    row = groupStart;
                     row += emptyField;
                     row += emptyField;
                     row += emptyField;
@@ -105,7 +121,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 //Contact Work Street
                 try
                 {
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.WorkAddress.Street, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.WorkAddress.Street), quote, comma);
                 }
                 catch
                 {
@@ -113,17 +129,19 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 }
 
                 //Contact Work City
+                groupStart = row;
                 try
                 {
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.WorkAddress.City, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.WorkAddress.StateOrProvince, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.WorkAddress.PostalCode, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.WorkAddress.Country, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.WorkAddress.City), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.WorkAddress.StateOrProvince), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.WorkAddress.PostalCode), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.WorkAddress.Country), quote, comma);
                 }
                 catch
                 {
                     // Four empty columns, one each for city, state or province, postal code and
-                    // country.
+                    // country, in place of any of them already written.
+                    row = groupStart;
                     row += emptyField;
                     row += emptyField;
                     row += emptyField;
@@ -133,7 +151,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 //Contact Home Street
                 try
                 {
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.HomeAddress.Street, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.HomeAddress.Street), quote, comma);
                 }
                 catch
                 {
@@ -141,15 +159,17 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 }
 
                 //Contact Home City
+                groupStart = row;
                 try
                 {
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.HomeAddress.City, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.HomeAddress.StateOrProvince, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.HomeAddress.PostalCode, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.HomeAddress.Country, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.HomeAddress.City), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.HomeAddress.StateOrProvince), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.HomeAddress.PostalCode), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.HomeAddress.Country), quote, comma);
                 }
                 catch
                 {
+                    row = groupStart;
                     row += emptyField;
                     row += emptyField;
                     row += emptyField;
@@ -159,7 +179,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 //Contact OtherAddress
                 try
                 {
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.OtherAddress.Street, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.OtherAddress.Street), quote, comma);
                 }
                 catch
                 {
@@ -167,24 +187,24 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 }
 
                 // The other-address city through country, the assistant name and the assistant
-                // phone share one try block. A failure anywhere in it appends six empty columns,
-                // one for each value the block would write.
+                // phone share one try block. A failure anywhere in it leaves six empty columns,
+                // one for each value the block would write, in place of any already written.
+                groupStart = row;
                 try
                 {
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.OtherAddress.City, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.OtherAddress.StateOrProvince, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.OtherAddress.PostalCode, quote, comma);
-                    row = string.Concat(row, quote, contact.PhysicalAddresses.OtherAddress.Country, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.OtherAddress.City), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.OtherAddress.StateOrProvince), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.OtherAddress.PostalCode), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PhysicalAddresses.OtherAddress.Country), quote, comma);
 
                     //Contact Assistant Name and Telephone Number
-                    row = string.Concat(row, quote, contact.ProfessionalInfo.Assistant, quote, comma);
-                    // If this lookup throws after the assistant name was already appended, the
-                    // catch still adds six empty columns on top of what was written.
-                    row = string.Concat(row, quote, contact.Telephones.AssistantTelephoneNumber, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.ProfessionalInfo.Assistant), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.Telephones.AssistantTelephoneNumber), quote, comma);
                 }
                 catch
                 {
                     // Six empty columns, matching the six values written in the try block above.
+                    row = groupStart;
                     row += emptyField;
                     row += emptyField;
                     row += emptyField;
@@ -196,7 +216,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 //Contact Business Fax
                 try
                 {
-                    row = string.Concat(row, quote, contact.ElectronicAddresses.BusinessFax.FaxNumber, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.ElectronicAddresses.BusinessFax.FaxNumber), quote, comma);
                 }
                 catch
                 {
@@ -206,7 +226,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 //Contact Business Telephone Number
                 try
                 {
-                    row = string.Concat(row, quote, contact.Telephones.BusinessTelephoneNumber, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.Telephones.BusinessTelephoneNumber), quote, comma);
                 }
                 catch
                 {
@@ -221,7 +241,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 //Contact Home Phone
                 try
                 {
-                    row = string.Concat(row, quote, contact.Telephones.HomeTelephoneNumber, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.Telephones.HomeTelephoneNumber), quote, comma);
                 }
                 catch
                 {
@@ -232,7 +252,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 //Contact Mobile Phone
                 try
                 {
-                    row = string.Concat(row, quote, contact.Telephones.MobileTelephoneNumber, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.Telephones.MobileTelephoneNumber), quote, comma);
                 }
                 catch
                 {
@@ -242,14 +262,16 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 row += comma;
 
                 //Contact Pager and Primary Telephone
+                groupStart = row;
                 try
                 {
-                    row = string.Concat(row, quote, contact.Telephones.PagerTelephoneNumber, quote, comma);
-                    row = string.Concat(row, quote, contact.Telephones.PrimaryTelephoneNumber, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.Telephones.PagerTelephoneNumber), quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.Telephones.PrimaryTelephoneNumber), quote, comma);
                 }
                 catch
                 {
                     // Two empty columns, one each for pager and primary phone.
+                    row = groupStart;
                     row += emptyField;
                     row += emptyField;
                 }
@@ -269,7 +291,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 ////////
                 try
                 {
-                    row = string.Concat(row, quote, contact.ElectronicAddresses.Email1.EmailAddress, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.ElectronicAddresses.Email1.EmailAddress), quote, comma);
                 }
                 catch
                 {
@@ -281,7 +303,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 row += emptyField;
                 try
                 {
-                    row = string.Concat(row, quote, contact.ElectronicAddresses.Email2.EmailAddress, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.ElectronicAddresses.Email2.EmailAddress), quote, comma);
                 }
                 catch
                 {
@@ -293,7 +315,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 row += comma;
                 try
                 {
-                    row = string.Concat(row, quote, contact.ElectronicAddresses.Email3.EmailAddress, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.ElectronicAddresses.Email3.EmailAddress), quote, comma);
                 }
                 catch
                 {
@@ -317,7 +339,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 //Contact Location
                 try
                 {
-                    row = string.Concat(row, quote, contact.PersonalInfo.Location, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PersonalInfo.Location), quote, comma);
                 }
                 catch
                 {
@@ -326,7 +348,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
 
                 try
                 {
-                    row = string.Concat(row, quote, contact.ProfessionalInfo.ManagerName, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.ProfessionalInfo.ManagerName), quote, comma);
                 }
                 catch
                 {
@@ -338,7 +360,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                 ///////
                 try
                 {
-                    row = string.Concat(row, quote, contact.PersonalInfo.Notes, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PersonalInfo.Notes), quote, comma);
                 }
                 catch
                 {
@@ -347,7 +369,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
 
                 try
                 {
-                    row = string.Concat(row, quote, contact.PersonalInfo.PersonalHomePage, quote, comma);
+                    row = string.Concat(row, quote, CsvField(contact.PersonalInfo.PersonalHomePage), quote, comma);
                 }
                 catch
                 {
@@ -359,5 +381,14 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
         {
         }
         return row;
+    }
+
+    /// <summary>
+    /// The text of one quoted CSV field: each double quote in the value is doubled. Null stays
+    /// null, which adds nothing between the quotes.
+    /// </summary>
+    private static string CsvField(string value)
+    {
+        return value == null ? null : value.Replace("\"", "\"\"");
     }
 }

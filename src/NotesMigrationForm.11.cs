@@ -6,8 +6,8 @@ public partial class NotesMigrationForm : Form
 {
     /// <summary>
     /// Entry point for the contact export. It builds the output root from the output folder and the
-    /// database file name, runs the folder walk, then reports and resets the form. Any exception is
-    /// swallowed, so a failure skips the message and the form reset too.
+    /// database file name, runs the folder walk, then reports and resets the form. A failure, such as
+    /// an output folder that cannot be created, is shown and the form is reset all the same.
     /// </summary>
     private void ExportAllContacts()
     {
@@ -32,12 +32,15 @@ public partial class NotesMigrationForm : Form
                 ShowMessageBox(Module1.cy<string>(1910107042), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
-            SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
+            ShowDestinationLink();
             EnableOptions();
             StartProcessing();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            EnableOptions();
+            StartProcessing();
         }
     }
 
@@ -45,7 +48,8 @@ public partial class NotesMigrationForm : Form
     /// Walks every entry of FolderPaths that belongs to databasePath and rebuilds its folder tree
     /// under outputPath. Contacts are written as vCards only for folders judged to be contact
     /// folders. FolderPaths and PendingFolderIds are read by the same index, so they must stay the
-    /// same length and order. Every step sits in its own empty catch, so one failing folder or item
+    /// same length and order. A session or database that cannot be opened is reported and sets
+    /// SuppressPrompts; every other step sits in its own empty catch, so one failing folder or item
     /// never stops the rest.
     /// </summary>
     public void ExportNotesFolder2(Aspose.Email.Outlook.Pst.FolderInfo pstFolder, string outputPath, string databasePath, string folderPath)
@@ -334,18 +338,18 @@ public partial class NotesMigrationForm : Form
                                                 UpdateProgressValue(itemCount);
                                                 pathSeparator = 1;
                                                 progressText = "";
+                                                // A copy of folderPath is consumed here, so every item
+                                                // shows the whole path.
+                                                string labelPath = folderPath;
                                                 while (pathSeparator != -1)
                                                 {
-                                                    // folderPath is consumed in place here. After the
-                                                    // first item it holds only the leaf, so later items
-                                                    // find no backslash and show just the leaf name.
-                                                    pathSeparator = IndexOfChar(folderPath, '\\');
+                                                    pathSeparator = IndexOfChar(labelPath, '\\');
                                                     if (pathSeparator == -1)
                                                     {
                                                         break;
                                                     }
 
-                                                    pathSegment = SubstringAt(folderPath, 0, pathSeparator);
+                                                    pathSegment = SubstringAt(labelPath, 0, pathSeparator);
                                                     try
                                                     {
                                                         pathSegment = SubstringAt(pathSegment, 0, LastIndexOfText(pathSegment, Module1.cy<string>(3173169525)));
@@ -369,16 +373,16 @@ public partial class NotesMigrationForm : Form
                                                         pathSegment = RemoveTextAt(pathSegment, pathSegmentMarker, GetStringLength(pathSegment) - pathSegmentMarker);
                                                     }
 
-                                                    folderPath = RemoveTextAt(folderPath, 0, pathSeparator + 1);
+                                                    labelPath = RemoveTextAt(labelPath, 0, pathSeparator + 1);
                                                 }
 
-                                                folderMarker = IndexOfCharFrom(folderPath, '!', 0);
+                                                folderMarker = IndexOfCharFrom(labelPath, '!', 0);
                                                 if (folderMarker != -1)
                                                 {
-                                                    folderPath = RemoveTextAt(folderPath, folderMarker, GetStringLength(folderPath) - folderMarker);
+                                                    labelPath = RemoveTextAt(labelPath, folderMarker, GetStringLength(labelPath) - folderMarker);
                                                 }
 
-                                                string lastFolder = folderPath;
+                                                string lastFolder = labelPath;
                                                 progressText = ConcatStrings(progressText, lastFolder);
                                                 UpdateProgress(itemCount, progressText, null);
                                                 if (isContactFolder)
@@ -391,7 +395,8 @@ public partial class NotesMigrationForm : Form
                                                         {
                                                             // An empty display name falls back to the given
                                                             // name. The result has its runs of spaces collapsed
-                                                            // before it is used in the file name.
+                                                            // and is made a plain file name before it is used,
+                                                            // so the card stays in the folder's directory.
                                                             contactName = contact.NameInfo.DisplayName;
                                                             if (contactName == "" || contactName == null)
                                                             {
@@ -402,7 +407,7 @@ public partial class NotesMigrationForm : Form
                                                             fileParts = new string[6];
                                                             fileParts[0] = outputPath;
                                                             fileParts[1] = Module1.cw<string>(3279038652);
-                                                            fileParts[2] = contactName;
+                                                            fileParts[2] = ToFileName(contactName);
                                                             fileParts[3] = Module1.cx<string>(1522597395);
                                                             // The running item number is part of the file name,
                                                             // so two contacts with the same name in one folder
@@ -429,12 +434,13 @@ public partial class NotesMigrationForm : Form
                                             {
                                                 // Advancing sits in its own try, so a failure while
                                                 // handling an item does not keep the navigator from
-                                                // moving on. A null result ends the loop for this
-                                                // folder.
+                                                // moving on. A null result, or a failure here, ends
+                                                // the loop for this folder.
                                                 entry = ((Domino.IViewNavigator)navigator).GetNextDocument(entry);
                                             }
                                             catch
                                             {
+                                                entry = null;
                                             }
                                         }
                                     }
@@ -452,8 +458,12 @@ public partial class NotesMigrationForm : Form
                     folderIndex++;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // A session or database that cannot be opened is reported, and the run ends as a
+                // stopped one rather than as finished.
+                ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                SuppressPrompts = true;
             }
         }
         catch
@@ -485,12 +495,15 @@ public partial class NotesMigrationForm : Form
                 ShowMessageBox(Module1.cy<string>(1054270694), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
-            SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
+            ShowDestinationLink();
             EnableOptions();
             StartProcessing();
         }
-        catch
+        catch (Exception ex)
         {
+            ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            EnableOptions();
+            StartProcessing();
         }
     }
 }

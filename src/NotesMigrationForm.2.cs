@@ -11,8 +11,9 @@ public partial class NotesMigrationForm : Form
     /// <summary>
     /// Imports every folder of one database whose path in FolderPaths begins with databasePath.
     /// targetFolder, exportPath and folderPath are reassigned per folder, so the values passed in
-    /// serve only as the starting points captured below. Every failure is swallowed at some level,
-    /// so a bad folder or entry is skipped without a message and the caller gets no result.
+    /// serve only as the starting points captured below. A session or database that cannot be
+    /// opened is reported and sets SuppressPrompts; any other failure is swallowed at some level,
+    /// so a bad folder or entry is skipped without a message.
     /// </summary>
     public void ImportNotesEntries(FolderInfo targetFolder, string exportPath, string databasePath, string folderPath)
     {
@@ -69,8 +70,7 @@ public partial class NotesMigrationForm : Form
                     catch { }
 
                     // The attachment folder sits inside tempFolder and is cleared per folder as
-                    // well, so the File.Exists reuse check below only ever meets attachments
-                    // extracted earlier in the same folder.
+                    // well; each attachment is extracted afresh for its own document below.
                     string attachmentFolder = ConcatStrings(tempFolder, Module1.cx<string>(3989318999u));
                     try
                     {
@@ -375,6 +375,8 @@ public partial class NotesMigrationForm : Form
                                                 folderName = RemoveTextAt(folderName, nameBang, GetStringLength(folderName) - nameBang);
                                             }
 
+                                            // A parent folder is typed by its own name only, not by
+                                            // the kind of view below it.
                                             FolderInfo existingFolder = GetSubFolderInfo(targetFolder, folderName, true);
                                             if (existingFolder != null)
                                             {
@@ -384,7 +386,7 @@ public partial class NotesMigrationForm : Form
                                             {
                                                 targetFolder = AddSubFolderNamed(targetFolder, folderName, Module1.cu<string>(651474528u));
                                             }
-                                            else if (TextEndsWith(ToLowerText(folderName), Module1.cu<string>(3383808102u)) || isTask)
+                                            else if (TextEndsWith(ToLowerText(folderName), Module1.cu<string>(3383808102u)))
                                             {
                                                 targetFolder = AddSubFolderNamed(targetFolder, folderName, Module1.cw<string>(3754384731u));
                                             }
@@ -479,11 +481,11 @@ public partial class NotesMigrationForm : Form
                                                     targetFolder = AddSubFolderNamed(targetFolder, folderName, Module1.cx<string>(4040677630u));
                                                 }
                                             }
-                                            else if (TextEndsWith(ToLowerText(folderName), Module1.cu<string>(1657033533u)) || isCalendar)
+                                            else if (TextEndsWith(ToLowerText(folderName), Module1.cu<string>(1657033533u)))
                                             {
                                                 targetFolder = AddSubFolderNamed(targetFolder, folderName, Module1.cv<string>(1972442399u));
                                             }
-                                            else if (TextEndsWith(ToLowerText(folderName), Module1.cx<string>(2631068595u)) || isContact)
+                                            else if (TextEndsWith(ToLowerText(folderName), Module1.cx<string>(2631068595u)))
                                             {
                                                 targetFolder = AddSubFolderNamed(targetFolder, folderName, Module1.cx<string>(164346991u));
                                             }
@@ -557,8 +559,7 @@ public partial class NotesMigrationForm : Form
                             try
                             {
                                 // Walks documents through the navigator until GetNextDocument
-                                // returns null. If that call throws, entry stays the same and the
-                                // loop repeats the same document.
+                                // returns null. If that call throws, the walk of this folder ends.
                                 while (entry != null)
                                 {
                                     try
@@ -583,25 +584,25 @@ public partial class NotesMigrationForm : Form
 
                                         int slashIndex = 1;
                                         status = "";
-                                        // Rebuilds the status text from folderPath for each entry.
-                                        // After the first entry folderPath has no backslash left,
-                                        // so later entries produce only the last segment.
+                                        // Rebuilds the status text for each entry from a copy of
+                                        // folderPath, so every entry shows the whole path.
+                                        string statusPath = folderPath;
                                         while (slashIndex != -1)
                                         {
-                                            slashIndex = IndexOfChar(folderPath, '\\');
+                                            slashIndex = IndexOfChar(statusPath, '\\');
                                             if (slashIndex == -1)
                                             {
-                                                int nameBang = IndexOfCharFrom(folderPath, '!', 0);
+                                                int nameBang = IndexOfCharFrom(statusPath, '!', 0);
                                                 if (nameBang != -1)
                                                 {
-                                                    folderPath = RemoveTextAt(folderPath, nameBang, GetStringLength(folderPath) - nameBang);
+                                                    statusPath = RemoveTextAt(statusPath, nameBang, GetStringLength(statusPath) - nameBang);
                                                 }
-                                                string lastName = folderPath;
+                                                string lastName = statusPath;
                                                 status = ConcatStrings(status, lastName);
                                             }
                                             else
                                             {
-                                                string part = SubstringAt(folderPath, 0, slashIndex);
+                                                string part = SubstringAt(statusPath, 0, slashIndex);
                                                 try
                                                 {
                                                     part = SubstringAt(part, 0, LastIndexOfText(part, Module1.cy<string>(3173169525u)));
@@ -614,7 +615,7 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     status = ConcatStrings(part, Module1.cx<string>(1067383667u));
                                                 }
-                                                folderPath = RemoveTextAt(folderPath, 0, slashIndex + 1);
+                                                statusPath = RemoveTextAt(statusPath, 0, slashIndex + 1);
                                             }
                                         }
                                         UpdateProgress(entryCount, status, null);
@@ -660,16 +661,14 @@ public partial class NotesMigrationForm : Form
                                                     {
                                                         // With no display name item, the display name is
                                                         // built from the given name and surname joined by a
-                                                        // separator. This assumes GivenName and Surname are
-                                                        // non-null; otherwise the catch leaves the display
-                                                        // name unset.
-                                                        if (contact.NameInfo.GivenName.Length > 0)
+                                                        // separator; a missing part is left out.
+                                                        if (!string.IsNullOrEmpty(contact.NameInfo.GivenName))
                                                         {
                                                             contact.NameInfo.DisplayName = contact.NameInfo.GivenName;
                                                         }
-                                                        if (contact.NameInfo.Surname.Length > 0)
+                                                        if (!string.IsNullOrEmpty(contact.NameInfo.Surname))
                                                         {
-                                                            if (contact.NameInfo.DisplayName.Length > 0)
+                                                            if (!string.IsNullOrEmpty(contact.NameInfo.DisplayName))
                                                             {
                                                                 contact.NameInfo.DisplayName = contact.NameInfo.DisplayName + Module1.cy<string>(1377662566u);
                                                             }
@@ -1480,8 +1479,12 @@ public partial class NotesMigrationForm : Form
                                                         {
                                                             continue;
                                                         }
-                                                        // A file with the same name already extracted in
-                                                        // this folder is reused rather than extracted again.
+                                                        // A file with the same name extracted for an earlier
+                                                        // document is deleted, so each document gets its own.
+                                                        if (File.Exists(attachmentPath))
+                                                        {
+                                                            File.Delete(attachmentPath);
+                                                        }
                                                         if (!File.Exists(attachmentPath))
                                                         {
                                                             mailDoc.GetAttachment(attachmentName).ExtractFile(attachmentPath);
@@ -1529,7 +1532,10 @@ public partial class NotesMigrationForm : Form
                                     {
                                         entry = navigator.GetNextDocument(entry);
                                     }
-                                    catch { }
+                                    catch
+                                    {
+                                        entry = null;
+                                    }
                                 }
                             }
                             catch { }
@@ -1538,7 +1544,13 @@ public partial class NotesMigrationForm : Form
                     catch { }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // A session or database that cannot be opened is reported, and the run ends as a
+                // stopped one rather than as finished.
+                ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                SuppressPrompts = true;
+            }
         }
         catch { }
     }

@@ -246,14 +246,16 @@ public partial class NotesMigrationForm : Form
                                             UpdateProgressValue(entryCount);
                                             int pathSeparator = 1;
                                             progressText = "";
-                                            // Builds the progress label from the folder path
-                                            // segments, consuming the path as it goes.
+                                            // Builds the progress label from the segments of a
+                                            // copy of the folder path, consuming the copy as it
+                                            // goes, so every entry shows the whole path.
+                                            string labelPath = folderPath;
                                             while (pathSeparator != -1)
                                             {
-                                                pathSeparator = IndexOfChar(folderPath, '\\');
+                                                pathSeparator = IndexOfChar(labelPath, '\\');
                                                 if (pathSeparator != -1)
                                                 {
-                                                    string pathSegment = SubstringAt(folderPath, 0, pathSeparator);
+                                                    string pathSegment = SubstringAt(labelPath, 0, pathSeparator);
                                                     try
                                                     {
                                                         pathSegment = SubstringAt(pathSegment, 0, LastIndexOfText(pathSegment, Module1.cy<string>(3173169525u)));
@@ -269,16 +271,16 @@ public partial class NotesMigrationForm : Form
                                                     {
                                                         progressText = ConcatStrings(pathSegment, Module1.cy<string>(2624939493u));
                                                     }
-                                                    folderPath = RemoveTextAt(folderPath, 0, pathSeparator + 1);
+                                                    labelPath = RemoveTextAt(labelPath, 0, pathSeparator + 1);
                                                 }
                                                 else
                                                 {
-                                                    int pathMark = IndexOfCharFrom(folderPath, '!', 0);
+                                                    int pathMark = IndexOfCharFrom(labelPath, '!', 0);
                                                     if (pathMark != -1)
                                                     {
-                                                        folderPath = RemoveTextAt(folderPath, pathMark, GetStringLength(folderPath) - pathMark);
+                                                        labelPath = RemoveTextAt(labelPath, pathMark, GetStringLength(labelPath) - pathMark);
                                                     }
-                                                    string lastPathSegment = folderPath;
+                                                    string lastPathSegment = labelPath;
                                                     progressText = ConcatStrings(progressText, lastPathSegment);
                                                 }
                                             }
@@ -350,11 +352,13 @@ public partial class NotesMigrationForm : Form
                                         {
                                             // Advancing sits in its own try so that a failure
                                             // inside the entry body still reaches the next
-                                            // document; a null result ends the loop.
+                                            // document; a null result, or a failure here, ends
+                                            // the loop.
                                             entry = navigator.GetNextDocument(entry);
                                         }
                                         catch
                                         {
+                                            entry = null;
                                         }
                                     }
                                 }
@@ -369,8 +373,12 @@ public partial class NotesMigrationForm : Form
                     }
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
+                // A session or database that cannot be opened is reported, and the run ends as a
+                // stopped one rather than as finished.
+                ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                SuppressPrompts = true;
             }
         }
         catch

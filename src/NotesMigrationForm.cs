@@ -85,9 +85,9 @@ public partial class NotesMigrationForm : Form
 
     public NotesMigrationForm()
     {
-        // Cross-thread checks are turned off before the controls are built because the worker
-        // methods started from OnStartClick touch controls directly. ExtractMessages, for example,
-        // sets statusLink.Text and re-enables the option radios from the background thread.
+        // Cross-thread checks are turned off before the controls are built. The worker methods
+        // started from OnStartClick end a run through EnableOptions, ShowDestinationLink and
+        // StartProcessing, which, like the progress helpers, move to the form's thread themselves.
         SetCrossThreadCallCheck(false);
         InitializeComponent();
     }
@@ -222,6 +222,12 @@ public partial class NotesMigrationForm : Form
 
     void EnableOptions()
     {
+        // Workers call this as they end, so the radios are changed on the form's own thread.
+        if (IsInvokeRequired(this))
+        {
+            InvokeDelegate(new CompletedHandler(EnableOptions), new object[0]);
+            return;
+        }
         SetControlEnabled(OptionSixRadio, true);
         SetControlEnabled(OptionThreeRadio, true);
         SetControlEnabled(OptionTwoRadio, true);
@@ -231,6 +237,20 @@ public partial class NotesMigrationForm : Form
         SetControlEnabled(OptionSevenRadio, true);
         SetControlEnabled(OptionEightRadio, true);
         SetControlEnabled(OptionNineRadio, true);
+    }
+
+    /// <summary>
+    /// Shows the destination in the link as a run ends. Workers call it, and it reads the input box
+    /// and sets the link on the form's own thread.
+    /// </summary>
+    void ShowDestinationLink()
+    {
+        if (IsInvokeRequired(this))
+        {
+            InvokeDelegate(new CompletedHandler(ShowDestinationLink), new object[0]);
+            return;
+        }
+        SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
     }
 
     void OnStartClick(object sender, EventArgs args)
@@ -350,12 +370,13 @@ public partial class NotesMigrationForm : Form
                 else if (IsRadioChecked(OptionSixRadio))
                 {
                     // Option six writes a single PST next to the input instead of into a
-                    // per-option folder, so no OutputFolder is prepared.
+                    // per-option folder, so OutputFolder is the input itself.
+                    OutputFolder = GetControlText(inputBox);
                     extractThread = CreateThread(new ThreadStart(ExtractMessages));
                 }
                 // If no radio is checked, extractThread keeps its previous value. It can then be
-                // null, and StartThread is still reached. Any exception from it is swallowed by
-                // the empty catch below.
+                // null, and StartThread is still reached. Any exception from it is shown by the
+                // catch below.
                 if (extractThread != null)
                 {
                     SetControlText(actionButton, Module1.cy<string>(3580395660u));
@@ -363,15 +384,19 @@ public partial class NotesMigrationForm : Form
                 StartThread(extractThread);
             }
         }
-        catch
+        catch (Exception ex)
         {
+            // A failure, such as an output folder that cannot be created, is shown and the options
+            // are enabled again, so another destination can be chosen.
+            ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            EnableOptions();
         }
     }
 
     /// <summary>
     /// Worker for option six: it creates one Unicode PST, imports the Notes data at Address into
     /// it, disposes the store, and then reports the result. It runs on the background thread and
-    /// touches the form's controls directly.
+    /// changes the form's controls through the helpers that run on the form's thread.
     /// </summary>
     void ExtractMessages()
     {
@@ -384,7 +409,7 @@ public partial class NotesMigrationForm : Form
             // The file name is the input text, then a fixed piece, then the current time in a
             // fixed format, then a suffix. Because of the timestamp, repeated runs write separate
             // files instead of overwriting one.
-            text = GetControlText(inputBox) + Module1.cu<string>(2225720415u) + System.DateTime.Now.ToString(Module1.cv<string>(3306716419u)) + Module1.cy<string>(109693600u);
+            text = OutputFolder + Module1.cu<string>(2225720415u) + System.DateTime.Now.ToString(Module1.cv<string>(3306716419u)) + Module1.cy<string>(109693600u);
             // Trim strips surrounding whitespace, including any that was typed into the input box,
             // before the file is created.
             personalStorage = Aspose.Email.Outlook.Pst.PersonalStorage.Create(text.Trim(), FileFormatVersion.Unicode);
@@ -406,8 +431,7 @@ public partial class NotesMigrationForm : Form
                     try
                     {
                         // The retry repeats the same property read once. If the second read also
-                        // throws, the exception reaches the outer empty catch and the import is
-                        // skipped.
+                        // throws, the exception reaches the catch below and the import is skipped.
                         rootFolder = personalStorage.RootFolder;
                     }
                     catch
@@ -419,10 +443,14 @@ public partial class NotesMigrationForm : Form
                     ImportNotesEntries(rootFolder, "", Address.ToString(), "");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // A failed import is reported, and the run ends as a stopped one rather than as
+                // finished.
+                MessageBox.Show(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                SuppressPrompts = true;
             }
-            // Disposal is reached even when the import threw, because that exception is swallowed
+            // Disposal is reached even when the import threw, because that exception is handled
             // above. If PersonalStorage.Create itself failed, this point is never reached.
             if (personalStorage != null)
             {
@@ -441,13 +469,15 @@ public partial class NotesMigrationForm : Form
             // This undoes the disabling done by RefreshOptionStates so that a new format can be
             // picked.
             EnableOptions();
-            statusLink.Text = inputBox.Text.ToString();
+            ShowDestinationLink();
             StartProcessing();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            // On a failure, such as the PST not being creatable, no message box is shown and the
-            // options are not re-enabled. Only StartProcessing runs.
+            // A failure, such as the PST not being creatable, is shown and the options are
+            // re-enabled, as at the end of a run.
+            MessageBox.Show(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            EnableOptions();
             StartProcessing();
         }
     }

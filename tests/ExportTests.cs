@@ -9,6 +9,7 @@ using Xunit;
 /// <summary>
 /// Each export option run through the dialog as the main window opens it, in trial mode, on a
 /// checked folder of 30 documents: the run ends, writes under the destination and stops at 25.
+/// Runs on values that need quoting, and runs that fail, are run the same way.
 /// </summary>
 public class ExportTests
 {
@@ -68,6 +69,152 @@ public class ExportTests
     {
         string csv = Assert.Single(Files(Export("OptionNineRadio", Contacts, Mail), Module1.cw<string>(999033570u)));
         Assert.Equal(25, Regex.Matches(File.ReadAllText(csv), Module1.cv<string>(3623417851u)).Count);
+    }
+
+    [Fact]
+    public void CsvKeepsAQuoteCommaOrLineBreakInsideItsColumn()
+    {
+        string folder = NotesFile.NewFolder();
+        NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View(Contacts, true,
+            NotesFile.Document(NotesFile.Item(Module1.cu<string>(3829781983u), "Ann"), NotesFile.Item(Module1.cx<string>(2645850155u), "Lee Ltd")),
+            NotesFile.Document(NotesFile.Item(Module1.cu<string>(3829781983u), "Bob"), NotesFile.Item(Module1.cx<string>(2645850155u), "The \"Blue\" Cafe, Leeds"),
+                NotesFile.Item(Module1.cu<string>(2197475271u), "Opens at 9\nCloses at 5"))));
+        string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
+        using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Contacts))
+        using (AnswerMessageBoxes())
+        {
+            Run(form, destination, "OptionNineRadio");
+        }
+
+        string csv = Assert.Single(Files(destination, Module1.cw<string>(999033570u)));
+        List<string[]> rows = Regex.Split(File.ReadAllText(csv), Module1.cv<string>(3623417851u)).Skip(1).Select(row =>
+        {
+            using (Microsoft.VisualBasic.FileIO.TextFieldParser parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(new StringReader(row)) { HasFieldsEnclosedInQuotes = true })
+            {
+                parser.SetDelimiters(",");
+                string[] fields = parser.ReadFields();
+                Assert.Null(parser.ReadFields());
+                return fields;
+            }
+        }).ToList();
+        Assert.Equal(2, rows.Count);
+        Assert.Equal(rows[0].Length, rows[1].Length);
+        Assert.Contains("Lee Ltd", rows[0]);
+        Assert.Contains("The \"Blue\" Cafe, Leeds", rows[1]);
+        Assert.Contains("Opens at 9\nCloses at 5", rows[1]);
+    }
+
+    public static IEnumerable<object[]> FinishedMessages()
+    {
+        yield return new object[] { "OptionSixRadio", Module1.cv<string>(3860311646u) };
+        yield return new object[] { "OptionSevenRadio", Module1.cw<string>(363858717u) };
+        yield return new object[] { "OptionNineRadio", Module1.cw<string>(363858717u) };
+    }
+
+    [Theory]
+    [MemberData(nameof(FinishedMessages))]
+    public void ADatabaseThatCannotBeOpenedIsShownAndNotReportedAsFinished(string option, string finished)
+    {
+        string folder = NotesFile.NewFolder();
+        string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
+        List<string> shown = new List<string>();
+        using (NotesMigrationForm form = Open(folder + "\\gone.nsf", Mail))
+        using (AnswerMessageBoxes(shown.Add))
+        {
+            Run(form, destination, option);
+            Assert.Contains(shown, text => text.Contains("gone.nsf"));
+            Assert.DoesNotContain(finished, shown);
+            Assert.True(Ui.AllControls(form).OfType<RadioButton>().All(radio => radio.Enabled));
+        }
+    }
+
+    public static IEnumerable<object[]> FoldersInTheWay()
+    {
+        // A file where the run makes its folder.
+        yield return new object[] { "OptionSevenRadio", Module1.cv<string>(2379965008u) };
+        yield return new object[] { "OptionSevenRadio", Module1.cv<string>(2379965008u) + Module1.cy<string>(292081575u) + "mail" };
+        yield return new object[] { "OptionEightRadio", Module1.cv<string>(1226130031u) + Module1.cy<string>(292081575u) + "mail" };
+    }
+
+    [Theory]
+    [MemberData(nameof(FoldersInTheWay))]
+    public void AFolderThatCannotBeMadeIsShownAndTheOptionsComeBack(string option, string fileInTheWay)
+    {
+        string folder = NotesFile.NewFolder();
+        NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View(Mail, true, NotesFile.Document(NotesFile.Item(Module1.cx<string>(1419880133u), "Hello"))));
+        string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
+        File.WriteAllText(destination + fileInTheWay, "in the way");
+        List<string> shown = new List<string>();
+        using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Mail))
+        using (AnswerMessageBoxes(shown.Add))
+        {
+            Run(form, destination, option);
+            Assert.Contains(shown, text => text.Contains(fileInTheWay));
+            Assert.True(Ui.AllControls(form).OfType<RadioButton>().All(radio => radio.Enabled));
+        }
+    }
+
+    [Fact]
+    public void TheEndOfARunChangesTheDialogOnItsOwnThread()
+    {
+        string folder = NotesFile.NewFolder();
+        NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View(Contacts, true, NotesFile.Document(NotesFile.Item(Module1.cu<string>(3829781983u), "Ann"))));
+        string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
+        using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Contacts))
+        using (AnswerMessageBoxes())
+        {
+            List<int> threads = new List<int>();
+            Ui.Field<RadioButton>(form, "OptionOneRadio").EnabledChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+            Ui.Field<LinkLabel>(form, "statusLink").TextChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+            Run(form, destination, "OptionSevenRadio");
+            Assert.Equal(destination, Ui.Field<LinkLabel>(form, "statusLink").Text);
+            Assert.True(Ui.AllControls(form).OfType<RadioButton>().All(radio => radio.Enabled));
+            Assert.All(threads, thread => Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread));
+        }
+    }
+
+    /// <summary>
+    /// Closes the message boxes as AnswerMessageBoxes does, handing each one's text to read first.
+    /// </summary>
+    private static System.Windows.Forms.Timer AnswerMessageBoxes(System.Action<string> read)
+    {
+        HashSet<Form> seen = new HashSet<Form>();
+        System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 };
+        user.Tick += (sender, e) =>
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                if (seen.Add(box))
+                {
+                    read(Ui.Field<string>(box, "msgbox_text"));
+                }
+                box.BeginInvoke(new MethodInvoker(box.Close));
+            }
+        };
+        user.Start();
+        return user;
+    }
+
+    /// <summary>
+    /// Starts one option on an open dialog and waits, answering its message boxes, until the
+    /// options are enabled again and the worker has ended.
+    /// </summary>
+    private static void Run(NotesMigrationForm form, string destination, string option)
+    {
+        Ui.Field<TextBox>(form, "inputBox").Text = destination;
+        Ui.Field<RadioButton>(form, option).Checked = true;
+        Ui.Field<Button>(form, "actionButton").PerformClick();
+        RadioButton first = Ui.Field<RadioButton>(form, "OptionOneRadio");
+        for (int i = 0; i < 500 && !(first.Enabled && !(Ui.Field<Thread>(form, "extractThread")?.IsAlive ?? false)); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        for (int i = 0; i < 10; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
     }
 
     [Fact]
