@@ -61,7 +61,7 @@ public partial class NotesMigrationForm : Form
             {
                 ShowMessageBox(Module1.cv<string>(1272774554U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
+            ShowDestinationLink();
             EnableOptions();
             StartProcessing();
         }

@@ -17,7 +17,7 @@ public partial class NotesMigrationForm : Form
 			// The folder must already exist before the mailbox folders are exported into it.
 			ExportFolder(null, text, ObjectToText(Address), "");
 			ConcatFour(text, "SampleOrg", mailBoxName, "<password>");
-			SetControlText(statusLink, ObjectToText(GetControlText(inputBox)));
+			ShowDestinationLink();
 			EnableOptions();
 
 			if (!SuppressPrompts)

@@ -26,7 +26,7 @@ public partial class NotesMigrationForm : Form
                 ShowMessageBox(Module1.cx<string>(4048068410u), this.Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             // The status link is refreshed from the input box only after a successful export.
-            SetControlText(this.statusLink, ObjectToText(GetControlText(this.inputBox)));
+            this.ShowDestinationLink();
             this.EnableOptions();
             this.StartProcessing();
         }

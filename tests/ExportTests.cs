@@ -73,64 +73,6 @@ public class ExportTests
         Assert.Empty(Directory.GetFiles(destination, excluded + "*" + Module1.cy<string>(4284349038u), SearchOption.AllDirectories));
     }
 
-    /// <summary>
-    /// Runs whose database file is gone, or whose export folder name is taken by a file: the
-    /// option, the file in the way (under the destination; none when the database is gone) and
-    /// the message the run shows when it finishes.
-    /// </summary>
-    public static IEnumerable<object[]> FailedRuns()
-    {
-        yield return new object[] { "OptionThreeRadio", null, Module1.cw<string>(363858717u) };
-        yield return new object[] { "OptionFourRadio", null, Module1.cx<string>(4048068410u) };
-        yield return new object[] { "OptionTwoRadio", Module1.cy<string>(2369596328u) + "NotesTemp_mail", "Completed!" };
-        yield return new object[] { "OptionFourRadio", Module1.cx<string>(3746930575u) + Module1.cx<string>(3446169569u) + "mail", Module1.cx<string>(4048068410u) };
-    }
-
-    [Theory]
-    [MemberData(nameof(FailedRuns))]
-    public void AFailedRunShowsItsErrorAndEndsWithTheOptionsUsable(string option, string fileInTheWay, string finished)
-    {
-        string folder = NotesFile.NewFolder();
-        string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
-        if (fileInTheWay != null)
-        {
-            NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View(Mail, true, NotesFile.Document(NotesFile.Item(Module1.cx<string>(1419880133u), "Hello"))));
-            Directory.CreateDirectory(Path.GetDirectoryName(destination + fileInTheWay));
-            File.WriteAllText(destination + fileInTheWay, "");
-        }
-        List<string> shown = new List<string>();
-        using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Mail))
-        using (AnswerMessageBoxes(shown))
-        {
-            Ui.Field<TextBox>(form, "inputBox").Text = destination;
-            Ui.Field<RadioButton>(form, option).Checked = true;
-            Button action = Ui.Field<Button>(form, "actionButton");
-            action.PerformClick();
-            for (int i = 0; i < 500 && action.Text != Module1.cu<string>(3765129807u); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.Equal(Module1.cu<string>(3765129807u), action.Text);
-            Assert.Contains(shown, text => text.Contains(fileInTheWay ?? "mail.nsf"));
-            Assert.DoesNotContain(finished, shown);
-            Assert.True(Ui.Field<RadioButton>(form, "OptionOneRadio").Enabled);
-        }
-    }
-
-    /// <summary>
-    /// Answers the message boxes as AnswerMessageBoxes does and keeps the text of each.
-    /// </summary>
-    private static System.Windows.Forms.Timer AnswerMessageBoxes(List<string> shown)
-    {
-        HashSet<Form> seen = new HashSet<Form>();
-        System.Windows.Forms.Timer user = AnswerMessageBoxes();
-        user.Tick += (sender, e) => shown.AddRange(Application.OpenForms.Cast<Form>()
-            .Where(f => f.GetType().Name == "MessageBoxForm" && seen.Add(f))
-            .Select(f => Ui.Field<string>(f, "msgbox_text")));
-        return user;
-    }
-
     [Fact]
     public void CsvWritesOneRowPerContactOfContactFoldersOnly()
     {
@@ -171,52 +113,44 @@ public class ExportTests
         Assert.Contains("Opens at 9\nCloses at 5", rows[1]);
     }
 
-    public static IEnumerable<object[]> FinishedMessages()
+    /// <summary>
+    /// Runs that fail: the option, the file in the way under the destination where the run makes
+    /// a folder (none: the database file is gone), and the message the run shows when it
+    /// finishes (none: it never gets that far).
+    /// </summary>
+    public static IEnumerable<object[]> FailedRuns()
     {
-        yield return new object[] { "OptionSixRadio", Module1.cv<string>(3860311646u) };
-        yield return new object[] { "OptionSevenRadio", Module1.cw<string>(363858717u) };
-        yield return new object[] { "OptionNineRadio", Module1.cw<string>(363858717u) };
+        yield return new object[] { "OptionThreeRadio", null, Module1.cw<string>(363858717u) };
+        yield return new object[] { "OptionFourRadio", null, Module1.cx<string>(4048068410u) };
+        yield return new object[] { "OptionSixRadio", null, Module1.cv<string>(3860311646u) };
+        yield return new object[] { "OptionSevenRadio", null, Module1.cw<string>(363858717u) };
+        yield return new object[] { "OptionNineRadio", null, Module1.cw<string>(363858717u) };
+        yield return new object[] { "OptionTwoRadio", Module1.cy<string>(2369596328u) + "NotesTemp_mail", "Completed!" };
+        yield return new object[] { "OptionFourRadio", Module1.cx<string>(3746930575u) + Module1.cx<string>(3446169569u) + "mail", Module1.cx<string>(4048068410u) };
+        yield return new object[] { "OptionSevenRadio", Module1.cv<string>(2379965008u), null };
+        yield return new object[] { "OptionSevenRadio", Module1.cv<string>(2379965008u) + Module1.cy<string>(292081575u) + "mail", null };
+        yield return new object[] { "OptionEightRadio", Module1.cv<string>(1226130031u) + Module1.cy<string>(292081575u) + "mail", null };
     }
 
     [Theory]
-    [MemberData(nameof(FinishedMessages))]
-    public void ADatabaseThatCannotBeOpenedIsShownAndNotReportedAsFinished(string option, string finished)
+    [MemberData(nameof(FailedRuns))]
+    public void AFailedRunShowsItsErrorAndEndsWithTheOptionsUsable(string option, string fileInTheWay, string finished)
     {
         string folder = NotesFile.NewFolder();
         string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
-        List<string> shown = new List<string>();
-        using (NotesMigrationForm form = Open(folder + "\\gone.nsf", Mail))
-        using (AnswerMessageBoxes(shown.Add))
+        if (fileInTheWay != null)
         {
-            Run(form, destination, option);
-            Assert.Contains(shown, text => text.Contains("gone.nsf"));
-            Assert.DoesNotContain(finished, shown);
-            Assert.True(Ui.AllControls(form).OfType<RadioButton>().All(radio => radio.Enabled));
+            NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View(Mail, true, NotesFile.Document(NotesFile.Item(Module1.cx<string>(1419880133u), "Hello"))));
+            Directory.CreateDirectory(Path.GetDirectoryName(destination + fileInTheWay));
+            File.WriteAllText(destination + fileInTheWay, "");
         }
-    }
-
-    public static IEnumerable<object[]> FoldersInTheWay()
-    {
-        // A file where the run makes its folder.
-        yield return new object[] { "OptionSevenRadio", Module1.cv<string>(2379965008u) };
-        yield return new object[] { "OptionSevenRadio", Module1.cv<string>(2379965008u) + Module1.cy<string>(292081575u) + "mail" };
-        yield return new object[] { "OptionEightRadio", Module1.cv<string>(1226130031u) + Module1.cy<string>(292081575u) + "mail" };
-    }
-
-    [Theory]
-    [MemberData(nameof(FoldersInTheWay))]
-    public void AFolderThatCannotBeMadeIsShownAndTheOptionsComeBack(string option, string fileInTheWay)
-    {
-        string folder = NotesFile.NewFolder();
-        NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View(Mail, true, NotesFile.Document(NotesFile.Item(Module1.cx<string>(1419880133u), "Hello"))));
-        string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
-        File.WriteAllText(destination + fileInTheWay, "in the way");
         List<string> shown = new List<string>();
         using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Mail))
-        using (AnswerMessageBoxes(shown.Add))
+        using (AnswerMessageBoxes(shown))
         {
             Run(form, destination, option);
-            Assert.Contains(shown, text => text.Contains(fileInTheWay));
+            Assert.Contains(shown, text => text.Contains(fileInTheWay ?? "mail.nsf"));
+            Assert.DoesNotContain(finished ?? "", shown);
             Assert.True(Ui.AllControls(form).OfType<RadioButton>().All(radio => radio.Enabled));
         }
     }
@@ -238,28 +172,6 @@ public class ExportTests
             Assert.True(Ui.AllControls(form).OfType<RadioButton>().All(radio => radio.Enabled));
             Assert.All(threads, thread => Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread));
         }
-    }
-
-    /// <summary>
-    /// Closes the message boxes as AnswerMessageBoxes does, handing each one's text to read first.
-    /// </summary>
-    private static System.Windows.Forms.Timer AnswerMessageBoxes(System.Action<string> read)
-    {
-        HashSet<Form> seen = new HashSet<Form>();
-        System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 };
-        user.Tick += (sender, e) =>
-        {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-            {
-                if (seen.Add(box))
-                {
-                    read(Ui.Field<string>(box, "msgbox_text"));
-                }
-                box.BeginInvoke(new MethodInvoker(box.Close));
-            }
-        };
-        user.Start();
-        return user;
     }
 
     /// <summary>
@@ -358,15 +270,21 @@ public class ExportTests
     }
 
     /// <summary>
-    /// Answers the message boxes that Start and the workers show, as a user closes them.
+    /// Answers the message boxes that Start and the workers show, as a user closes them, and keeps
+    /// the text of each in shown when given.
     /// </summary>
-    private static System.Windows.Forms.Timer AnswerMessageBoxes()
+    private static System.Windows.Forms.Timer AnswerMessageBoxes(List<string> shown = null)
     {
+        HashSet<Form> seen = new HashSet<Form>();
         System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 };
         user.Tick += (sender, e) =>
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
+                if (shown != null && seen.Add(box))
+                {
+                    shown.Add(Ui.Field<string>(box, "msgbox_text"));
+                }
                 box.BeginInvoke(new MethodInvoker(box.Close));
             }
         };
