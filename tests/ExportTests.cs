@@ -281,9 +281,12 @@ public class ExportTests
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
-                if (shown != null && seen.Add(box))
+                // A box is closed from the tick after the one it is first seen at, when it is on
+                // screen: Mono waits forever to take a window off the screen that is not yet on it.
+                if (seen.Add(box))
                 {
-                    shown.Add(Ui.Field<string>(box, "msgbox_text"));
+                    shown?.Add(Ui.Field<string>(box, "msgbox_text"));
+                    continue;
                 }
                 box.BeginInvoke(new MethodInvoker(box.Close));
             }

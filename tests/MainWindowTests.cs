@@ -344,15 +344,18 @@ public class MainWindowTests
     }
 
     /// <summary>
-    /// Acts as the user on each open form of type T (that matches) once it shows, until disposed.
+    /// Acts as the user on each open form of type T (that matches) once it shows, until disposed:
+    /// at the tick after the one it is first seen at, when it is on screen (Mono waits forever to
+    /// take a window off the screen that is not yet on it).
     /// </summary>
     private static System.Windows.Forms.Timer Answer<T>(Action<T> user, Func<T, bool> match = null) where T : Form
     {
+        HashSet<Form> seen = new HashSet<Form>();
         HashSet<Form> answered = new HashSet<Form>();
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += (sender, e) =>
         {
-            foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible && (match == null || match(f)) && answered.Add(f)).ToList())
+            foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible && (match == null || match(f)) && !seen.Add(f) && answered.Add(f)).ToList())
             {
                 user(form);
             }
