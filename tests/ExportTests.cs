@@ -90,7 +90,7 @@ public class ExportTests
                 NotesFile.Item(Module1.cu<string>(2197475271u), "Opens at 9\nCloses at 5"))));
         string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
         using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Contacts))
-        using (AnswerMessageBoxes())
+        using (Ui.AnswerMessageBoxes())
         {
             Run(form, destination, "OptionNineRadio");
         }
@@ -146,7 +146,7 @@ public class ExportTests
         }
         List<string> shown = new List<string>();
         using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Mail))
-        using (AnswerMessageBoxes(shown))
+        using (Ui.AnswerMessageBoxes(shown))
         {
             Run(form, destination, option);
             Assert.Contains(shown, text => text.Contains(fileInTheWay ?? "mail.nsf"));
@@ -162,7 +162,7 @@ public class ExportTests
         NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View(Contacts, true, NotesFile.Document(NotesFile.Item(Module1.cu<string>(3829781983u), "Ann"))));
         string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
         using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Contacts))
-        using (AnswerMessageBoxes())
+        using (Ui.AnswerMessageBoxes())
         {
             List<int> threads = new List<int>();
             Ui.Field<RadioButton>(form, "OptionOneRadio").EnabledChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
@@ -200,7 +200,7 @@ public class ExportTests
     public void StartWithAnEmptyDestinationStartsNothing()
     {
         using (NotesMigrationForm form = Open(NotesFile.NewFolder() + "\\mail.nsf", Mail))
-        using (AnswerMessageBoxes())
+        using (Ui.AnswerMessageBoxes())
         {
             Ui.Field<RadioButton>(form, "OptionFourRadio").Checked = true;
             Ui.Field<Button>(form, "actionButton").PerformClick();
@@ -235,7 +235,7 @@ public class ExportTests
             NotesFile.File("note.txt", new byte[] { 65, 66 }))).ToArray())).ToArray());
         string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName + Path.DirectorySeparatorChar;
         using (NotesMigrationForm form = Open(folder + "\\mail.nsf", views))
-        using (AnswerMessageBoxes())
+        using (Ui.AnswerMessageBoxes())
         {
             Ui.Field<TextBox>(form, "inputBox").Text = destination;
             Ui.Field<RadioButton>(form, option).Checked = true;
@@ -267,31 +267,5 @@ public class ExportTests
         form.Show();
         Application.DoEvents();
         return form;
-    }
-
-    /// <summary>
-    /// Answers the message boxes that Start and the workers show, as a user closes them, and keeps
-    /// the text of each in shown when given.
-    /// </summary>
-    private static System.Windows.Forms.Timer AnswerMessageBoxes(List<string> shown = null)
-    {
-        HashSet<Form> seen = new HashSet<Form>();
-        System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 };
-        user.Tick += (sender, e) =>
-        {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-            {
-                // A box is closed from the tick after the one it is first seen at, when it is on
-                // screen: Mono waits forever to take a window off the screen that is not yet on it.
-                if (seen.Add(box))
-                {
-                    shown?.Add(Ui.Field<string>(box, "msgbox_text"));
-                    continue;
-                }
-                box.BeginInvoke(new MethodInvoker(box.Close));
-            }
-        };
-        user.Start();
-        return user;
     }
 }

@@ -39,7 +39,7 @@ public class MainWindowTests
     {
         bool enabledMeanwhile = true;
         using (MainForm3 form = Shown())
-        using (Answer<CredentialForm>(dialog =>
+        using (Ui.Answer<CredentialForm>(dialog =>
         {
             enabledMeanwhile = dialog.Owner.Enabled;
             Ui.Field<TextBox>(dialog, "keyTextBox").Text = "1234-ABCD-5678";
@@ -61,7 +61,7 @@ public class MainWindowTests
     {
         bool enabledMeanwhile = true;
         using (MainForm3 form = Shown())
-        using (Answer<Form>(about =>
+        using (Ui.Answer<Form>(about =>
         {
             enabledMeanwhile = about.Owner.Enabled;
             Ui.Field<Button>(about, "Button1").PerformClick();
@@ -154,7 +154,7 @@ public class MainWindowTests
         NotesFile.Save(Path.Combine(folder, "mail.nsf"), NotesFile.View("Projects", true), NotesFile.View("Archive", true));
         NotesMigrationForm opened = null;
         using (MainForm3 form = Shown())
-        using (Answer<NotesMigrationForm>(dialog =>
+        using (Ui.Answer<NotesMigrationForm>(dialog =>
         {
             opened = dialog;
             // A finished run leaves this caption, and the next click hides the dialog.
@@ -185,8 +185,8 @@ public class MainWindowTests
     {
         string folder = NotesFile.NewFolder();
         using (MainForm3 form = Shown())
-        using (Answer<Form>(dialog => dialog.AcceptButton.PerformClick(), f => f.GetType().Name == "DialogForm"))
-        using (Answer<Form>(box => box.BeginInvoke(new MethodInvoker(box.Close)), f => f.GetType().Name == "MessageBoxForm"))
+        using (Ui.Answer<Form>(dialog => dialog.AcceptButton.PerformClick(), f => f.GetType().Name == "DialogForm"))
+        using (Ui.AnswerMessageBoxes())
         {
             Ui.Field<FolderBrowserDialog>(form, "folderBrowserDialog").SelectedPath = folder;
             Ui.Call(form, "OnViewMenuClick", form, EventArgs.Empty);
@@ -252,7 +252,7 @@ public class MainWindowTests
         NotesFile.Save(Path.Combine(folder, "mail.nsf"));
         DialogResult afterCancel = DialogResult.Abort;
         using (FileBrowserForm dialog = new FileBrowserForm())
-        using (Answer<FileBrowserForm>(d =>
+        using (Ui.Answer<FileBrowserForm>(d =>
         {
             Ui.Field<TextBox>(d, "txtFolder").Text = folder;
             Ui.Field<Button>(d, "btnCheck").PerformClick();
@@ -341,26 +341,5 @@ public class MainWindowTests
             Thread.Sleep(20);
         }
         Assert.True(done());
-    }
-
-    /// <summary>
-    /// Acts as the user on each open form of type T (that matches) once it shows, until disposed:
-    /// at the tick after the one it is first seen at, when it is on screen (Mono waits forever to
-    /// take a window off the screen that is not yet on it).
-    /// </summary>
-    private static System.Windows.Forms.Timer Answer<T>(Action<T> user, Func<T, bool> match = null) where T : Form
-    {
-        HashSet<Form> seen = new HashSet<Form>();
-        HashSet<Form> answered = new HashSet<Form>();
-        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-        timer.Tick += (sender, e) =>
-        {
-            foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible && (match == null || match(f)) && !seen.Add(f) && answered.Add(f)).ToList())
-            {
-                user(form);
-            }
-        };
-        timer.Start();
-        return timer;
     }
 }

@@ -61,19 +61,18 @@ public class OpenDatabaseTests
             Assert.Equal("mail.nsf", database.Text);
             Assert.Equal(2, database.Nodes.Count);
 
-            // The import's worker ends once its message box is closed, as a user does when it is on screen.
-            HashSet<Form> seen = new HashSet<Form>();
-            for (int i = 0; i < 1000 && Ui.Field<System.ComponentModel.BackgroundWorker>(form, "exportWorker").IsBusy; i++)
+            // The import's worker ends once its message box is closed.
+            List<string> shown = new List<string>();
+            using (Ui.AnswerMessageBoxes(shown))
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !seen.Add(f)).ToList())
+                for (int i = 0; i < 1000 && Ui.Field<System.ComponentModel.BackgroundWorker>(form, "exportWorker").IsBusy; i++)
                 {
-                    Assert.Equal(Module1.cw<string>(2362010005U), Ui.Field<string>(box, "msgbox_text"));
-                    box.BeginInvoke(new MethodInvoker(box.Close));
+                    Application.DoEvents();
+                    Thread.Sleep(20);
                 }
-                Application.DoEvents();
-                Thread.Sleep(50);
             }
             Assert.False(Ui.Field<System.ComponentModel.BackgroundWorker>(form, "exportWorker").IsBusy);
+            Assert.Equal(new[] { Module1.cw<string>(2362010005U) }, shown);
         }
     }
 }
