@@ -10,9 +10,9 @@ public class FileBrowserForm : Form
     // Declarations
 
     private delegate void FileHandler(FileSystemWrapper result);
-    private delegate void ErrorHandler(ScanStatusArgs e);
-    FileHandler Resultmsg;
-    ErrorHandler Exceptionmsg;
+    private delegate void StatusHandler(ScanStatusArgs e);
+    FileHandler fileFoundCallback;
+    StatusHandler statusCallback;
 
     /// <summary>
     /// Read by the scanner callbacks; while true, found files and status reports are no longer
@@ -113,7 +113,7 @@ public class FileBrowserForm : Form
         }
 
         // Prepare GUI
-        DesableControls();
+        DisableControls();
     }
 
     public static string FormatFileSize(long size)
@@ -138,7 +138,7 @@ public class FileBrowserForm : Form
         return s;
     }
 
-    private void delegate_Result(FileSystemWrapper result)
+    private void delegate_FileFound(FileSystemWrapper result)
     {
         AddListItem(result.WrappedInfo);
     }
@@ -170,7 +170,7 @@ public class FileBrowserForm : Form
 
     }
 
-    private void delegate_Exception(ScanStatusArgs e)
+    private void delegate_StatusChanged(ScanStatusArgs e)
     {
         // Every status report re-enables the controls, so this acts as the end-of-scan signal,
         // both on success and on failure.
@@ -191,7 +191,7 @@ public class FileBrowserForm : Form
             // Scanner_StatusChanged, an Invoke on a form closed meanwhile throws, and is swallowed.
             try
             {
-                this.Invoke(Resultmsg, new object[] { e });
+                this.Invoke(fileFoundCallback, new object[] { e });
             }
             catch (Exception)
             {
@@ -207,7 +207,7 @@ public class FileBrowserForm : Form
             {
                 // Exceptions from Invoke are swallowed, for example when the form is already
                 // closed while the scan still reports status.
-                this.Invoke(Exceptionmsg, new object[] { e });
+                this.Invoke(statusCallback, new object[] { e });
             }
         }
         catch (Exception)
@@ -215,7 +215,7 @@ public class FileBrowserForm : Form
         }
     }
 
-    private void DesableControls()
+    private void DisableControls()
     {
         // Deaktiviert die Buttons u.s.w.
         txtFolder.Enabled = false;
@@ -274,8 +274,8 @@ public class FileBrowserForm : Form
         checkBox1.Checked = SettingsStorage.Settings.IncludeSubfolders;
         // These delegates must be set before any scan starts, because Invoke is given them as the
         // method to run on the UI thread.
-        Resultmsg += new FileHandler(delegate_Result);
-        Exceptionmsg += new ErrorHandler(delegate_Exception);
+        fileFoundCallback += new FileHandler(delegate_FileFound);
+        statusCallback += new StatusHandler(delegate_StatusChanged);
 
         // Static events: this form subscribes on every load and unsubscribes in OnFormClosed.
         ContentScanner.FileFound += new ContentScanner.FileFoundHandler(Scanner_FileFound);
