@@ -33,8 +33,8 @@ public class FileBrowserForm : Form
     private Button btnBrowse;
     private Button btnCancel;
     private TextBox txtFolder;
-    private Button btnCheck;
-    private CheckBox checkBox1;
+    private Button btnSearch;
+    private CheckBox chkSubfolders;
     private ProgressBar pgFiles;
     private Button btnOK;
 
@@ -79,7 +79,7 @@ public class FileBrowserForm : Form
         }
     }
 
-    private void btnCheck_Click(object sender, EventArgs e)
+    private void btnSearch_Click(object sender, EventArgs e)
     {
         // Empty ListView
         lvFiles.Items.Clear();
@@ -101,7 +101,7 @@ public class FileBrowserForm : Form
 
         }
 
-        ExportOptions options = new ExportOptions(txtFolder.Text.Trim(), checkBox1.Checked, maskList);
+        ExportOptions options = new ExportOptions(txtFolder.Text.Trim(), chkSubfolders.Checked, maskList);
 
         // Controls are only locked after the scanner accepted the options; on a refused start the
         // dialog stays editable.
@@ -219,18 +219,18 @@ public class FileBrowserForm : Form
     {
         // Deaktiviert die Buttons u.s.w.
         txtFolder.Enabled = false;
-        checkBox1.Enabled = false;
+        chkSubfolders.Enabled = false;
         btnCancel.Enabled = true;
-        btnCheck.Enabled = false;
+        btnSearch.Enabled = false;
     }
 
     private void EnableControls()
     {
         // Aktiviert die Buttons
         txtFolder.Enabled = true;
-        checkBox1.Enabled = true;
+        chkSubfolders.Enabled = true;
         btnCancel.Enabled = false;
-        btnCheck.Enabled = true;
+        btnSearch.Enabled = true;
     }
 
 
@@ -259,7 +259,7 @@ public class FileBrowserForm : Form
 
         // Kept for the next search, which FileBrowserForm_Load starts from.
         SettingsStorage.Settings.FolderPath = txtFolder.Text;
-        SettingsStorage.Settings.IncludeSubfolders = checkBox1.Checked;
+        SettingsStorage.Settings.IncludeSubfolders = chkSubfolders.Checked;
         SettingsStorage.SaveSettings();
 
         Cancelled = false;
@@ -271,7 +271,7 @@ public class FileBrowserForm : Form
         SettingsStorage.LoadSettings();
 
         txtFolder.Text = SettingsStorage.Settings.FolderPath;
-        checkBox1.Checked = SettingsStorage.Settings.IncludeSubfolders;
+        chkSubfolders.Checked = SettingsStorage.Settings.IncludeSubfolders;
         // These delegates must be set before any scan starts, because Invoke is given them as the
         // method to run on the UI thread.
         fileFoundCallback += new FileHandler(delegate_FileFound);
@@ -316,8 +316,8 @@ public class FileBrowserForm : Form
         this.btnBrowse = new Button();
         this.btnCancel = new Button();
         this.txtFolder = new TextBox();
-        this.btnCheck = new Button();
-        this.checkBox1 = new CheckBox();
+        this.btnSearch = new Button();
+        this.chkSubfolders = new CheckBox();
         this.pgFiles = new ProgressBar();
         this.btnOK = new Button();
         this.grpFiles.SuspendLayout();
@@ -343,8 +343,8 @@ public class FileBrowserForm : Form
         this.grpFiles.Controls.Add(this.btnBrowse);
         this.grpFiles.Controls.Add(this.btnCancel);
         this.grpFiles.Controls.Add(this.txtFolder);
-        this.grpFiles.Controls.Add(this.btnCheck);
-        this.grpFiles.Controls.Add(this.checkBox1);
+        this.grpFiles.Controls.Add(this.btnSearch);
+        this.grpFiles.Controls.Add(this.chkSubfolders);
         this.grpFiles.Location = new Point(15, 70);
         this.grpFiles.Name = "grpFiles";
         this.grpFiles.Size = new Size(526, 263);
@@ -417,26 +417,26 @@ public class FileBrowserForm : Form
         this.txtFolder.Size = new Size(363, 20);
         this.txtFolder.TabIndex = 6;
         //
-        // btnCheck
+        // btnSearch
         //
-        this.btnCheck.Anchor = AnchorStyles.Left;
-        this.btnCheck.Location = new Point(393, 56);
-        this.btnCheck.Name = "btnCheck";
-        this.btnCheck.Size = new Size(127, 23);
-        this.btnCheck.TabIndex = 11;
-        this.btnCheck.Text = "Suchen";
-        this.btnCheck.UseVisualStyleBackColor = true;
-        this.btnCheck.Click += new EventHandler(this.btnCheck_Click);
+        this.btnSearch.Anchor = AnchorStyles.Left;
+        this.btnSearch.Location = new Point(393, 56);
+        this.btnSearch.Name = "btnSearch";
+        this.btnSearch.Size = new Size(127, 23);
+        this.btnSearch.TabIndex = 11;
+        this.btnSearch.Text = "Suchen";
+        this.btnSearch.UseVisualStyleBackColor = true;
+        this.btnSearch.Click += new EventHandler(this.btnSearch_Click);
         //
-        // checkBox1
+        // chkSubfolders
         //
-        this.checkBox1.AutoSize = true;
-        this.checkBox1.Location = new Point(24, 50);
-        this.checkBox1.Name = "checkBox1";
-        this.checkBox1.Size = new Size(120, 17);
-        this.checkBox1.TabIndex = 7;
-        this.checkBox1.Text = "Unterordner";
-        this.checkBox1.UseVisualStyleBackColor = true;
+        this.chkSubfolders.AutoSize = true;
+        this.chkSubfolders.Location = new Point(24, 50);
+        this.chkSubfolders.Name = "chkSubfolders";
+        this.chkSubfolders.Size = new Size(120, 17);
+        this.chkSubfolders.TabIndex = 7;
+        this.chkSubfolders.Text = "Unterordner";
+        this.chkSubfolders.UseVisualStyleBackColor = true;
         //
         // pgFiles
         //

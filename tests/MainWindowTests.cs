@@ -232,10 +232,10 @@ public class MainWindowTests
         {
             dialog.Show();
             Ui.Field<TextBox>(dialog, "txtFolder").Text = folder;
-            Ui.Field<CheckBox>(dialog, "checkBox1").Checked = true;
-            Ui.Field<Button>(dialog, "btnCheck").PerformClick();
+            Ui.Field<CheckBox>(dialog, "chkSubfolders").Checked = true;
+            Ui.Field<Button>(dialog, "btnSearch").PerformClick();
             ListView files = Ui.Field<ListView>(dialog, "lvFiles");
-            Pump(() => files.Items.Count > 0 && Ui.Field<Button>(dialog, "btnCheck").Enabled);
+            Pump(() => files.Items.Count > 0 && Ui.Field<Button>(dialog, "btnSearch").Enabled);
             files.Items[0].Selected = true;
             Ui.Field<Button>(dialog, "btnOK").PerformClick();
         }
@@ -255,7 +255,7 @@ public class MainWindowTests
         using (Ui.Answer<FileBrowserForm>(d =>
         {
             Ui.Field<TextBox>(d, "txtFolder").Text = folder;
-            Ui.Field<Button>(d, "btnCheck").PerformClick();
+            Ui.Field<Button>(d, "btnSearch").PerformClick();
             Ui.Field<Button>(d, "btnCancel").PerformClick();
             afterCancel = d.DialogResult;
             d.Close();

@@ -32,10 +32,10 @@ public class OpenDatabaseTests
                 ListView files = Ui.Field<ListView>(dialog, "lvFiles");
                 if (files.Items.Count == 0)
                 {
-                    if (Ui.Field<Button>(dialog, "btnCheck").Enabled)
+                    if (Ui.Field<Button>(dialog, "btnSearch").Enabled)
                     {
                         Ui.Field<TextBox>(dialog, "txtFolder").Text = folder;
-                        Ui.Field<Button>(dialog, "btnCheck").PerformClick();
+                        Ui.Field<Button>(dialog, "btnSearch").PerformClick();
                     }
                     return;
                 }
