@@ -38,7 +38,7 @@ public class SettingsStorage
     /// </summary>
     public static bool LoadSettings()
     {
-        string readedText = null;
+        string line = null;
 
         PropertyInfo[] properties = null;
         int propertyCounter = 0;
@@ -60,8 +60,8 @@ public class SettingsStorage
             // missing trailing newline still keeps the final line.
             while (PeekChar(streamReader) >= 0)
             {
-                readedText = ReadLine(streamReader);
-                lines.Add(readedText);
+                line = ReadLine(streamReader);
+                lines.Add(line);
             }
 
             CloseReader(streamReader);
@@ -79,7 +79,7 @@ public class SettingsStorage
                 {
                     property = properties[propertyCounter];
 
-                    readedText = lines[propertyCounter];
+                    line = lines[propertyCounter];
 
                     // Reset on each pass so a value from the previous property cannot leak into
                     // one whose type name matches no branch.
@@ -91,22 +91,22 @@ public class SettingsStorage
                         {
                             // Culture-neutral parsing reads "1234" the same way whatever the
                             // user's regional settings are.
-                            valueObject = ConvertToInt(readedText, GetInvariantCulture());
+                            valueObject = ConvertToInt(line, GetInvariantCulture());
                         }
 
                         if (AreStringsEqual(typeName, "AZ2bxZ+BJ13fS+u77ZD8d6qzfaDgZ7kOkADdnh6X3aNym91djQ/h5AbkNNHqfiP0U4L0=L+7"))
                         {
-                            valueObject = ConvertToBool(readedText, GetInvariantCulture());
+                            valueObject = ConvertToBool(line, GetInvariantCulture());
                         }
 
                         if (AreStringsEqual(typeName, "F7qrjJkM3HCrVOhqpFxUEV2syFgJ=tAgmuQYbr9VBulT4O0SnEQxGI8payOGYj+xZ4S8IVec"))
                         {
-                            valueObject = ConvertToDateTime(readedText, GetInvariantCulture());
+                            valueObject = ConvertToDateTime(line, GetInvariantCulture());
                         }
 
                         if (AreStringsEqual(typeName, "BAVcdKyc6RrXXZYcFPSI98EKSRptf=ybyaTGYpx9m1ac4mr7CNV7FkHsEbDSSZRI34"))
                         {
-                            valueObject = readedText;
+                            valueObject = line;
                         }
                     }
 
@@ -134,7 +134,7 @@ public class SettingsStorage
         bool boolean;
         int integer;
 
-        string writedText = null;
+        string line = null;
 
         PropertyInfo[] properties = null;
         int propertyCounter = 0;
@@ -156,8 +156,8 @@ public class SettingsStorage
                 {
                     // XOR clears only the ReadOnly bit, because the check above proved it set.
                     // ReadOnly|Archive becomes Archive.
-                    FileAttributes fi = attributes ^ FileAttributes.ReadOnly;
-                    SetFileAttributes(appConfigPath, fi);
+                    FileAttributes withoutReadOnly = attributes ^ FileAttributes.ReadOnly;
+                    SetFileAttributes(appConfigPath, withoutReadOnly);
                 }
 
                 DeleteFile(appConfigPath);
@@ -179,7 +179,7 @@ public class SettingsStorage
                     property = properties[propertyCounter];
                     // Empty by default, so a property of an unhandled type still takes one line
                     // and later lines keep their positions.
-                    writedText = "";
+                    line = "";
 
                     valueObject = GetPropertyValue(property, appSettingsData, null);
 
@@ -190,7 +190,7 @@ public class SettingsStorage
                             boolean = Convert.ToBoolean(valueObject);
                             // Invariant culture writes "True" or "False", which ConvertToBool
                             // parses back.
-                            writedText = boolean.ToString(CultureInfo.InvariantCulture);
+                            line = boolean.ToString(CultureInfo.InvariantCulture);
                         }
                     }
 
@@ -201,7 +201,7 @@ public class SettingsStorage
                             dateTime = (DateTime)valueObject;
                             // Invariant format gives a fixed date layout that ConvertToDateTime
                             // with the invariant culture reads back whatever the locale.
-                            writedText = dateTime.ToString(CultureInfo.InvariantCulture);
+                            line = dateTime.ToString(CultureInfo.InvariantCulture);
                         }
                     }
 
@@ -213,18 +213,18 @@ public class SettingsStorage
                             integer = (int)valueObject;
                             // Written without culture-specific group separators, so ConvertToInt
                             // can parse it back.
-                            writedText = integer.ToString(GetInvariantCulture());
+                            line = integer.ToString(GetInvariantCulture());
                         }
 
                         if (AreStringsEqual(typeName, "BAVcdKyc6RrXXZYcFPSI98EKSRptf=ybyaTGYpx9m1ac4mr7CNV7FkHsEbDSSZRI34"))
                         {
-                            writedText = Convert.ToString(valueObject);
+                            line = Convert.ToString(valueObject);
                         }
                     }
 
                     // Exactly one line per property, which is what the line-count check on load
                     // relies on.
-                    streamWriter.WriteLine(writedText);
+                    streamWriter.WriteLine(line);
                 }
 
                 ret = true;
