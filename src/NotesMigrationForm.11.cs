@@ -222,11 +222,11 @@ public partial class NotesMigrationForm : Form
                                 {
                                 }
 
-                                // When neither of the two radio options is checked, every folder
+                                // When neither the vCard nor the CSV option is checked, every folder
                                 // is walked and its tree is created. With either option checked,
                                 // only contact folders are handled. Writing files also needs
-                                // isContactFolder and OptionSevenRadio.
-                                if (!(IsRadioChecked(OptionSevenRadio) || IsRadioChecked(OptionNineRadio)) || isContactFolder)
+                                // isContactFolder and VCardRadio.
+                                if (!(IsRadioChecked(VCardRadio) || IsRadioChecked(CsvRadio)) || isContactFolder)
                                 {
                                     try
                                     {
@@ -391,7 +391,7 @@ public partial class NotesMigrationForm : Form
                                                     {
                                                         Domino.NotesDocument document = ((Domino.IViewEntry)entry).Document;
                                                         Aspose.Email.Outlook.MapiContact contact = ConvertNoteToContact(document);
-                                                        if (OptionSevenRadio.Checked)
+                                                        if (VCardRadio.Checked)
                                                         {
                                                             // An empty display name falls back to the given
                                                             // name. The result has its runs of spaces collapsed

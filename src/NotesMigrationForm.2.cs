@@ -174,11 +174,11 @@ public partial class NotesMigrationForm : Form
 
                             // With these filter options a folder that is not a contact folder is
                             // skipped before any target folder or directory is created for it.
-                            if ((IsRadioChecked(OptionSevenRadio) || IsRadioChecked(OptionNineRadio)) && !isContact)
+                            if ((IsRadioChecked(VCardRadio) || IsRadioChecked(CsvRadio)) && !isContact)
                             {
                                 continue;
                             }
-                            if (IsRadioChecked(OptionEightRadio) && !isCalendar)
+                            if (IsRadioChecked(IcsMsgRadio) && !isCalendar)
                             {
                                 continue;
                             }
@@ -209,7 +209,7 @@ public partial class NotesMigrationForm : Form
                                 // With this option each backslash-separated segment becomes a
                                 // folder in the Outlook data file; otherwise each segment becomes
                                 // a directory under exportPath.
-                                if (IsRadioChecked(OptionSixRadio))
+                                if (IsRadioChecked(PstRadio))
                                 {
                                     while (separatorIndex != -1)
                                     {
@@ -903,7 +903,7 @@ public partial class NotesMigrationForm : Form
                                                 // Contacts are stored only when the Outlook data
                                                 // file target is chosen; for a directory export
                                                 // nothing is written here.
-                                                if (OptionSixRadio.Checked && contact != null)
+                                                if (PstRadio.Checked && contact != null)
                                                 {
                                                     targetFolder.AddMapiMessageItem(contact);
                                                 }
@@ -1002,7 +1002,7 @@ public partial class NotesMigrationForm : Form
                                                 // id, whatever the zone of the source document.
                                                 calendar.StartDateTimeZone = new MapiCalendarTimeZone(TimeZoneInfo.FindSystemTimeZoneById(Module1.cw<string>(1882440365u)));
 
-                                                if (OptionSixRadio.Checked && calendar != null)
+                                                if (PstRadio.Checked && calendar != null)
                                                 {
                                                     targetFolder.AddMapiMessageItem(calendar);
                                                 }
@@ -1076,7 +1076,7 @@ public partial class NotesMigrationForm : Form
                                                 catch { }
 
                                                 MapiTask task = new MapiTask(subject, body, startDate, dueDate);
-                                                if (OptionSixRadio.Checked && task != null)
+                                                if (PstRadio.Checked && task != null)
                                                 {
                                                     targetFolder.AddMapiMessageItem(task);
                                                 }
@@ -1517,7 +1517,7 @@ public partial class NotesMigrationForm : Form
                                                     // The reloaded message is interpreted by the factory
                                                     // for its message class before it is added.
                                                     MailMessageInterpretorFactory.Instance.GetIntepretor(savedMessage.MessageClass).Interpret(savedMessage);
-                                                    if (OptionSixRadio.Checked)
+                                                    if (PstRadio.Checked)
                                                     {
                                                         targetFolder.AddMessage(savedMessage);
                                                     }

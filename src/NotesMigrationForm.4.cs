@@ -216,7 +216,7 @@ public partial class NotesMigrationForm : Form
 					FileStream stream = null;
 					try
 					{
-						if (IsRadioChecked(OptionTwoRadio))
+						if (IsRadioChecked(MboxRadio))
 						{
 							string mboxName = string.Empty;
 							// The mailbox file is named after the final directory. With no
@@ -319,7 +319,7 @@ public partial class NotesMigrationForm : Form
 								// folders.
 								string messagePath = tempFolder + Module1.cy<string>(1539358502u) + messageCount.ToString() + Module1.cy<string>(1701054438u);
 
-								if (IsRadioChecked(OptionTwoRadio) && AreStringsEqual(extractPrefix, Module1.cx<string>(450703266u)))
+								if (IsRadioChecked(MboxRadio) && AreStringsEqual(extractPrefix, Module1.cx<string>(450703266u)))
 								{
 									string senderAddress = string.Empty;
 									string body = string.Empty;
@@ -724,7 +724,7 @@ public partial class NotesMigrationForm : Form
 										{
 											Aspose.Email.Outlook.MapiMessage savedMessage = Aspose.Email.Outlook.MapiMessage.FromMailMessage(Aspose.Email.Mail.MailMessage.Load(messagePath), Aspose.Email.Outlook.MapiConversionOptions.UnicodeFormat);
 											Aspose.Email.Mail.MailMessage mailMessage = Aspose.Email.Outlook.MailMessageInterpretorFactory.Instance.GetIntepretor(savedMessage.MessageClass).Interpret(savedMessage);
-											if (OptionTwoRadio.Checked && extractPrefix == Module1.cy<string>(1022699582u))
+											if (MboxRadio.Checked && extractPrefix == Module1.cy<string>(1022699582u))
 											{
 												writer.WriteMessage(mailMessage);
 											}
@@ -747,7 +747,7 @@ public partial class NotesMigrationForm : Form
 							}
 						}
 
-						if (OptionTwoRadio.Checked)
+						if (MboxRadio.Checked)
 						{
 							// The writer is disposed before its stream is closed so that buffered
 							// output reaches the file.

@@ -350,7 +350,7 @@ public partial class NotesMigrationForm : Form
                                         // and the folder's prefix has the value from the last
                                         // branch above. Otherwise they are only counted for
                                         // progress.
-                                        if (IsRadioChecked(OptionOneRadio) && AreStringsEqual(extractPrefix, Module1.cu<string>(3152504672u)))
+                                        if (IsRadioChecked(HtmlRadio) && AreStringsEqual(extractPrefix, Module1.cu<string>(3152504672u)))
                                         {
                                             NotesDocument document = entry.Document;
                                             string subject = "";

@@ -136,10 +136,10 @@ public partial class NotesMigrationForm : Form
                             }
 
                             // Under the two contact-only options, folders not recognised as
-                            // contact folders are skipped. Under option eight, a folder is
+                            // contact folders are skipped. Under the ICS/MSG option, a folder is
                             // processed only when other folders are included.
-                            bool skipFolder = (IsRadioChecked(OptionSevenRadio) || IsRadioChecked(OptionNineRadio)) && !isContactFolder;
-                            if (!skipFolder && (!IsRadioChecked(OptionEightRadio) || includeOtherFolders))
+                            bool skipFolder = (IsRadioChecked(VCardRadio) || IsRadioChecked(CsvRadio)) && !isContactFolder;
+                            if (!skipFolder && (!IsRadioChecked(IcsMsgRadio) || includeOtherFolders))
                             {
                                 try
                                 {
@@ -298,7 +298,7 @@ public partial class NotesMigrationForm : Form
                                                     // next entry.
                                                     NotesDocument document = entry.Document;
                                                     MapiContact contact = ConvertNoteToContact(document);
-                                                    if (OptionSevenRadio.Checked || OptionNineRadio.Checked)
+                                                    if (VCardRadio.Checked || CsvRadio.Checked)
                                                     {
                                                         // The contact is round-tripped through a temporary
                                                         // vCard file. The file is deleted first so that an
@@ -318,7 +318,7 @@ public partial class NotesMigrationForm : Form
                                                             // Reads the card back as UTF-8, so the CSV row is
                                                             // built from the vCard form of the contact.
                                                             MapiContact vcardContact = MapiContact.FromVCard(vcardFile, Encoding.UTF8);
-                                                            if (OptionNineRadio.Checked)
+                                                            if (CsvRadio.Checked)
                                                             {
                                                                 string csvFile = outputPath + Module1.cw<string>(999033570u);
                                                                 // The header is written only when the CSV file does

@@ -19,15 +19,15 @@ public partial class NotesMigrationForm : Form
         this.logoBox = CreatePictureBox();
         this.messageLabel = CreateLabel();
         this.formatGroup = CreateGroupBox();
-        this.OptionOneRadio = CreateRadioButton();
-        this.OptionTwoRadio = CreateRadioButton();
-        this.OptionThreeRadio = CreateRadioButton();
-        this.OptionFourRadio = CreateRadioButton();
-        this.OptionFiveRadio = CreateRadioButton();
-        this.OptionSixRadio = CreateRadioButton();
-        this.OptionSevenRadio = CreateRadioButton();
-        this.OptionEightRadio = CreateRadioButton();
-        this.OptionNineRadio = CreateRadioButton();
+        this.HtmlRadio = CreateRadioButton();
+        this.MboxRadio = CreateRadioButton();
+        this.EmlRadio = CreateRadioButton();
+        this.MsgRadio = CreateRadioButton();
+        this.SecondEmlRadio = CreateRadioButton();
+        this.PstRadio = CreateRadioButton();
+        this.VCardRadio = CreateRadioButton();
+        this.IcsMsgRadio = CreateRadioButton();
+        this.CsvRadio = CreateRadioButton();
         this.sourceLabel = CreateLabel();
         this.inputBox = CreateTextBox();
         this.browseButton = CreateButton();
@@ -77,15 +77,15 @@ public partial class NotesMigrationForm : Form
         //
         // formatGroup
         //
-        this.formatGroup.Controls.Add(this.OptionOneRadio);
-        this.formatGroup.Controls.Add(this.OptionTwoRadio);
-        this.formatGroup.Controls.Add(this.OptionThreeRadio);
-        this.formatGroup.Controls.Add(this.OptionFourRadio);
-        this.formatGroup.Controls.Add(this.OptionFiveRadio);
-        this.formatGroup.Controls.Add(this.OptionSixRadio);
-        this.formatGroup.Controls.Add(this.OptionSevenRadio);
-        this.formatGroup.Controls.Add(this.OptionEightRadio);
-        this.formatGroup.Controls.Add(this.OptionNineRadio);
+        this.formatGroup.Controls.Add(this.HtmlRadio);
+        this.formatGroup.Controls.Add(this.MboxRadio);
+        this.formatGroup.Controls.Add(this.EmlRadio);
+        this.formatGroup.Controls.Add(this.MsgRadio);
+        this.formatGroup.Controls.Add(this.SecondEmlRadio);
+        this.formatGroup.Controls.Add(this.PstRadio);
+        this.formatGroup.Controls.Add(this.VCardRadio);
+        this.formatGroup.Controls.Add(this.IcsMsgRadio);
+        this.formatGroup.Controls.Add(this.CsvRadio);
         this.formatGroup.Location = new Point(12, 66);
         this.formatGroup.Name = "formatGroup";
         this.formatGroup.Size = new Size(570, 110);
@@ -93,79 +93,79 @@ public partial class NotesMigrationForm : Form
         this.formatGroup.TabStop = false;
         this.formatGroup.Text = "Save as";
         //
-        // OptionOneRadio
+        // HtmlRadio
         //
-        this.OptionOneRadio.Checked = true;
-        this.OptionOneRadio.Location = new Point(15, 22);
-        this.OptionOneRadio.Name = "OptionOneRadio";
-        this.OptionOneRadio.Size = new Size(170, 24);
-        this.OptionOneRadio.TabIndex = 0;
-        this.OptionOneRadio.TabStop = true;
-        this.OptionOneRadio.Text = "HTML";
+        this.HtmlRadio.Checked = true;
+        this.HtmlRadio.Location = new Point(15, 22);
+        this.HtmlRadio.Name = "HtmlRadio";
+        this.HtmlRadio.Size = new Size(170, 24);
+        this.HtmlRadio.TabIndex = 0;
+        this.HtmlRadio.TabStop = true;
+        this.HtmlRadio.Text = "HTML";
         //
-        // OptionTwoRadio
+        // MboxRadio
         //
-        this.OptionTwoRadio.Location = new Point(200, 22);
-        this.OptionTwoRadio.Name = "OptionTwoRadio";
-        this.OptionTwoRadio.Size = new Size(170, 24);
-        this.OptionTwoRadio.TabIndex = 1;
-        this.OptionTwoRadio.Text = "MBOX";
+        this.MboxRadio.Location = new Point(200, 22);
+        this.MboxRadio.Name = "MboxRadio";
+        this.MboxRadio.Size = new Size(170, 24);
+        this.MboxRadio.TabIndex = 1;
+        this.MboxRadio.Text = "MBOX";
         //
-        // OptionThreeRadio
+        // EmlRadio
         //
-        this.OptionThreeRadio.Location = new Point(385, 22);
-        this.OptionThreeRadio.Name = "OptionThreeRadio";
-        this.OptionThreeRadio.Size = new Size(170, 24);
-        this.OptionThreeRadio.TabIndex = 2;
-        this.OptionThreeRadio.Text = "EML";
+        this.EmlRadio.Location = new Point(385, 22);
+        this.EmlRadio.Name = "EmlRadio";
+        this.EmlRadio.Size = new Size(170, 24);
+        this.EmlRadio.TabIndex = 2;
+        this.EmlRadio.Text = "EML";
         //
-        // OptionFourRadio
+        // MsgRadio
         //
-        this.OptionFourRadio.Location = new Point(15, 50);
-        this.OptionFourRadio.Name = "OptionFourRadio";
-        this.OptionFourRadio.Size = new Size(170, 24);
-        this.OptionFourRadio.TabIndex = 3;
-        this.OptionFourRadio.Text = "MSG";
+        this.MsgRadio.Location = new Point(15, 50);
+        this.MsgRadio.Name = "MsgRadio";
+        this.MsgRadio.Size = new Size(170, 24);
+        this.MsgRadio.TabIndex = 3;
+        this.MsgRadio.Text = "MSG";
         //
-        // OptionFiveRadio
+        // SecondEmlRadio
         //
-        this.OptionFiveRadio.Location = new Point(200, 50);
-        this.OptionFiveRadio.Name = "OptionFiveRadio";
-        this.OptionFiveRadio.Size = new Size(170, 24);
-        this.OptionFiveRadio.TabIndex = 4;
-        this.OptionFiveRadio.Text = "EML";
+        this.SecondEmlRadio.Location = new Point(200, 50);
+        this.SecondEmlRadio.Name = "SecondEmlRadio";
+        this.SecondEmlRadio.Size = new Size(170, 24);
+        this.SecondEmlRadio.TabIndex = 4;
+        this.SecondEmlRadio.Text = "EML";
         //
-        // OptionSixRadio
+        // PstRadio
         //
-        this.OptionSixRadio.Location = new Point(385, 50);
-        this.OptionSixRadio.Name = "OptionSixRadio";
-        this.OptionSixRadio.Size = new Size(170, 24);
-        this.OptionSixRadio.TabIndex = 5;
-        this.OptionSixRadio.Text = "PST";
+        this.PstRadio.Location = new Point(385, 50);
+        this.PstRadio.Name = "PstRadio";
+        this.PstRadio.Size = new Size(170, 24);
+        this.PstRadio.TabIndex = 5;
+        this.PstRadio.Text = "PST";
         //
-        // OptionSevenRadio
+        // VCardRadio
         //
-        this.OptionSevenRadio.Location = new Point(15, 78);
-        this.OptionSevenRadio.Name = "OptionSevenRadio";
-        this.OptionSevenRadio.Size = new Size(170, 24);
-        this.OptionSevenRadio.TabIndex = 6;
-        this.OptionSevenRadio.Text = "vCard";
+        this.VCardRadio.Location = new Point(15, 78);
+        this.VCardRadio.Name = "VCardRadio";
+        this.VCardRadio.Size = new Size(170, 24);
+        this.VCardRadio.TabIndex = 6;
+        this.VCardRadio.Text = "vCard";
         //
-        // OptionEightRadio
+        // IcsMsgRadio
         //
-        this.OptionEightRadio.Location = new Point(200, 78);
-        this.OptionEightRadio.Name = "OptionEightRadio";
-        this.OptionEightRadio.Size = new Size(170, 24);
-        this.OptionEightRadio.TabIndex = 7;
-        this.OptionEightRadio.Text = "ICS/MSG";
+        this.IcsMsgRadio.Location = new Point(200, 78);
+        this.IcsMsgRadio.Name = "IcsMsgRadio";
+        this.IcsMsgRadio.Size = new Size(170, 24);
+        this.IcsMsgRadio.TabIndex = 7;
+        this.IcsMsgRadio.Text = "ICS/MSG";
         //
-        // OptionNineRadio
+        // CsvRadio
         //
-        this.OptionNineRadio.Location = new Point(385, 78);
-        this.OptionNineRadio.Name = "OptionNineRadio";
-        this.OptionNineRadio.Size = new Size(170, 24);
-        this.OptionNineRadio.TabIndex = 8;
-        this.OptionNineRadio.Text = "CSV";
+        this.CsvRadio.Location = new Point(385, 78);
+        this.CsvRadio.Name = "CsvRadio";
+        this.CsvRadio.Size = new Size(170, 24);
+        this.CsvRadio.TabIndex = 8;
+        this.CsvRadio.Text = "CSV";
         //
         // sourceLabel
         //

@@ -52,20 +52,20 @@ public partial class NotesMigrationForm : Form
     TextBox inputBox;
     Label sourceLabel;
     GroupBox formatGroup;
-    RadioButton OptionOneRadio;
-    RadioButton OptionTwoRadio;
-    RadioButton OptionThreeRadio;
-    RadioButton OptionFourRadio;
-    RadioButton OptionFiveRadio;
-    RadioButton OptionSixRadio;
+    RadioButton HtmlRadio;
+    RadioButton MboxRadio;
+    RadioButton EmlRadio;
+    RadioButton MsgRadio;
+    RadioButton SecondEmlRadio;
+    RadioButton PstRadio;
     Button actionButton;
     TextBox outputTextBox;
     Label countLabel;
     FolderBrowserDialog folderDialog;
     SaveFileDialog saveDialog;
-    RadioButton OptionSevenRadio;
-    RadioButton OptionEightRadio;
-    RadioButton OptionNineRadio;
+    RadioButton VCardRadio;
+    RadioButton IcsMsgRadio;
+    RadioButton CsvRadio;
     Label messageLabel;
     GroupBox optionsGroup;
     Label elapsedLabel;
@@ -119,104 +119,104 @@ public partial class NotesMigrationForm : Form
 
     void RefreshOptionStates()
     {
-        if (OptionSixRadio.Checked)
+        if (PstRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionFiveRadio.Checked)
+        else if (SecondEmlRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionFourRadio.Checked)
+        else if (MsgRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionThreeRadio.Checked)
+        else if (EmlRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionTwoRadio.Checked)
+        else if (MboxRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionEightRadio.Checked)
+        else if (IcsMsgRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionOneRadio.Checked)
+        else if (HtmlRadio.Checked)
         {
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionNineRadio.Checked)
+        else if (CsvRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
         }
-        else if (OptionSevenRadio.Checked)
+        else if (VCardRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
     }
 
@@ -228,15 +228,15 @@ public partial class NotesMigrationForm : Form
             InvokeDelegate(new CompletedHandler(EnableOptions), new object[0]);
             return;
         }
-        SetControlEnabled(OptionSixRadio, true);
-        SetControlEnabled(OptionThreeRadio, true);
-        SetControlEnabled(OptionTwoRadio, true);
-        SetControlEnabled(OptionOneRadio, true);
-        SetControlEnabled(OptionFourRadio, true);
-        SetControlEnabled(OptionFiveRadio, true);
-        SetControlEnabled(OptionSevenRadio, true);
-        SetControlEnabled(OptionEightRadio, true);
-        SetControlEnabled(OptionNineRadio, true);
+        SetControlEnabled(PstRadio, true);
+        SetControlEnabled(EmlRadio, true);
+        SetControlEnabled(MboxRadio, true);
+        SetControlEnabled(HtmlRadio, true);
+        SetControlEnabled(MsgRadio, true);
+        SetControlEnabled(SecondEmlRadio, true);
+        SetControlEnabled(VCardRadio, true);
+        SetControlEnabled(IcsMsgRadio, true);
+        SetControlEnabled(CsvRadio, true);
     }
 
     /// <summary>
@@ -303,8 +303,8 @@ public partial class NotesMigrationForm : Form
                 RefreshOptionStates();
                 // Each export option builds its own output folder under the input path and creates
                 // it if it is missing, and only then creates its worker. The order of these checks
-                // matters: option five and option three share one folder and one worker.
-                if (IsRadioChecked(OptionFourRadio))
+                // matters: the two EML options share one folder and one worker.
+                if (IsRadioChecked(MsgRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cx<string>(3746930575u));
                     if (!DirectoryExists(OutputFolder))
@@ -313,7 +313,7 @@ public partial class NotesMigrationForm : Form
                     }
                     extractThread = CreateThread(new ThreadStart(RunValidation));
                 }
-                else if (IsRadioChecked(OptionTwoRadio))
+                else if (IsRadioChecked(MboxRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cy<string>(2369596328u));
                     if (!DirectoryExists(OutputFolder))
@@ -322,7 +322,7 @@ public partial class NotesMigrationForm : Form
                     }
                     extractThread = CreateThread(new ThreadStart(ProcessActivation));
                 }
-                else if (IsRadioChecked(OptionOneRadio))
+                else if (IsRadioChecked(HtmlRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cw<string>(1293516388u));
                     if (!DirectoryExists(OutputFolder))
@@ -331,7 +331,7 @@ public partial class NotesMigrationForm : Form
                     }
                     extractThread = CreateThread(new ThreadStart(ExportOptionOne));
                 }
-                else if (IsRadioChecked(OptionFiveRadio) || IsRadioChecked(OptionThreeRadio))
+                else if (IsRadioChecked(SecondEmlRadio) || IsRadioChecked(EmlRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(2100097870u));
                     if (!DirectoryExists(OutputFolder))
@@ -340,7 +340,7 @@ public partial class NotesMigrationForm : Form
                     }
                     extractThread = CreateThread(new ThreadStart(ProcessInput));
                 }
-                else if (IsRadioChecked(OptionEightRadio))
+                else if (IsRadioChecked(IcsMsgRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(1226130031u));
                     if (!DirectoryExists(OutputFolder))
@@ -349,7 +349,7 @@ public partial class NotesMigrationForm : Form
                     }
                     extractThread = CreateThread(new ThreadStart(ExportSinglePst));
                 }
-                else if (IsRadioChecked(OptionSevenRadio))
+                else if (IsRadioChecked(VCardRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(2379965008u));
                     if (!DirectoryExists(OutputFolder))
@@ -358,7 +358,7 @@ public partial class NotesMigrationForm : Form
                     }
                     extractThread = CreateThread(new ThreadStart(ExportAllContacts));
                 }
-                else if (IsRadioChecked(OptionNineRadio))
+                else if (IsRadioChecked(CsvRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cw<string>(3985764088u));
                     if (!DirectoryExists(OutputFolder))
@@ -367,9 +367,9 @@ public partial class NotesMigrationForm : Form
                     }
                     extractThread = CreateThread(new ThreadStart(OnStartClicked));
                 }
-                else if (IsRadioChecked(OptionSixRadio))
+                else if (IsRadioChecked(PstRadio))
                 {
-                    // Option six writes a single PST next to the input instead of into a
+                    // The PST option writes a single PST next to the input instead of into a
                     // per-option folder, so OutputFolder is the input itself.
                     OutputFolder = GetControlText(inputBox);
                     extractThread = CreateThread(new ThreadStart(ExtractMessages));
@@ -394,7 +394,7 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Worker for option six: it creates one Unicode PST, imports the Notes data at Address into
+    /// Worker for the PST option: it creates one Unicode PST, imports the Notes data at Address into
     /// it, disposes the store, and then reports the result. It runs on the background thread and
     /// changes the form's controls through the helpers that run on the form's thread.
     /// </summary>

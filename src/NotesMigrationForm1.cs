@@ -386,7 +386,7 @@ public partial class NotesMigrationForm : Form
 													// The task is written only when this option is
 													// checked and extractPrefix has the required value;
 													// otherwise it is built and discarded.
-													if (OptionEightRadio.Checked && extractPrefix == Module1.cv<string>(1228597900u))
+													if (IcsMsgRadio.Checked && extractPrefix == Module1.cv<string>(1228597900u))
 													{
 														string taskName = string.Empty;
 														taskName = ((MapiMessageItemBase)task).Subject;

@@ -243,7 +243,7 @@ public partial class NotesMigrationForm : Form
 
                                             UpdateProgress(count, progressText, null);
 
-                                            if ((IsRadioChecked(OptionFiveRadio) || IsRadioChecked(OptionThreeRadio))
+                                            if ((IsRadioChecked(SecondEmlRadio) || IsRadioChecked(EmlRadio))
                                                 && (AreStringsEqual(extractPrefix, Module1.cw<string>(2610158629u)) || AreStringsEqual(extractPrefix, Module1.cy<string>(3454111212u))))
                                             {
                                                 string messagePath = tempFolder + Module1.cy<string>(1539358502u) + count.ToString() + Module1.cw<string>(2803692573u);
@@ -617,13 +617,13 @@ public partial class NotesMigrationForm : Form
                                                         MapiMessage message = MapiMessage.FromMailMessage(MailMessage.Load(messagePath), MapiConversionOptions.UnicodeFormat);
                                                         MailMessage my = MailMessageInterpretorFactory.Instance.GetIntepretor(message.MessageClass).Interpret(message);
 
-                                                        if (OptionFiveRadio.Checked || OptionThreeRadio.Checked)
+                                                        if (SecondEmlRadio.Checked || EmlRadio.Checked)
                                                         {
                                                             string FileName = string.Empty;
                                                             string subject = my.Subject.ToString();
                                                             subject = ToFileName(CollapseSpaces(subject));
                                                             string[] array;
-                                                            if (OptionFiveRadio.Checked)
+                                                            if (SecondEmlRadio.Checked)
                                                             {
                                                                 array = new string[6];
                                                                 array[0] = dirPath;
@@ -648,7 +648,7 @@ public partial class NotesMigrationForm : Form
 
                                                             if (!File.Exists(FileName))
                                                             {
-                                                                if (OptionFiveRadio.Checked)
+                                                                if (SecondEmlRadio.Checked)
                                                                 {
                                                                     array = new string[6];
                                                                     array[0] = dirPath;
@@ -667,7 +667,7 @@ public partial class NotesMigrationForm : Form
                                                                         MessageBox.Show(ex.ToString());
                                                                     }
                                                                 }
-                                                                else if (OptionThreeRadio.Checked)
+                                                                else if (EmlRadio.Checked)
                                                                 {
                                                                     array = new string[6];
                                                                     array[0] = dirPath;

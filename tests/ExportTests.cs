@@ -20,7 +20,7 @@ public class ExportTests
     [Fact]
     public void HtmlWritesTwoPagesPerDocument()
     {
-        string destination = Export("OptionOneRadio", Mail);
+        string destination = Export("HtmlRadio", Mail);
         Assert.Equal(25, Files(destination, Module1.cy<string>(4284349038u)).Length);
         Assert.Equal(25, Files(destination, Module1.cw<string>(1726793493u)).Length);
     }
@@ -28,19 +28,19 @@ public class ExportTests
     [Fact]
     public void MboxMakesTheFolderDirectory()
     {
-        Assert.NotEmpty(Directory.GetDirectories(Export("OptionTwoRadio", Mail), Mail, SearchOption.AllDirectories));
+        Assert.NotEmpty(Directory.GetDirectories(Export("MboxRadio", Mail), Mail, SearchOption.AllDirectories));
     }
 
     [Fact]
-    public void EmlOptionThreeMakesTheFolderDirectory()
+    public void EmlMakesTheFolderDirectory()
     {
-        Assert.NotEmpty(Directory.GetDirectories(Export("OptionThreeRadio", Mail), Mail, SearchOption.AllDirectories));
+        Assert.NotEmpty(Directory.GetDirectories(Export("EmlRadio", Mail), Mail, SearchOption.AllDirectories));
     }
 
     [Fact]
     public void MsgWritesOneMessagePerDocument()
     {
-        string[] messages = Files(Export("OptionFourRadio", Mail), Module1.cv<string>(44067678u));
+        string[] messages = Files(Export("MsgRadio", Mail), Module1.cv<string>(44067678u));
         Assert.Equal(25, messages.Length);
         Assert.Contains("note.txt", File.ReadAllText(messages[0]));
     }
@@ -48,27 +48,27 @@ public class ExportTests
     [Fact]
     public void PstListsTheMessages()
     {
-        string pst = Assert.Single(Files(Export("OptionSixRadio", Mail), Module1.cy<string>(109693600u)));
+        string pst = Assert.Single(Files(Export("PstRadio", Mail), Module1.cy<string>(109693600u)));
         Assert.Equal(25, File.ReadAllLines(pst).Count(line => line.StartsWith("Item\t")));
     }
 
     [Fact]
     public void VCardWritesOneCardPerContact()
     {
-        Assert.Equal(25, Files(Export("OptionSevenRadio", Contacts), Module1.cw<string>(3888997116u)).Length);
+        Assert.Equal(25, Files(Export("VCardRadio", Contacts), Module1.cw<string>(3888997116u)).Length);
     }
 
     [Fact]
     public void IcsMsgMakesTheFolderDirectory()
     {
-        Assert.NotEmpty(Directory.GetDirectories(Export("OptionEightRadio", Calendar), Calendar, SearchOption.AllDirectories));
+        Assert.NotEmpty(Directory.GetDirectories(Export("IcsMsgRadio", Calendar), Calendar, SearchOption.AllDirectories));
     }
 
     [Fact]
     public void HtmlSkipsAnExcludedFolderThatFollowsAMailFolder()
     {
         string excluded = Module1.cu<string>(3383808102u);
-        string destination = Export("OptionOneRadio", Mail, excluded);
+        string destination = Export("HtmlRadio", Mail, excluded);
         Assert.Equal(25, Directory.GetFiles(destination, Mail + "*" + Module1.cy<string>(4284349038u), SearchOption.AllDirectories).Length);
         Assert.Empty(Directory.GetFiles(destination, excluded + "*" + Module1.cy<string>(4284349038u), SearchOption.AllDirectories));
     }
@@ -76,7 +76,7 @@ public class ExportTests
     [Fact]
     public void CsvWritesOneRowPerContactOfContactFoldersOnly()
     {
-        string csv = Assert.Single(Files(Export("OptionNineRadio", Contacts, Mail), Module1.cw<string>(999033570u)));
+        string csv = Assert.Single(Files(Export("CsvRadio", Contacts, Mail), Module1.cw<string>(999033570u)));
         Assert.Equal(25, Regex.Matches(File.ReadAllText(csv), Module1.cv<string>(3623417851u)).Count);
     }
 
@@ -92,7 +92,7 @@ public class ExportTests
         using (NotesMigrationForm form = Open(folder + "\\mail.nsf", Contacts))
         using (Ui.AnswerMessageBoxes())
         {
-            Run(form, destination, "OptionNineRadio");
+            Run(form, destination, "CsvRadio");
         }
 
         string csv = Assert.Single(Files(destination, Module1.cw<string>(999033570u)));
@@ -120,16 +120,16 @@ public class ExportTests
     /// </summary>
     public static IEnumerable<object[]> FailedRuns()
     {
-        yield return new object[] { "OptionThreeRadio", null, Module1.cw<string>(363858717u) };
-        yield return new object[] { "OptionFourRadio", null, Module1.cx<string>(4048068410u) };
-        yield return new object[] { "OptionSixRadio", null, Module1.cv<string>(3860311646u) };
-        yield return new object[] { "OptionSevenRadio", null, Module1.cw<string>(363858717u) };
-        yield return new object[] { "OptionNineRadio", null, Module1.cw<string>(363858717u) };
-        yield return new object[] { "OptionTwoRadio", Module1.cy<string>(2369596328u) + "NotesTemp_mail", "Completed!" };
-        yield return new object[] { "OptionFourRadio", Module1.cx<string>(3746930575u) + Module1.cx<string>(3446169569u) + "mail", Module1.cx<string>(4048068410u) };
-        yield return new object[] { "OptionSevenRadio", Module1.cv<string>(2379965008u), null };
-        yield return new object[] { "OptionSevenRadio", Module1.cv<string>(2379965008u) + Module1.cy<string>(292081575u) + "mail", null };
-        yield return new object[] { "OptionEightRadio", Module1.cv<string>(1226130031u) + Module1.cy<string>(292081575u) + "mail", null };
+        yield return new object[] { "EmlRadio", null, Module1.cw<string>(363858717u) };
+        yield return new object[] { "MsgRadio", null, Module1.cx<string>(4048068410u) };
+        yield return new object[] { "PstRadio", null, Module1.cv<string>(3860311646u) };
+        yield return new object[] { "VCardRadio", null, Module1.cw<string>(363858717u) };
+        yield return new object[] { "CsvRadio", null, Module1.cw<string>(363858717u) };
+        yield return new object[] { "MboxRadio", Module1.cy<string>(2369596328u) + "NotesTemp_mail", "Completed!" };
+        yield return new object[] { "MsgRadio", Module1.cx<string>(3746930575u) + Module1.cx<string>(3446169569u) + "mail", Module1.cx<string>(4048068410u) };
+        yield return new object[] { "VCardRadio", Module1.cv<string>(2379965008u), null };
+        yield return new object[] { "VCardRadio", Module1.cv<string>(2379965008u) + Module1.cy<string>(292081575u) + "mail", null };
+        yield return new object[] { "IcsMsgRadio", Module1.cv<string>(1226130031u) + Module1.cy<string>(292081575u) + "mail", null };
     }
 
     [Theory]
@@ -165,9 +165,9 @@ public class ExportTests
         using (Ui.AnswerMessageBoxes())
         {
             List<int> threads = new List<int>();
-            Ui.Field<RadioButton>(form, "OptionOneRadio").EnabledChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+            Ui.Field<RadioButton>(form, "HtmlRadio").EnabledChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
             Ui.Field<LinkLabel>(form, "statusLink").TextChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
-            Run(form, destination, "OptionSevenRadio");
+            Run(form, destination, "VCardRadio");
             Assert.Equal(destination, Ui.Field<LinkLabel>(form, "statusLink").Text);
             Assert.True(Ui.AllControls(form).OfType<RadioButton>().All(radio => radio.Enabled));
             Assert.All(threads, thread => Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread));
@@ -183,7 +183,7 @@ public class ExportTests
         Ui.Field<TextBox>(form, "inputBox").Text = destination;
         Ui.Field<RadioButton>(form, option).Checked = true;
         Ui.Field<Button>(form, "actionButton").PerformClick();
-        RadioButton first = Ui.Field<RadioButton>(form, "OptionOneRadio");
+        RadioButton first = Ui.Field<RadioButton>(form, "HtmlRadio");
         for (int i = 0; i < 500 && !(first.Enabled && !(Ui.Field<Thread>(form, "extractThread")?.IsAlive ?? false)); i++)
         {
             Application.DoEvents();
@@ -202,11 +202,11 @@ public class ExportTests
         using (NotesMigrationForm form = Open(NotesFile.NewFolder() + "\\mail.nsf", Mail))
         using (Ui.AnswerMessageBoxes())
         {
-            Ui.Field<RadioButton>(form, "OptionFourRadio").Checked = true;
+            Ui.Field<RadioButton>(form, "MsgRadio").Checked = true;
             Ui.Field<Button>(form, "actionButton").PerformClick();
             Assert.Equal("Start", Ui.Field<Button>(form, "actionButton").Text);
             Assert.Null(Ui.Field<Thread>(form, "extractThread"));
-            Assert.True(Ui.Field<RadioButton>(form, "OptionOneRadio").Enabled);
+            Assert.True(Ui.Field<RadioButton>(form, "HtmlRadio").Enabled);
         }
     }
 
