@@ -172,7 +172,7 @@ public partial class NotesMigrationForm : Form
             return;
         }
         SetControlVisible(progressBar, false);
-        detailProgressBar.Value = 0;
+        folderProgressBar.Value = 0;
         SetControlText(actionButton, Module1.cu<string>(3765129807u));
     }
 
@@ -183,10 +183,10 @@ public partial class NotesMigrationForm : Form
             InvokeDelegate(new FolderProgressHandler(UpdateProgress), new object[] { Total, foldername, subject });
             return;
         }
-        SetControlText(sizeLabel, DatabaseTitle);
-        SetControlText(messageLabel2, LastFolderPath);
+        SetControlText(databaseLabel, DatabaseTitle);
+        SetControlText(folderLabel, LastFolderPath);
         SetControlText(outputTextBox, foldername);
-        SetControlText(itemLabel, subject);
+        SetControlText(subjectLabel, subject);
         SetControlText(countLabel, Total.ToString());
     }
 
@@ -204,12 +204,12 @@ public partial class NotesMigrationForm : Form
         SetControlVisible(progressBar, true);
         if (Total == 0)
         {
-            detailProgressBar.Maximum = FolderPaths.Count;
-            detailProgressBar.Value = 0;
+            folderProgressBar.Maximum = FolderPaths.Count;
+            folderProgressBar.Value = 0;
         }
-        else if (Total == 1 && detailProgressBar.Value < detailProgressBar.Maximum)
+        else if (Total == 1 && folderProgressBar.Value < folderProgressBar.Maximum)
         {
-            detailProgressBar.Value++;
+            folderProgressBar.Value++;
         }
         SetControlText(countLabel, Total.ToString());
     }

@@ -28,22 +28,22 @@ public partial class NotesMigrationForm : Form
         this.VCardRadio = CreateRadioButton();
         this.IcsMsgRadio = CreateRadioButton();
         this.CsvRadio = CreateRadioButton();
-        this.sourceLabel = CreateLabel();
+        this.destinationLabel = CreateLabel();
         this.inputBox = CreateTextBox();
         this.browseButton = CreateButton();
-        this.optionsGroup = CreateGroupBox();
-        this.dateLabel = CreateLabel();
-        this.sizeLabel = CreateLabel();
+        this.progressGroup = CreateGroupBox();
+        this.databaseCaptionLabel = CreateLabel();
+        this.databaseLabel = CreateLabel();
+        this.folderCaptionLabel = CreateLabel();
         this.folderLabel = CreateLabel();
-        this.messageLabel2 = CreateLabel();
-        this.totalLabel = CreateLabel();
+        this.pathCaptionLabel = CreateLabel();
         this.outputTextBox = CreateTextBox();
+        this.subjectCaptionLabel = CreateLabel();
         this.subjectLabel = CreateLabel();
-        this.itemLabel = CreateLabel();
-        this.elapsedLabel = CreateLabel();
+        this.itemsCaptionLabel = CreateLabel();
         this.countLabel = CreateLabel();
-        this.countLabel2 = CreateLabel();
-        this.detailProgressBar = CreateProgressBar();
+        this.foldersCaptionLabel = CreateLabel();
+        this.folderProgressBar = CreateProgressBar();
         this.progressBar = CreateProgressBar();
         this.statusLink = CreateLinkLabel();
         this.actionButton = CreateButton();
@@ -53,7 +53,7 @@ public partial class NotesMigrationForm : Form
         this.saveDialog = CreateSaveFileDialog();
         BeginInitialize(this.logoBox);
         SuspendControlLayout(this.formatGroup);
-        SuspendControlLayout(this.optionsGroup);
+        SuspendControlLayout(this.progressGroup);
         SuspendControlLayoutUpdates(this);
         //
         // logoBox
@@ -167,13 +167,13 @@ public partial class NotesMigrationForm : Form
         this.CsvRadio.TabIndex = 8;
         this.CsvRadio.Text = "CSV";
         //
-        // sourceLabel
+        // destinationLabel
         //
-        this.sourceLabel.AutoSize = true;
-        this.sourceLabel.Location = new Point(12, 186);
-        this.sourceLabel.Name = "sourceLabel";
-        this.sourceLabel.TabIndex = 3;
-        this.sourceLabel.Text = "Destination folder:";
+        this.destinationLabel.AutoSize = true;
+        this.destinationLabel.Location = new Point(12, 186);
+        this.destinationLabel.Name = "destinationLabel";
+        this.destinationLabel.TabIndex = 3;
+        this.destinationLabel.Text = "Destination folder:";
         //
         // inputBox
         //
@@ -191,65 +191,65 @@ public partial class NotesMigrationForm : Form
         this.browseButton.Text = "Browse...";
         this.browseButton.Click += new EventHandler(this.OnBrowseClick);
         //
-        // optionsGroup
+        // progressGroup
         //
-        this.optionsGroup.Controls.Add(this.dateLabel);
-        this.optionsGroup.Controls.Add(this.sizeLabel);
-        this.optionsGroup.Controls.Add(this.folderLabel);
-        this.optionsGroup.Controls.Add(this.messageLabel2);
-        this.optionsGroup.Controls.Add(this.totalLabel);
-        this.optionsGroup.Controls.Add(this.outputTextBox);
-        this.optionsGroup.Controls.Add(this.subjectLabel);
-        this.optionsGroup.Controls.Add(this.itemLabel);
-        this.optionsGroup.Controls.Add(this.elapsedLabel);
-        this.optionsGroup.Controls.Add(this.countLabel);
-        this.optionsGroup.Controls.Add(this.countLabel2);
-        this.optionsGroup.Controls.Add(this.detailProgressBar);
-        this.optionsGroup.Controls.Add(this.progressBar);
-        this.optionsGroup.Location = new Point(12, 238);
-        this.optionsGroup.Name = "optionsGroup";
-        this.optionsGroup.Size = new Size(570, 200);
-        this.optionsGroup.TabIndex = 6;
-        this.optionsGroup.TabStop = false;
-        this.optionsGroup.Text = "Progress";
+        this.progressGroup.Controls.Add(this.databaseCaptionLabel);
+        this.progressGroup.Controls.Add(this.databaseLabel);
+        this.progressGroup.Controls.Add(this.folderCaptionLabel);
+        this.progressGroup.Controls.Add(this.folderLabel);
+        this.progressGroup.Controls.Add(this.pathCaptionLabel);
+        this.progressGroup.Controls.Add(this.outputTextBox);
+        this.progressGroup.Controls.Add(this.subjectCaptionLabel);
+        this.progressGroup.Controls.Add(this.subjectLabel);
+        this.progressGroup.Controls.Add(this.itemsCaptionLabel);
+        this.progressGroup.Controls.Add(this.countLabel);
+        this.progressGroup.Controls.Add(this.foldersCaptionLabel);
+        this.progressGroup.Controls.Add(this.folderProgressBar);
+        this.progressGroup.Controls.Add(this.progressBar);
+        this.progressGroup.Location = new Point(12, 238);
+        this.progressGroup.Name = "progressGroup";
+        this.progressGroup.Size = new Size(570, 200);
+        this.progressGroup.TabIndex = 6;
+        this.progressGroup.TabStop = false;
+        this.progressGroup.Text = "Progress";
         //
-        // dateLabel
+        // databaseCaptionLabel
         //
-        this.dateLabel.Location = new Point(12, 24);
-        this.dateLabel.Name = "dateLabel";
-        this.dateLabel.Size = new Size(80, 18);
-        this.dateLabel.TabIndex = 0;
-        this.dateLabel.Text = "Database:";
+        this.databaseCaptionLabel.Location = new Point(12, 24);
+        this.databaseCaptionLabel.Name = "databaseCaptionLabel";
+        this.databaseCaptionLabel.Size = new Size(80, 18);
+        this.databaseCaptionLabel.TabIndex = 0;
+        this.databaseCaptionLabel.Text = "Database:";
         //
-        // sizeLabel
+        // databaseLabel
         //
-        this.sizeLabel.Location = new Point(100, 24);
-        this.sizeLabel.Name = "sizeLabel";
-        this.sizeLabel.Size = new Size(455, 18);
-        this.sizeLabel.TabIndex = 1;
+        this.databaseLabel.Location = new Point(100, 24);
+        this.databaseLabel.Name = "databaseLabel";
+        this.databaseLabel.Size = new Size(455, 18);
+        this.databaseLabel.TabIndex = 1;
+        //
+        // folderCaptionLabel
+        //
+        this.folderCaptionLabel.Location = new Point(12, 48);
+        this.folderCaptionLabel.Name = "folderCaptionLabel";
+        this.folderCaptionLabel.Size = new Size(80, 18);
+        this.folderCaptionLabel.TabIndex = 2;
+        this.folderCaptionLabel.Text = "Folder:";
         //
         // folderLabel
         //
-        this.folderLabel.Location = new Point(12, 48);
+        this.folderLabel.Location = new Point(100, 48);
         this.folderLabel.Name = "folderLabel";
-        this.folderLabel.Size = new Size(80, 18);
-        this.folderLabel.TabIndex = 2;
-        this.folderLabel.Text = "Folder:";
+        this.folderLabel.Size = new Size(455, 18);
+        this.folderLabel.TabIndex = 3;
         //
-        // messageLabel2
+        // pathCaptionLabel
         //
-        this.messageLabel2.Location = new Point(100, 48);
-        this.messageLabel2.Name = "messageLabel2";
-        this.messageLabel2.Size = new Size(455, 18);
-        this.messageLabel2.TabIndex = 3;
-        //
-        // totalLabel
-        //
-        this.totalLabel.Location = new Point(12, 72);
-        this.totalLabel.Name = "totalLabel";
-        this.totalLabel.Size = new Size(80, 18);
-        this.totalLabel.TabIndex = 4;
-        this.totalLabel.Text = "Path:";
+        this.pathCaptionLabel.Location = new Point(12, 72);
+        this.pathCaptionLabel.Name = "pathCaptionLabel";
+        this.pathCaptionLabel.Size = new Size(80, 18);
+        this.pathCaptionLabel.TabIndex = 4;
+        this.pathCaptionLabel.Text = "Path:";
         //
         // outputTextBox
         //
@@ -259,28 +259,28 @@ public partial class NotesMigrationForm : Form
         this.outputTextBox.Size = new Size(455, 20);
         this.outputTextBox.TabIndex = 5;
         //
+        // subjectCaptionLabel
+        //
+        this.subjectCaptionLabel.Location = new Point(12, 96);
+        this.subjectCaptionLabel.Name = "subjectCaptionLabel";
+        this.subjectCaptionLabel.Size = new Size(80, 18);
+        this.subjectCaptionLabel.TabIndex = 6;
+        this.subjectCaptionLabel.Text = "Subject:";
+        //
         // subjectLabel
         //
-        this.subjectLabel.Location = new Point(12, 96);
+        this.subjectLabel.Location = new Point(100, 96);
         this.subjectLabel.Name = "subjectLabel";
-        this.subjectLabel.Size = new Size(80, 18);
-        this.subjectLabel.TabIndex = 6;
-        this.subjectLabel.Text = "Subject:";
+        this.subjectLabel.Size = new Size(455, 18);
+        this.subjectLabel.TabIndex = 7;
         //
-        // itemLabel
+        // itemsCaptionLabel
         //
-        this.itemLabel.Location = new Point(100, 96);
-        this.itemLabel.Name = "itemLabel";
-        this.itemLabel.Size = new Size(455, 18);
-        this.itemLabel.TabIndex = 7;
-        //
-        // elapsedLabel
-        //
-        this.elapsedLabel.Location = new Point(12, 120);
-        this.elapsedLabel.Name = "elapsedLabel";
-        this.elapsedLabel.Size = new Size(80, 18);
-        this.elapsedLabel.TabIndex = 8;
-        this.elapsedLabel.Text = "Items:";
+        this.itemsCaptionLabel.Location = new Point(12, 120);
+        this.itemsCaptionLabel.Name = "itemsCaptionLabel";
+        this.itemsCaptionLabel.Size = new Size(80, 18);
+        this.itemsCaptionLabel.TabIndex = 8;
+        this.itemsCaptionLabel.Text = "Items:";
         //
         // countLabel
         //
@@ -289,20 +289,20 @@ public partial class NotesMigrationForm : Form
         this.countLabel.Size = new Size(455, 18);
         this.countLabel.TabIndex = 9;
         //
-        // countLabel2
+        // foldersCaptionLabel
         //
-        this.countLabel2.Location = new Point(12, 146);
-        this.countLabel2.Name = "countLabel2";
-        this.countLabel2.Size = new Size(80, 18);
-        this.countLabel2.TabIndex = 10;
-        this.countLabel2.Text = "Folders:";
+        this.foldersCaptionLabel.Location = new Point(12, 146);
+        this.foldersCaptionLabel.Name = "foldersCaptionLabel";
+        this.foldersCaptionLabel.Size = new Size(80, 18);
+        this.foldersCaptionLabel.TabIndex = 10;
+        this.foldersCaptionLabel.Text = "Folders:";
         //
-        // detailProgressBar
+        // folderProgressBar
         //
-        this.detailProgressBar.Location = new Point(100, 144);
-        this.detailProgressBar.Name = "detailProgressBar";
-        this.detailProgressBar.Size = new Size(455, 18);
-        this.detailProgressBar.TabIndex = 11;
+        this.folderProgressBar.Location = new Point(100, 144);
+        this.folderProgressBar.Name = "folderProgressBar";
+        this.folderProgressBar.Size = new Size(455, 18);
+        this.folderProgressBar.TabIndex = 11;
         //
         // progressBar
         //
@@ -355,10 +355,10 @@ public partial class NotesMigrationForm : Form
         this.Controls.Add(this.logoBox);
         this.Controls.Add(this.messageLabel);
         this.Controls.Add(this.formatGroup);
-        this.Controls.Add(this.sourceLabel);
+        this.Controls.Add(this.destinationLabel);
         this.Controls.Add(this.inputBox);
         this.Controls.Add(this.browseButton);
-        this.Controls.Add(this.optionsGroup);
+        this.Controls.Add(this.progressGroup);
         this.Controls.Add(this.statusLink);
         this.Controls.Add(this.actionButton);
         this.Controls.Add(this.copyrightLabel);
@@ -372,8 +372,8 @@ public partial class NotesMigrationForm : Form
         this.Load += new EventHandler(this.HandleLoad);
         ((ISupportInitialize)this.logoBox).EndInit();
         this.formatGroup.ResumeLayout(false);
-        this.optionsGroup.ResumeLayout(false);
-        this.optionsGroup.PerformLayout();
+        this.progressGroup.ResumeLayout(false);
+        this.progressGroup.PerformLayout();
         this.ResumeLayout(false);
         this.PerformLayout();
     }
