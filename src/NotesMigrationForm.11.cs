@@ -21,9 +21,9 @@ public partial class NotesMigrationForm : Form
             // A null PST folder and an empty folder path are passed because ExportNotesFolder2
             // works out each folder's path from FolderPaths itself.
             ExportNotesFolder2(null, outputPath, ObjectToText(Address), "");
-            // SuppressPrompts doubles as the stop flag checked by the export loops. When it is
+            // StopRequested is the stop flag checked by the export loops. When it is
             // set, the run ended early and a different message with a warning icon is shown.
-            if (!SuppressPrompts)
+            if (!StopRequested)
             {
                 ShowMessageBox(Module1.cw<string>(363858717), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -49,7 +49,7 @@ public partial class NotesMigrationForm : Form
     /// under outputPath. Contacts are written as vCards only for folders judged to be contact
     /// folders. FolderPaths and PendingFolderIds are read by the same index, so they must stay the
     /// same length and order. A session or database that cannot be opened is reported and sets
-    /// SuppressPrompts; every other step sits in its own empty catch, so one failing folder or item
+    /// StopRequested; every other step sits in its own empty catch, so one failing folder or item
     /// never stops the rest.
     /// </summary>
     public void ExportNotesFolder2(Aspose.Email.Outlook.Pst.FolderInfo pstFolder, string outputPath, string databasePath, string folderPath)
@@ -89,7 +89,7 @@ public partial class NotesMigrationForm : Form
                 folderIndex = 0;
                 // The stop flag is checked once per folder, so a stop request takes effect at the
                 // next folder or the next item.
-                while (folderIndex < FolderPaths.Count && !SuppressPrompts)
+                while (folderIndex < FolderPaths.Count && !StopRequested)
                 {
                     // A match only at index 0 means the folder path starts with the database path.
                     // Entries of other databases are skipped.
@@ -321,7 +321,7 @@ public partial class NotesMigrationForm : Form
                                         {
                                             try
                                             {
-                                                if (SuppressPrompts)
+                                                if (StopRequested)
                                                 {
                                                     break;
                                                 }
@@ -463,7 +463,7 @@ public partial class NotesMigrationForm : Form
                 // A session or database that cannot be opened is reported, and the run ends as a
                 // stopped one rather than as finished.
                 ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
         }
         catch
@@ -486,7 +486,7 @@ public partial class NotesMigrationForm : Form
             // As in the contact export, the PST folder starts as null and the folder path as
             // empty.
             MigrateNotesTasks(null, outputPath, ObjectToText(Address), "");
-            if (SuppressPrompts)
+            if (StopRequested)
             {
                 ShowMessageBox(Module1.cu<string>(619148440), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }

@@ -51,9 +51,9 @@ public partial class NotesMigrationForm : Form
             string exportFolder = ConcatThree(OutputFolder, Module1.cx<string>(3446169569U), fileName);
             CreateDirectoryAt(exportFolder);
             export(null, exportFolder, ObjectToText(Address), "");
-            // SuppressPrompts only chooses which message and icon appear; a box is shown either
+            // StopRequested only chooses which message and icon appear; a box is shown either
             // way.
-            if (!SuppressPrompts)
+            if (!StopRequested)
             {
                 ShowMessageBox(Module1.cw<string>(363858717U), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -87,7 +87,7 @@ public partial class NotesMigrationForm : Form
             InitializeSession(session, "");
             NotesDatabase database = GetNotesDatabase(session, "", databasePath, false);
             DatabaseTitle = GetDatabaseFileName(database);
-            for (int folderIndex = 0; folderIndex < FolderPaths.Count && !SuppressPrompts; folderIndex++)
+            for (int folderIndex = 0; folderIndex < FolderPaths.Count && !StopRequested; folderIndex++)
             {
                 if (IndexOfText(FolderPaths[folderIndex], databasePath, 0) != 0 || GetStringLength(PendingFolderIds[folderIndex]) <= 0)
                 {
@@ -108,7 +108,7 @@ public partial class NotesMigrationForm : Form
 
                     NotesViewNavigator navigator = CreateViewNavigator(GetNotesView(database, PendingFolderIds[folderIndex]), 0);
                     int count = 0;
-                    for (NotesViewEntry entry = GetFirstViewEntry(navigator); entry != null && !SuppressPrompts; entry = navigator.GetNextDocument(entry))
+                    for (NotesViewEntry entry = GetFirstViewEntry(navigator); entry != null && !StopRequested; entry = navigator.GetNextDocument(entry))
                     {
                         if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)) && count >= 25)
                         {
@@ -156,7 +156,7 @@ public partial class NotesMigrationForm : Form
         catch (Exception ex)
         {
             ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            SuppressPrompts = true;
+            StopRequested = true;
         }
     }
 

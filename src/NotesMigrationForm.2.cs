@@ -12,7 +12,7 @@ public partial class NotesMigrationForm : Form
     /// Imports every folder of one database whose path in FolderPaths begins with databasePath.
     /// targetFolder, exportPath and folderPath are reassigned per folder, so the values passed in
     /// serve only as the starting points captured below. A session or database that cannot be
-    /// opened is reported and sets SuppressPrompts; any other failure is swallowed at some level,
+    /// opened is reported and sets StopRequested; any other failure is swallowed at some level,
     /// so a bad folder or entry is skipped without a message.
     /// </summary>
     public void ImportNotesEntries(FolderInfo targetFolder, string exportPath, string databasePath, string folderPath)
@@ -33,9 +33,9 @@ public partial class NotesMigrationForm : Form
                 DatabaseTitle = GetDatabaseFileName(database);
                 GetDatabaseViews(database);
 
-                // SuppressPrompts is checked here and again per entry, so setting it stops the
+                // StopRequested is checked here and again per entry, so setting it stops the
                 // import between folders and between entries.
-                for (int folderIndex = 0; folderIndex < FolderPaths.Count && !SuppressPrompts; folderIndex++)
+                for (int folderIndex = 0; folderIndex < FolderPaths.Count && !StopRequested; folderIndex++)
                 {
                     // Only paths that start with databasePath belong to this database; a match
                     // anywhere else, or none, skips the entry.
@@ -564,7 +564,7 @@ public partial class NotesMigrationForm : Form
                                 {
                                     try
                                     {
-                                        if (SuppressPrompts)
+                                        if (StopRequested)
                                         {
                                             break;
                                         }
@@ -1549,7 +1549,7 @@ public partial class NotesMigrationForm : Form
                 // A session or database that cannot be opened is reported, and the run ends as a
                 // stopped one rather than as finished.
                 ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
         }
         catch { }

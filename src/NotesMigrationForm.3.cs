@@ -20,7 +20,7 @@ public partial class NotesMigrationForm : Form
 			ShowDestinationLink();
 			EnableOptions();
 
-			if (!SuppressPrompts)
+			if (!StopRequested)
 			{
 				ShowMessageBox("Completed!", Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}

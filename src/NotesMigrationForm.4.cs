@@ -24,9 +24,9 @@ public partial class NotesMigrationForm : Form
 			GetDatabaseViews(database);
 			int messageCount = 0;
 
-			// Setting SuppressPrompts stops the export between folders, and the message loop below
+			// Setting StopRequested stops the export between folders, and the message loop below
 			// checks it between messages too.
-			for (int folderIndex = 0; folderIndex < FolderPaths.Count && !SuppressPrompts; folderIndex++)
+			for (int folderIndex = 0; folderIndex < FolderPaths.Count && !StopRequested; folderIndex++)
 			{
 				// Only folders whose path begins with basePath are exported. The match must be at
 				// index 0, so basePath appearing later in a path does not count.
@@ -253,7 +253,7 @@ public partial class NotesMigrationForm : Form
 						{
 							try
 							{
-								if (SuppressPrompts)
+								if (StopRequested)
 								{
 									break;
 								}
@@ -766,7 +766,7 @@ public partial class NotesMigrationForm : Form
 		catch (Exception ex)
 		{
 			ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-			SuppressPrompts = true;
+			StopRequested = true;
 		}
 	}
 }

@@ -57,9 +57,9 @@ public partial class NotesMigrationForm : Form
                 // must stay the same length and in the same order.
                 for (int folderIndex = 0; folderIndex < FolderPaths.Count; folderIndex++)
                 {
-                    // SuppressPrompts is checked here and again in the document loop, so setting
+                    // StopRequested is checked here and again in the document loop, so setting
                     // it stops the export at the next folder or document.
-                    if (SuppressPrompts)
+                    if (StopRequested)
                     {
                         break;
                     }
@@ -291,7 +291,7 @@ public partial class NotesMigrationForm : Form
                                 {
                                     try
                                     {
-                                        if (SuppressPrompts)
+                                        if (StopRequested)
                                         {
                                             break;
                                         }
@@ -873,7 +873,7 @@ public partial class NotesMigrationForm : Form
             catch (Exception ex)
             {
                 ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
         }
         catch

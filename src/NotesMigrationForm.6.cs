@@ -15,9 +15,9 @@ public partial class NotesMigrationForm : Form
             string targetFolder = ConcatThree(this.OutputFolder, Module1.cx<string>(3446169569u), fileName);
             CreateDirectoryAt(targetFolder);
             this.ExportNotesFolder(null, targetFolder, ObjectToText(this.Address), "");
-            // SuppressPrompts chooses which completion message and icon appear; a message is shown
+            // StopRequested chooses which completion message and icon appear; a message is shown
             // either way.
-            if (this.SuppressPrompts)
+            if (this.StopRequested)
             {
                 ShowMessageBox(Module1.cu<string>(619148440u), this.Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }

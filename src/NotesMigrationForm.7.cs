@@ -25,7 +25,7 @@ public partial class NotesMigrationForm : Form
                 DatabaseTitle = GetDatabaseFileName(database);
                 GetDatabaseViews(database);
 
-                for (int index = 0; index < FolderPaths.Count && !SuppressPrompts; index++)
+                for (int index = 0; index < FolderPaths.Count && !StopRequested; index++)
                 {
                     // Only folder paths that begin with the selected database path belong to this
                     // export; any other match position, including none, skips the entry.
@@ -231,7 +231,7 @@ public partial class NotesMigrationForm : Form
                                         {
                                             // A cancellation between entries stops this folder's
                                             // loop.
-                                            if (SuppressPrompts)
+                                            if (StopRequested)
                                                 break;
 
                                             // In restricted mode the check runs before the counter
@@ -378,7 +378,7 @@ public partial class NotesMigrationForm : Form
                 // A session or database that cannot be opened is reported, and the run ends as a
                 // stopped one rather than as finished.
                 ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
         }
         catch

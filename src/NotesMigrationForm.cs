@@ -33,7 +33,7 @@ public partial class NotesMigrationForm : Form
     public string Address = string.Empty;
     private string extractPrefix = string.Empty;
     Thread extractThread;
-    bool SuppressPrompts;
+    bool StopRequested;
     string currentValue = string.Empty;
     int processedCount;
     ArrayList fileList = NewArrayList();
@@ -268,10 +268,10 @@ public partial class NotesMigrationForm : Form
                     // resumed right after, whatever the answer, so it is never left suspended.
                     SuspendThread(extractThread);
                 }
-                // A Yes answer sets SuppressPrompts. Workers read it to skip their remaining
+                // A Yes answer sets StopRequested. Workers read it to skip their remaining
                 // import and to show the stopped message instead of the finished one. A No answer
                 // clears it again.
-                SuppressPrompts = ShowMessageBox(Module1.cy<string>(230005458u), Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                StopRequested = ShowMessageBox(Module1.cy<string>(230005458u), Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
                 if (extractThread != null)
                 {
                     ResumeThread(extractThread);
@@ -418,7 +418,7 @@ public partial class NotesMigrationForm : Form
             {
                 // If the user already confirmed cancelling before this point, the import is
                 // skipped. An empty PST is still created and then disposed.
-                if (!SuppressPrompts)
+                if (!StopRequested)
                 {
                     FolderInfo rootFolder;
                     text2 = string.Empty;
@@ -448,7 +448,7 @@ public partial class NotesMigrationForm : Form
                 // A failed import is reported, and the run ends as a stopped one rather than as
                 // finished.
                 MessageBox.Show(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
             // Disposal is reached even when the import threw, because that exception is handled
             // above. If PersonalStorage.Create itself failed, this point is never reached.
@@ -456,9 +456,9 @@ public partial class NotesMigrationForm : Form
             {
                 personalStorage.Dispose();
             }
-            // SuppressPrompts chooses between the finished message and the stopped message. These
+            // StopRequested chooses between the finished message and the stopped message. These
             // boxes are shown from the worker thread.
-            if (!SuppressPrompts)
+            if (!StopRequested)
             {
                 MessageBox.Show(Module1.cv<string>(3860311646u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }

@@ -23,9 +23,9 @@ public partial class NotesMigrationForm : Form
 				GetDatabaseViews(database);
 				int folderIndex = 0;
 				// The loop walks FolderPaths and PendingFolderIds by the same index, so both lists
-				// must stay aligned; SuppressPrompts stops the walk between folders as well as
+				// must stay aligned; StopRequested stops the walk between folders as well as
 				// between entries.
-				while (folderIndex < FolderPaths.Count && !SuppressPrompts)
+				while (folderIndex < FolderPaths.Count && !StopRequested)
 				{
 					// Only folder paths that begin with this database path are processed; others
 					// just advance the index.
@@ -230,7 +230,7 @@ public partial class NotesMigrationForm : Form
 									{
 										try
 										{
-											if (SuppressPrompts)
+											if (StopRequested)
 											{
 												break;
 											}
@@ -446,7 +446,7 @@ public partial class NotesMigrationForm : Form
 			catch (Exception ex)
 			{
 				ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				SuppressPrompts = true;
+				StopRequested = true;
 			}
 		}
 		catch

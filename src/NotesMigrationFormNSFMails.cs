@@ -33,7 +33,7 @@ public partial class NotesMigrationForm : Form
                 GetDatabaseViews(notesDatabase);
                 pstIndex = 0;
 
-                while (pstIndex < FolderPaths.Count && !SuppressPrompts)
+                while (pstIndex < FolderPaths.Count && !StopRequested)
                 {
                     if (IndexOfText(FolderPaths[pstIndex], databasePath, 0) == 0)
                     {
@@ -198,7 +198,7 @@ public partial class NotesMigrationForm : Form
                                     {
                                         try
                                         {
-                                            if (SuppressPrompts)
+                                            if (StopRequested)
                                                 break;
 
                                             if (AreStringsEqual(SelectedPath, Module1.cx<string>(3805679986u)) && count >= 25)
@@ -726,7 +726,7 @@ public partial class NotesMigrationForm : Form
                 // A session or database that fails to open is reported, and the run ends as a
                 // stopped one instead of a finished one.
                 ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
         }
         catch
