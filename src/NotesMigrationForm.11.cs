@@ -9,7 +9,7 @@ public partial class NotesMigrationForm : Form
     /// database file name, runs the folder walk, then reports and resets the form. A failure, such as
     /// an output folder that cannot be created, is shown and the form is reset all the same.
     /// </summary>
-    private void ExportAllContacts()
+    private void ExportVCards()
     {
         string outputPath = default;
         try
@@ -18,9 +18,9 @@ public partial class NotesMigrationForm : Form
             fileName = GetFileNameWithoutExt(ObjectToText(Address));
             outputPath = ConcatThree(OutputFolder, Module1.cy<string>(292081575), fileName);
             CreateDirectoryAt(outputPath);
-            // A null PST folder and an empty folder path are passed because ExportNotesFolder2
+            // A null PST folder and an empty folder path are passed because WriteContactVCards
             // works out each folder's path from FolderPaths itself.
-            ExportNotesFolder2(null, outputPath, ObjectToText(Address), "");
+            WriteContactVCards(null, outputPath, ObjectToText(Address), "");
             // StopRequested is the stop flag checked by the export loops. When it is
             // set, the run ended early and a different message with a warning icon is shown.
             if (!StopRequested)
@@ -52,7 +52,7 @@ public partial class NotesMigrationForm : Form
     /// StopRequested; every other step sits in its own empty catch, so one failing folder or item
     /// never stops the rest.
     /// </summary>
-    public void ExportNotesFolder2(Aspose.Email.Outlook.Pst.FolderInfo pstFolder, string outputPath, string databasePath, string folderPath)
+    public void WriteContactVCards(Aspose.Email.Outlook.Pst.FolderInfo pstFolder, string outputPath, string databasePath, string folderPath)
     {
         Domino.NotesDatabase database = default;
         int folderIndex = default;
@@ -389,7 +389,7 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     try
                                                     {
-                                                        Domino.NotesDocument document = ((Domino.IViewEntry)entry).Document;
+                                                        Domino.NotesDocument document = entry.Document;
                                                         Aspose.Email.Outlook.MapiContact contact = ConvertNoteToContact(document);
                                                         if (VCardRadio.Checked)
                                                         {
@@ -436,7 +436,7 @@ public partial class NotesMigrationForm : Form
                                                 // handling an item does not keep the navigator from
                                                 // moving on. A null result, or a failure here, ends
                                                 // the loop for this folder.
-                                                entry = ((Domino.IViewNavigator)navigator).GetNextDocument(entry);
+                                                entry = navigator.GetNextDocument(entry);
                                             }
                                             catch
                                             {
@@ -472,10 +472,10 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Same flow as ExportAllContacts, but it runs MigrateNotesTasks instead of the contact export.
+    /// Same flow as ExportVCards, but it runs MigrateNotesTasks instead of the contact export.
     /// The messages differ and the warning-versus-information branch order is reversed.
     /// </summary>
-    private void ExportSinglePst()
+    private void ExportCalendarAndTasks()
     {
         try
         {

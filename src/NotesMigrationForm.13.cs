@@ -36,7 +36,7 @@ public partial class NotesMigrationForm : Form
     /// </summary>
     private void OnStartClicked()
     {
-        RunExport(ExportContacts);
+        RunExport(WriteContactCsv);
     }
 
     /// <summary>

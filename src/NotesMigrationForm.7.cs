@@ -7,7 +7,7 @@ using Aspose.Email.Outlook.Pst;
 
 public partial class NotesMigrationForm : Form
 {
-    public void ExportContacts(FolderInfo folder, string outputPath, string databasePath, string folderPath)
+    public void WriteContactCsv(FolderInfo folder, string outputPath, string databasePath, string folderPath)
     {
         try
         {

@@ -347,7 +347,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportSinglePst));
+                    extractThread = CreateThread(new ThreadStart(ExportCalendarAndTasks));
                 }
                 else if (IsRadioChecked(VCardRadio))
                 {
@@ -356,7 +356,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportAllContacts));
+                    extractThread = CreateThread(new ThreadStart(ExportVCards));
                 }
                 else if (IsRadioChecked(CsvRadio))
                 {
@@ -372,7 +372,7 @@ public partial class NotesMigrationForm : Form
                     // The PST option writes a single PST next to the input instead of into a
                     // per-option folder, so OutputFolder is the input itself.
                     OutputFolder = GetControlText(inputBox);
-                    extractThread = CreateThread(new ThreadStart(ExtractMessages));
+                    extractThread = CreateThread(new ThreadStart(ExportPst));
                 }
                 // If no radio is checked, extractThread keeps its previous value. It can then be
                 // null, and StartThread is still reached. Any exception from it is shown by the
@@ -398,22 +398,20 @@ public partial class NotesMigrationForm : Form
     /// it, disposes the store, and then reports the result. It runs on the background thread and
     /// changes the form's controls through the helpers that run on the form's thread.
     /// </summary>
-    void ExtractMessages()
+    void ExportPst()
     {
-        string text = null;
-        string text2 = null;
+        string pstPath = null;
+        string storeName = null;
         try
         {
             personalStorage = null;
-            string text3;
             // The file name is the input text, then a fixed piece, then the current time in a
             // fixed format, then a suffix. Because of the timestamp, repeated runs write separate
             // files instead of overwriting one.
-            text = OutputFolder + Module1.cu<string>(2225720415u) + System.DateTime.Now.ToString(Module1.cv<string>(3306716419u)) + Module1.cy<string>(109693600u);
+            pstPath = OutputFolder + Module1.cu<string>(2225720415u) + System.DateTime.Now.ToString(Module1.cv<string>(3306716419u)) + Module1.cy<string>(109693600u);
             // Trim strips surrounding whitespace, including any that was typed into the input box,
             // before the file is created.
-            personalStorage = Aspose.Email.Outlook.Pst.PersonalStorage.Create(text.Trim(), FileFormatVersion.Unicode);
-            text.ToString();
+            personalStorage = Aspose.Email.Outlook.Pst.PersonalStorage.Create(pstPath.Trim(), FileFormatVersion.Unicode);
             try
             {
                 // If the user already confirmed cancelling before this point, the import is
@@ -421,13 +419,10 @@ public partial class NotesMigrationForm : Form
                 if (!StopRequested)
                 {
                     FolderInfo rootFolder;
-                    text2 = string.Empty;
-                    text3 = string.Empty;
                     // The store's display name is taken from the database file name without its
                     // extension. For example, an Address of "mail\jdoe.nsf" gives "jdoe".
-                    text3 = System.IO.Path.GetFileNameWithoutExtension(Address.ToString());
-                    text2 = text3;
-                    personalStorage.Store.ChangeDisplayName(text2);
+                    storeName = System.IO.Path.GetFileNameWithoutExtension(Address.ToString());
+                    personalStorage.Store.ChangeDisplayName(storeName);
                     try
                     {
                         // The retry repeats the same property read once. If the second read also
