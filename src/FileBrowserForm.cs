@@ -101,7 +101,7 @@ public class FileBrowserForm : Form
 
         }
 
-        ExportOptions options = new ExportOptions(txtFolder.Text.Trim(), checkBox1.Checked, maskList);
+        ScanOptions options = new ScanOptions(txtFolder.Text.Trim(), checkBox1.Checked, maskList);
 
         // Controls are only locked after the scanner accepted the options; on a refused start the
         // dialog stays editable.

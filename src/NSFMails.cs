@@ -1081,27 +1081,27 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
 	private delegate void CompletedHandler();
 }
 /// <summary>
-/// Holds the settings for one export run. Values are read only, and only the constructor sets any
-/// of them.
+/// Holds the settings for one file search run. Values are read only, and only the constructor sets
+/// any of them.
 /// </summary>
-public class ExportOptions
+public class ScanOptions
 {
 	/// <summary>
-	/// The second argument is stored as IncludeSubfolders and the third as FolderNames, exactly as
+	/// The second argument is stored as IncludeSubfolders and the third as FileMasks, exactly as
 	/// passed.
 	/// </summary>
-	public ExportOptions(string foldername, bool exclude, System.Collections.Generic.List<string> recipientNames)
+	public ScanOptions(string folderPath, bool includeSubfolders, System.Collections.Generic.List<string> fileMasks)
 	{
-		this.filePath = foldername;
-		this.includeSubfolders = exclude;
+		this.folderPath = folderPath;
+		this.includeSubfolders = includeSubfolders;
 		// The list is stored by reference, so later changes by the caller show through
-		// FolderNames.
-		this.folderNames = recipientNames;
+		// FileMasks.
+		this.fileMasks = fileMasks;
 	}
 
-	public string FilePath
+	public string FolderPath
 	{
-		get { return filePath; }
+		get { return folderPath; }
 	}
 
 	public bool IncludeSubfolders
@@ -1109,9 +1109,9 @@ public class ExportOptions
 		get { return includeSubfolders; }
 	}
 
-	public System.Collections.Generic.List<string> FolderNames
+	public System.Collections.Generic.List<string> FileMasks
 	{
-		get { return folderNames; }
+		get { return fileMasks; }
 	}
 
 	/// <summary>
@@ -1158,9 +1158,9 @@ public class ExportOptions
 		get { return encoding; }
 	}
 
-	private string filePath;
+	private string folderPath;
 	private bool includeSubfolders;
-	private System.Collections.Generic.List<string> folderNames;
+	private System.Collections.Generic.List<string> fileMasks;
 	private bool skipEmpty;
 	private System.DateTime startDate;
 	private bool includeDeleted;

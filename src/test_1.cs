@@ -8,7 +8,7 @@ public class ContentScanner
 {
 	private static Thread scanThread;
 	private static bool cancelRequested;
-	private static ExportOptions options;
+	private static ScanOptions options;
 	private static byte[] searchBytes;
 
 	public static event FileFoundHandler FileFound;
@@ -19,7 +19,7 @@ public class ContentScanner
 	/// Returns false without effect while a scan is running; only one scan runs at a time because
 	/// all state is static.
 	/// </summary>
-	public static bool StartScan(ExportOptions scanOptions)
+	public static bool StartScan(ScanOptions scanOptions)
 	{
 		bool started = false;
 		if (scanThread == null)
@@ -51,12 +51,12 @@ public class ContentScanner
 		string message = "";
 		DirectoryInfo directoryInfo = null;
 		bool success = true;
-		if (options.FilePath.Length < 3 || !Directory.Exists(options.FilePath))
+		if (options.FolderPath.Length < 3 || !Directory.Exists(options.FolderPath))
 		{
 			success = false;
-			message = "Папка " + options.FilePath + " не существует";
+			message = "Папка " + options.FolderPath + " не существует";
 		}
-		else if (options.FolderNames.Count <= 0)
+		else if (options.FileMasks.Count <= 0)
 		{
 			success = false;
 			message = "Не задано ни одной маски поиска";
@@ -85,7 +85,7 @@ public class ContentScanner
 		{
 			try
 			{
-				directoryInfo = new DirectoryInfo(options.FilePath);
+				directoryInfo = new DirectoryInfo(options.FolderPath);
 			}
 			catch (Exception ex)
 			{
@@ -113,7 +113,7 @@ public class ContentScanner
 		{
 			try
 			{
-				foreach (string pattern in options.FolderNames)
+				foreach (string pattern in options.FileMasks)
 				{
 					FileSystemInfo[] fileSystemInfos = directory.GetFileSystemInfos(pattern);
 					int i = 0;
