@@ -1081,8 +1081,8 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
 	private delegate void CompletedHandler();
 }
 /// <summary>
-/// Holds the settings for one file search run. Values are read only, and only the constructor sets
-/// any of them.
+/// Holds the settings for one file search. Values are read only, and only the constructor sets any
+/// of them.
 /// </summary>
 public class ScanOptions
 {
