@@ -32,7 +32,7 @@ public partial class NotesMigrationForm : Form
     private string displayTitle = string.Empty;
     public string Address = string.Empty;
     private string extractPrefix = string.Empty;
-    Thread extractThread;
+    Thread exportThread;
     bool StopRequested;
     string currentValue = string.Empty;
     int processedCount;
@@ -117,7 +117,7 @@ public partial class NotesMigrationForm : Form
         return names;
     }
 
-    void RefreshOptionStates()
+    void DisableOtherOptions()
     {
         if (PstRadio.Checked)
         {
@@ -262,19 +262,19 @@ public partial class NotesMigrationForm : Form
             // instead of starting another thread.
             if (AreStringsEqual(GetControlText(actionButton), Module1.cy<string>(3580395660u)))
             {
-                if (extractThread != null)
+                if (exportThread != null)
                 {
                     // The worker is suspended only while the confirmation box is open. It is
                     // resumed right after, whatever the answer, so it is never left suspended.
-                    SuspendThread(extractThread);
+                    SuspendThread(exportThread);
                 }
                 // A Yes answer sets StopRequested. Workers read it to skip their remaining
                 // import and to show the stopped message instead of the finished one. A No answer
                 // clears it again.
                 StopRequested = ShowMessageBox(Module1.cy<string>(230005458u), Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-                if (extractThread != null)
+                if (exportThread != null)
                 {
-                    ResumeThread(extractThread);
+                    ResumeThread(exportThread);
                 }
             }
             else if (AreStringsEqual(GetControlText(actionButton), Module1.cu<string>(3765129807u)))
@@ -300,7 +300,7 @@ public partial class NotesMigrationForm : Form
                 }
                 // The radios other than the chosen one are disabled for the whole run.
                 // EnableOptions undoes this when a worker finishes.
-                RefreshOptionStates();
+                DisableOtherOptions();
                 // Each export option builds its own output folder under the input path and creates
                 // it if it is missing, and only then creates its worker. The order of these checks
                 // matters: the two EML options share one folder and one worker.
@@ -311,7 +311,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(RunValidation));
+                    exportThread = CreateThread(new ThreadStart(RunValidation));
                 }
                 else if (IsRadioChecked(MboxRadio))
                 {
@@ -320,7 +320,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ProcessActivation));
+                    exportThread = CreateThread(new ThreadStart(ProcessActivation));
                 }
                 else if (IsRadioChecked(HtmlRadio))
                 {
@@ -329,7 +329,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportOptionOne));
+                    exportThread = CreateThread(new ThreadStart(ExportOptionOne));
                 }
                 else if (IsRadioChecked(SecondEmlRadio) || IsRadioChecked(EmlRadio))
                 {
@@ -338,7 +338,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ProcessInput));
+                    exportThread = CreateThread(new ThreadStart(ProcessInput));
                 }
                 else if (IsRadioChecked(IcsMsgRadio))
                 {
@@ -347,7 +347,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportCalendarAndTasks));
+                    exportThread = CreateThread(new ThreadStart(ExportCalendarAndTasks));
                 }
                 else if (IsRadioChecked(VCardRadio))
                 {
@@ -356,7 +356,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportVCards));
+                    exportThread = CreateThread(new ThreadStart(ExportVCards));
                 }
                 else if (IsRadioChecked(CsvRadio))
                 {
@@ -365,23 +365,23 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(OnStartClicked));
+                    exportThread = CreateThread(new ThreadStart(OnStartClicked));
                 }
                 else if (IsRadioChecked(PstRadio))
                 {
                     // The PST option writes a single PST next to the input instead of into a
                     // per-option folder, so OutputFolder is the input itself.
                     OutputFolder = GetControlText(inputBox);
-                    extractThread = CreateThread(new ThreadStart(ExportPst));
+                    exportThread = CreateThread(new ThreadStart(ExportPst));
                 }
-                // If no radio is checked, extractThread keeps its previous value. It can then be
+                // If no radio is checked, exportThread keeps its previous value. It can then be
                 // null, and StartThread is still reached. Any exception from it is shown by the
                 // catch below.
-                if (extractThread != null)
+                if (exportThread != null)
                 {
                     SetControlText(actionButton, Module1.cy<string>(3580395660u));
                 }
-                StartThread(extractThread);
+                StartThread(exportThread);
             }
         }
         catch (Exception ex)
@@ -461,7 +461,7 @@ public partial class NotesMigrationForm : Form
             {
                 MessageBox.Show(Module1.cw<string>(2589165801u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            // This undoes the disabling done by RefreshOptionStates so that a new format can be
+            // This undoes the disabling done by DisableOtherOptions so that a new format can be
             // picked.
             EnableOptions();
             ShowDestinationLink();

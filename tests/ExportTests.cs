@@ -184,7 +184,7 @@ public class ExportTests
         Ui.Field<RadioButton>(form, option).Checked = true;
         Ui.Field<Button>(form, "actionButton").PerformClick();
         RadioButton first = Ui.Field<RadioButton>(form, "HtmlRadio");
-        for (int i = 0; i < 500 && !(first.Enabled && !(Ui.Field<Thread>(form, "extractThread")?.IsAlive ?? false)); i++)
+        for (int i = 0; i < 500 && !(first.Enabled && !(Ui.Field<Thread>(form, "exportThread")?.IsAlive ?? false)); i++)
         {
             Application.DoEvents();
             Thread.Sleep(20);
@@ -205,7 +205,7 @@ public class ExportTests
             Ui.Field<RadioButton>(form, "MsgRadio").Checked = true;
             Ui.Field<Button>(form, "actionButton").PerformClick();
             Assert.Equal("Start", Ui.Field<Button>(form, "actionButton").Text);
-            Assert.Null(Ui.Field<Thread>(form, "extractThread"));
+            Assert.Null(Ui.Field<Thread>(form, "exportThread"));
             Assert.True(Ui.Field<RadioButton>(form, "HtmlRadio").Enabled);
         }
     }
