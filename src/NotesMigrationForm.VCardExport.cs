@@ -11,12 +11,10 @@ public partial class NotesMigrationForm : Form
     /// </summary>
     private void ExportVCards()
     {
-        string outputPath = default;
         try
         {
-            string fileName = string.Empty;
-            fileName = GetFileNameWithoutExt(ObjectToText(Address));
-            outputPath = ConcatThree(OutputFolder, Module1.cy<string>(292081575), fileName);
+            string fileName = GetFileNameWithoutExt(ObjectToText(Address));
+            string outputPath = ConcatThree(OutputFolder, Module1.cy<string>(292081575), fileName);
             CreateDirectoryAt(outputPath);
             // A null PST folder and an empty folder path are passed because WriteContactVCards
             // works out each folder's path from FolderPaths itself.
@@ -479,8 +477,7 @@ public partial class NotesMigrationForm : Form
     {
         try
         {
-            string fileName = string.Empty;
-            fileName = GetFileNameWithoutExt(ObjectToText(Address));
+            string fileName = GetFileNameWithoutExt(ObjectToText(Address));
             string outputPath = ConcatThree(OutputFolder, Module1.cy<string>(292081575), fileName);
             CreateDirectoryAt(outputPath);
             // As in the contact export, the PST folder starts as null and the folder path as
