@@ -101,7 +101,7 @@ public class FileBrowserForm : Form
 
         }
 
-        ExportOptions options = new ExportOptions(txtFolder.Text.Trim(), chkSubfolders.Checked, maskList);
+        ScanOptions options = new ScanOptions(txtFolder.Text.Trim(), chkSubfolders.Checked, maskList);
 
         // Controls are only locked after the scanner accepted the options; on a refused start the
         // dialog stays editable.

@@ -19,31 +19,31 @@ public partial class NotesMigrationForm : Form
         this.logoBox = CreatePictureBox();
         this.messageLabel = CreateLabel();
         this.formatGroup = CreateGroupBox();
-        this.OptionOneRadio = CreateRadioButton();
-        this.OptionTwoRadio = CreateRadioButton();
-        this.OptionThreeRadio = CreateRadioButton();
-        this.OptionFourRadio = CreateRadioButton();
-        this.OptionFiveRadio = CreateRadioButton();
-        this.OptionSixRadio = CreateRadioButton();
-        this.OptionSevenRadio = CreateRadioButton();
-        this.OptionEightRadio = CreateRadioButton();
-        this.OptionNineRadio = CreateRadioButton();
-        this.sourceLabel = CreateLabel();
+        this.HtmlRadio = CreateRadioButton();
+        this.MboxRadio = CreateRadioButton();
+        this.EmlRadio = CreateRadioButton();
+        this.MsgRadio = CreateRadioButton();
+        this.SecondEmlRadio = CreateRadioButton();
+        this.PstRadio = CreateRadioButton();
+        this.VCardRadio = CreateRadioButton();
+        this.IcsMsgRadio = CreateRadioButton();
+        this.CsvRadio = CreateRadioButton();
+        this.destinationLabel = CreateLabel();
         this.inputBox = CreateTextBox();
         this.browseButton = CreateButton();
-        this.optionsGroup = CreateGroupBox();
-        this.dateLabel = CreateLabel();
-        this.sizeLabel = CreateLabel();
+        this.progressGroup = CreateGroupBox();
+        this.databaseCaptionLabel = CreateLabel();
+        this.databaseLabel = CreateLabel();
+        this.folderCaptionLabel = CreateLabel();
         this.folderLabel = CreateLabel();
-        this.messageLabel2 = CreateLabel();
-        this.totalLabel = CreateLabel();
+        this.pathCaptionLabel = CreateLabel();
         this.outputTextBox = CreateTextBox();
+        this.subjectCaptionLabel = CreateLabel();
         this.subjectLabel = CreateLabel();
-        this.itemLabel = CreateLabel();
-        this.elapsedLabel = CreateLabel();
+        this.itemsCaptionLabel = CreateLabel();
         this.countLabel = CreateLabel();
-        this.countLabel2 = CreateLabel();
-        this.detailProgressBar = CreateProgressBar();
+        this.foldersCaptionLabel = CreateLabel();
+        this.folderProgressBar = CreateProgressBar();
         this.progressBar = CreateProgressBar();
         this.statusLink = CreateLinkLabel();
         this.actionButton = CreateButton();
@@ -53,7 +53,7 @@ public partial class NotesMigrationForm : Form
         this.saveDialog = CreateSaveFileDialog();
         BeginInitialize(this.logoBox);
         SuspendControlLayout(this.formatGroup);
-        SuspendControlLayout(this.optionsGroup);
+        SuspendControlLayout(this.progressGroup);
         SuspendControlLayoutUpdates(this);
         //
         // logoBox
@@ -77,15 +77,15 @@ public partial class NotesMigrationForm : Form
         //
         // formatGroup
         //
-        this.formatGroup.Controls.Add(this.OptionOneRadio);
-        this.formatGroup.Controls.Add(this.OptionTwoRadio);
-        this.formatGroup.Controls.Add(this.OptionThreeRadio);
-        this.formatGroup.Controls.Add(this.OptionFourRadio);
-        this.formatGroup.Controls.Add(this.OptionFiveRadio);
-        this.formatGroup.Controls.Add(this.OptionSixRadio);
-        this.formatGroup.Controls.Add(this.OptionSevenRadio);
-        this.formatGroup.Controls.Add(this.OptionEightRadio);
-        this.formatGroup.Controls.Add(this.OptionNineRadio);
+        this.formatGroup.Controls.Add(this.HtmlRadio);
+        this.formatGroup.Controls.Add(this.MboxRadio);
+        this.formatGroup.Controls.Add(this.EmlRadio);
+        this.formatGroup.Controls.Add(this.MsgRadio);
+        this.formatGroup.Controls.Add(this.SecondEmlRadio);
+        this.formatGroup.Controls.Add(this.PstRadio);
+        this.formatGroup.Controls.Add(this.VCardRadio);
+        this.formatGroup.Controls.Add(this.IcsMsgRadio);
+        this.formatGroup.Controls.Add(this.CsvRadio);
         this.formatGroup.Location = new Point(12, 66);
         this.formatGroup.Name = "formatGroup";
         this.formatGroup.Size = new Size(570, 110);
@@ -93,87 +93,87 @@ public partial class NotesMigrationForm : Form
         this.formatGroup.TabStop = false;
         this.formatGroup.Text = "Save as";
         //
-        // OptionOneRadio
+        // HtmlRadio
         //
-        this.OptionOneRadio.Checked = true;
-        this.OptionOneRadio.Location = new Point(15, 22);
-        this.OptionOneRadio.Name = "OptionOneRadio";
-        this.OptionOneRadio.Size = new Size(170, 24);
-        this.OptionOneRadio.TabIndex = 0;
-        this.OptionOneRadio.TabStop = true;
-        this.OptionOneRadio.Text = "HTML";
+        this.HtmlRadio.Checked = true;
+        this.HtmlRadio.Location = new Point(15, 22);
+        this.HtmlRadio.Name = "HtmlRadio";
+        this.HtmlRadio.Size = new Size(170, 24);
+        this.HtmlRadio.TabIndex = 0;
+        this.HtmlRadio.TabStop = true;
+        this.HtmlRadio.Text = "HTML";
         //
-        // OptionTwoRadio
+        // MboxRadio
         //
-        this.OptionTwoRadio.Location = new Point(200, 22);
-        this.OptionTwoRadio.Name = "OptionTwoRadio";
-        this.OptionTwoRadio.Size = new Size(170, 24);
-        this.OptionTwoRadio.TabIndex = 1;
-        this.OptionTwoRadio.Text = "MBOX";
+        this.MboxRadio.Location = new Point(200, 22);
+        this.MboxRadio.Name = "MboxRadio";
+        this.MboxRadio.Size = new Size(170, 24);
+        this.MboxRadio.TabIndex = 1;
+        this.MboxRadio.Text = "MBOX";
         //
-        // OptionThreeRadio
+        // EmlRadio
         //
-        this.OptionThreeRadio.Location = new Point(385, 22);
-        this.OptionThreeRadio.Name = "OptionThreeRadio";
-        this.OptionThreeRadio.Size = new Size(170, 24);
-        this.OptionThreeRadio.TabIndex = 2;
-        this.OptionThreeRadio.Text = "EML";
+        this.EmlRadio.Location = new Point(385, 22);
+        this.EmlRadio.Name = "EmlRadio";
+        this.EmlRadio.Size = new Size(170, 24);
+        this.EmlRadio.TabIndex = 2;
+        this.EmlRadio.Text = "EML";
         //
-        // OptionFourRadio
+        // MsgRadio
         //
-        this.OptionFourRadio.Location = new Point(15, 50);
-        this.OptionFourRadio.Name = "OptionFourRadio";
-        this.OptionFourRadio.Size = new Size(170, 24);
-        this.OptionFourRadio.TabIndex = 3;
-        this.OptionFourRadio.Text = "MSG";
+        this.MsgRadio.Location = new Point(15, 50);
+        this.MsgRadio.Name = "MsgRadio";
+        this.MsgRadio.Size = new Size(170, 24);
+        this.MsgRadio.TabIndex = 3;
+        this.MsgRadio.Text = "MSG";
         //
-        // OptionFiveRadio
+        // SecondEmlRadio
         //
-        this.OptionFiveRadio.Location = new Point(200, 50);
-        this.OptionFiveRadio.Name = "OptionFiveRadio";
-        this.OptionFiveRadio.Size = new Size(170, 24);
-        this.OptionFiveRadio.TabIndex = 4;
-        this.OptionFiveRadio.Text = "EML";
+        this.SecondEmlRadio.Location = new Point(200, 50);
+        this.SecondEmlRadio.Name = "SecondEmlRadio";
+        this.SecondEmlRadio.Size = new Size(170, 24);
+        this.SecondEmlRadio.TabIndex = 4;
+        this.SecondEmlRadio.Text = "EML";
         //
-        // OptionSixRadio
+        // PstRadio
         //
-        this.OptionSixRadio.Location = new Point(385, 50);
-        this.OptionSixRadio.Name = "OptionSixRadio";
-        this.OptionSixRadio.Size = new Size(170, 24);
-        this.OptionSixRadio.TabIndex = 5;
-        this.OptionSixRadio.Text = "PST";
+        this.PstRadio.Location = new Point(385, 50);
+        this.PstRadio.Name = "PstRadio";
+        this.PstRadio.Size = new Size(170, 24);
+        this.PstRadio.TabIndex = 5;
+        this.PstRadio.Text = "PST";
         //
-        // OptionSevenRadio
+        // VCardRadio
         //
-        this.OptionSevenRadio.Location = new Point(15, 78);
-        this.OptionSevenRadio.Name = "OptionSevenRadio";
-        this.OptionSevenRadio.Size = new Size(170, 24);
-        this.OptionSevenRadio.TabIndex = 6;
-        this.OptionSevenRadio.Text = "vCard";
+        this.VCardRadio.Location = new Point(15, 78);
+        this.VCardRadio.Name = "VCardRadio";
+        this.VCardRadio.Size = new Size(170, 24);
+        this.VCardRadio.TabIndex = 6;
+        this.VCardRadio.Text = "vCard";
         //
-        // OptionEightRadio
+        // IcsMsgRadio
         //
-        this.OptionEightRadio.Location = new Point(200, 78);
-        this.OptionEightRadio.Name = "OptionEightRadio";
-        this.OptionEightRadio.Size = new Size(170, 24);
-        this.OptionEightRadio.TabIndex = 7;
-        this.OptionEightRadio.Text = "ICS/MSG";
+        this.IcsMsgRadio.Location = new Point(200, 78);
+        this.IcsMsgRadio.Name = "IcsMsgRadio";
+        this.IcsMsgRadio.Size = new Size(170, 24);
+        this.IcsMsgRadio.TabIndex = 7;
+        this.IcsMsgRadio.Text = "ICS/MSG";
         //
-        // OptionNineRadio
+        // CsvRadio
         //
-        this.OptionNineRadio.Location = new Point(385, 78);
-        this.OptionNineRadio.Name = "OptionNineRadio";
-        this.OptionNineRadio.Size = new Size(170, 24);
-        this.OptionNineRadio.TabIndex = 8;
-        this.OptionNineRadio.Text = "CSV";
+        this.CsvRadio.Location = new Point(385, 78);
+        this.CsvRadio.Name = "CsvRadio";
+        this.CsvRadio.Size = new Size(170, 24);
+        this.CsvRadio.TabIndex = 8;
+        this.CsvRadio.Text = "CSV";
         //
-        // sourceLabel
+        // destinationLabel
         //
-        this.sourceLabel.AutoSize = true;
-        this.sourceLabel.Location = new Point(12, 186);
-        this.sourceLabel.Name = "sourceLabel";
-        this.sourceLabel.TabIndex = 3;
-        this.sourceLabel.Text = "Destination folder:";
+        this.destinationLabel.AutoSize = true;
+        this.destinationLabel.Location = new Point(12, 186);
+        this.destinationLabel.Name = "destinationLabel";
+        this.destinationLabel.TabIndex = 3;
+        this.destinationLabel.Text = "Destination folder:";
         //
         // inputBox
         //
@@ -191,65 +191,65 @@ public partial class NotesMigrationForm : Form
         this.browseButton.Text = "Browse...";
         this.browseButton.Click += new EventHandler(this.OnBrowseClick);
         //
-        // optionsGroup
+        // progressGroup
         //
-        this.optionsGroup.Controls.Add(this.dateLabel);
-        this.optionsGroup.Controls.Add(this.sizeLabel);
-        this.optionsGroup.Controls.Add(this.folderLabel);
-        this.optionsGroup.Controls.Add(this.messageLabel2);
-        this.optionsGroup.Controls.Add(this.totalLabel);
-        this.optionsGroup.Controls.Add(this.outputTextBox);
-        this.optionsGroup.Controls.Add(this.subjectLabel);
-        this.optionsGroup.Controls.Add(this.itemLabel);
-        this.optionsGroup.Controls.Add(this.elapsedLabel);
-        this.optionsGroup.Controls.Add(this.countLabel);
-        this.optionsGroup.Controls.Add(this.countLabel2);
-        this.optionsGroup.Controls.Add(this.detailProgressBar);
-        this.optionsGroup.Controls.Add(this.progressBar);
-        this.optionsGroup.Location = new Point(12, 238);
-        this.optionsGroup.Name = "optionsGroup";
-        this.optionsGroup.Size = new Size(570, 200);
-        this.optionsGroup.TabIndex = 6;
-        this.optionsGroup.TabStop = false;
-        this.optionsGroup.Text = "Progress";
+        this.progressGroup.Controls.Add(this.databaseCaptionLabel);
+        this.progressGroup.Controls.Add(this.databaseLabel);
+        this.progressGroup.Controls.Add(this.folderCaptionLabel);
+        this.progressGroup.Controls.Add(this.folderLabel);
+        this.progressGroup.Controls.Add(this.pathCaptionLabel);
+        this.progressGroup.Controls.Add(this.outputTextBox);
+        this.progressGroup.Controls.Add(this.subjectCaptionLabel);
+        this.progressGroup.Controls.Add(this.subjectLabel);
+        this.progressGroup.Controls.Add(this.itemsCaptionLabel);
+        this.progressGroup.Controls.Add(this.countLabel);
+        this.progressGroup.Controls.Add(this.foldersCaptionLabel);
+        this.progressGroup.Controls.Add(this.folderProgressBar);
+        this.progressGroup.Controls.Add(this.progressBar);
+        this.progressGroup.Location = new Point(12, 238);
+        this.progressGroup.Name = "progressGroup";
+        this.progressGroup.Size = new Size(570, 200);
+        this.progressGroup.TabIndex = 6;
+        this.progressGroup.TabStop = false;
+        this.progressGroup.Text = "Progress";
         //
-        // dateLabel
+        // databaseCaptionLabel
         //
-        this.dateLabel.Location = new Point(12, 24);
-        this.dateLabel.Name = "dateLabel";
-        this.dateLabel.Size = new Size(80, 18);
-        this.dateLabel.TabIndex = 0;
-        this.dateLabel.Text = "Database:";
+        this.databaseCaptionLabel.Location = new Point(12, 24);
+        this.databaseCaptionLabel.Name = "databaseCaptionLabel";
+        this.databaseCaptionLabel.Size = new Size(80, 18);
+        this.databaseCaptionLabel.TabIndex = 0;
+        this.databaseCaptionLabel.Text = "Database:";
         //
-        // sizeLabel
+        // databaseLabel
         //
-        this.sizeLabel.Location = new Point(100, 24);
-        this.sizeLabel.Name = "sizeLabel";
-        this.sizeLabel.Size = new Size(455, 18);
-        this.sizeLabel.TabIndex = 1;
+        this.databaseLabel.Location = new Point(100, 24);
+        this.databaseLabel.Name = "databaseLabel";
+        this.databaseLabel.Size = new Size(455, 18);
+        this.databaseLabel.TabIndex = 1;
+        //
+        // folderCaptionLabel
+        //
+        this.folderCaptionLabel.Location = new Point(12, 48);
+        this.folderCaptionLabel.Name = "folderCaptionLabel";
+        this.folderCaptionLabel.Size = new Size(80, 18);
+        this.folderCaptionLabel.TabIndex = 2;
+        this.folderCaptionLabel.Text = "Folder:";
         //
         // folderLabel
         //
-        this.folderLabel.Location = new Point(12, 48);
+        this.folderLabel.Location = new Point(100, 48);
         this.folderLabel.Name = "folderLabel";
-        this.folderLabel.Size = new Size(80, 18);
-        this.folderLabel.TabIndex = 2;
-        this.folderLabel.Text = "Folder:";
+        this.folderLabel.Size = new Size(455, 18);
+        this.folderLabel.TabIndex = 3;
         //
-        // messageLabel2
+        // pathCaptionLabel
         //
-        this.messageLabel2.Location = new Point(100, 48);
-        this.messageLabel2.Name = "messageLabel2";
-        this.messageLabel2.Size = new Size(455, 18);
-        this.messageLabel2.TabIndex = 3;
-        //
-        // totalLabel
-        //
-        this.totalLabel.Location = new Point(12, 72);
-        this.totalLabel.Name = "totalLabel";
-        this.totalLabel.Size = new Size(80, 18);
-        this.totalLabel.TabIndex = 4;
-        this.totalLabel.Text = "Path:";
+        this.pathCaptionLabel.Location = new Point(12, 72);
+        this.pathCaptionLabel.Name = "pathCaptionLabel";
+        this.pathCaptionLabel.Size = new Size(80, 18);
+        this.pathCaptionLabel.TabIndex = 4;
+        this.pathCaptionLabel.Text = "Path:";
         //
         // outputTextBox
         //
@@ -259,28 +259,28 @@ public partial class NotesMigrationForm : Form
         this.outputTextBox.Size = new Size(455, 20);
         this.outputTextBox.TabIndex = 5;
         //
+        // subjectCaptionLabel
+        //
+        this.subjectCaptionLabel.Location = new Point(12, 96);
+        this.subjectCaptionLabel.Name = "subjectCaptionLabel";
+        this.subjectCaptionLabel.Size = new Size(80, 18);
+        this.subjectCaptionLabel.TabIndex = 6;
+        this.subjectCaptionLabel.Text = "Subject:";
+        //
         // subjectLabel
         //
-        this.subjectLabel.Location = new Point(12, 96);
+        this.subjectLabel.Location = new Point(100, 96);
         this.subjectLabel.Name = "subjectLabel";
-        this.subjectLabel.Size = new Size(80, 18);
-        this.subjectLabel.TabIndex = 6;
-        this.subjectLabel.Text = "Subject:";
+        this.subjectLabel.Size = new Size(455, 18);
+        this.subjectLabel.TabIndex = 7;
         //
-        // itemLabel
+        // itemsCaptionLabel
         //
-        this.itemLabel.Location = new Point(100, 96);
-        this.itemLabel.Name = "itemLabel";
-        this.itemLabel.Size = new Size(455, 18);
-        this.itemLabel.TabIndex = 7;
-        //
-        // elapsedLabel
-        //
-        this.elapsedLabel.Location = new Point(12, 120);
-        this.elapsedLabel.Name = "elapsedLabel";
-        this.elapsedLabel.Size = new Size(80, 18);
-        this.elapsedLabel.TabIndex = 8;
-        this.elapsedLabel.Text = "Items:";
+        this.itemsCaptionLabel.Location = new Point(12, 120);
+        this.itemsCaptionLabel.Name = "itemsCaptionLabel";
+        this.itemsCaptionLabel.Size = new Size(80, 18);
+        this.itemsCaptionLabel.TabIndex = 8;
+        this.itemsCaptionLabel.Text = "Items:";
         //
         // countLabel
         //
@@ -289,20 +289,20 @@ public partial class NotesMigrationForm : Form
         this.countLabel.Size = new Size(455, 18);
         this.countLabel.TabIndex = 9;
         //
-        // countLabel2
+        // foldersCaptionLabel
         //
-        this.countLabel2.Location = new Point(12, 146);
-        this.countLabel2.Name = "countLabel2";
-        this.countLabel2.Size = new Size(80, 18);
-        this.countLabel2.TabIndex = 10;
-        this.countLabel2.Text = "Folders:";
+        this.foldersCaptionLabel.Location = new Point(12, 146);
+        this.foldersCaptionLabel.Name = "foldersCaptionLabel";
+        this.foldersCaptionLabel.Size = new Size(80, 18);
+        this.foldersCaptionLabel.TabIndex = 10;
+        this.foldersCaptionLabel.Text = "Folders:";
         //
-        // detailProgressBar
+        // folderProgressBar
         //
-        this.detailProgressBar.Location = new Point(100, 144);
-        this.detailProgressBar.Name = "detailProgressBar";
-        this.detailProgressBar.Size = new Size(455, 18);
-        this.detailProgressBar.TabIndex = 11;
+        this.folderProgressBar.Location = new Point(100, 144);
+        this.folderProgressBar.Name = "folderProgressBar";
+        this.folderProgressBar.Size = new Size(455, 18);
+        this.folderProgressBar.TabIndex = 11;
         //
         // progressBar
         //
@@ -355,10 +355,10 @@ public partial class NotesMigrationForm : Form
         this.Controls.Add(this.logoBox);
         this.Controls.Add(this.messageLabel);
         this.Controls.Add(this.formatGroup);
-        this.Controls.Add(this.sourceLabel);
+        this.Controls.Add(this.destinationLabel);
         this.Controls.Add(this.inputBox);
         this.Controls.Add(this.browseButton);
-        this.Controls.Add(this.optionsGroup);
+        this.Controls.Add(this.progressGroup);
         this.Controls.Add(this.statusLink);
         this.Controls.Add(this.actionButton);
         this.Controls.Add(this.copyrightLabel);
@@ -372,8 +372,8 @@ public partial class NotesMigrationForm : Form
         this.Load += new EventHandler(this.HandleLoad);
         ((ISupportInitialize)this.logoBox).EndInit();
         this.formatGroup.ResumeLayout(false);
-        this.optionsGroup.ResumeLayout(false);
-        this.optionsGroup.PerformLayout();
+        this.progressGroup.ResumeLayout(false);
+        this.progressGroup.PerformLayout();
         this.ResumeLayout(false);
         this.PerformLayout();
     }

@@ -32,8 +32,8 @@ public partial class NotesMigrationForm : Form
     private string displayTitle = string.Empty;
     public string Address = string.Empty;
     private string extractPrefix = string.Empty;
-    Thread extractThread;
-    bool SuppressPrompts;
+    Thread exportThread;
+    bool StopRequested;
     string currentValue = string.Empty;
     int processedCount;
     ArrayList fileList = NewArrayList();
@@ -50,34 +50,34 @@ public partial class NotesMigrationForm : Form
     ProgressBar progressBar;
     Button browseButton;
     TextBox inputBox;
-    Label sourceLabel;
+    Label destinationLabel;
     GroupBox formatGroup;
-    RadioButton OptionOneRadio;
-    RadioButton OptionTwoRadio;
-    RadioButton OptionThreeRadio;
-    RadioButton OptionFourRadio;
-    RadioButton OptionFiveRadio;
-    RadioButton OptionSixRadio;
+    RadioButton HtmlRadio;
+    RadioButton MboxRadio;
+    RadioButton EmlRadio;
+    RadioButton MsgRadio;
+    RadioButton SecondEmlRadio;
+    RadioButton PstRadio;
     Button actionButton;
     TextBox outputTextBox;
     Label countLabel;
     FolderBrowserDialog folderDialog;
     SaveFileDialog saveDialog;
-    RadioButton OptionSevenRadio;
-    RadioButton OptionEightRadio;
-    RadioButton OptionNineRadio;
+    RadioButton VCardRadio;
+    RadioButton IcsMsgRadio;
+    RadioButton CsvRadio;
     Label messageLabel;
-    GroupBox optionsGroup;
-    Label elapsedLabel;
-    Label countLabel2;
-    Label sizeLabel;
+    GroupBox progressGroup;
+    Label itemsCaptionLabel;
+    Label foldersCaptionLabel;
+    Label databaseLabel;
+    Label folderCaptionLabel;
     Label folderLabel;
-    Label messageLabel2;
-    Label itemLabel;
-    Label dateLabel;
     Label subjectLabel;
-    Label totalLabel;
-    ProgressBar detailProgressBar;
+    Label databaseCaptionLabel;
+    Label subjectCaptionLabel;
+    Label pathCaptionLabel;
+    ProgressBar folderProgressBar;
     LinkLabel statusLink;
     Label copyrightLabel;
     Label versionLabel;
@@ -117,106 +117,106 @@ public partial class NotesMigrationForm : Form
         return names;
     }
 
-    void RefreshOptionStates()
+    void DisableOtherOptions()
     {
-        if (OptionSixRadio.Checked)
+        if (PstRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionFiveRadio.Checked)
+        else if (SecondEmlRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionFourRadio.Checked)
+        else if (MsgRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionThreeRadio.Checked)
+        else if (EmlRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionTwoRadio.Checked)
+        else if (MboxRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionEightRadio.Checked)
+        else if (IcsMsgRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionOneRadio.Checked)
+        else if (HtmlRadio.Checked)
         {
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
-        else if (OptionNineRadio.Checked)
+        else if (CsvRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionSevenRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(VCardRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
         }
-        else if (OptionSevenRadio.Checked)
+        else if (VCardRadio.Checked)
         {
-            SetControlEnabled(OptionOneRadio, false);
-            SetControlEnabled(OptionTwoRadio, false);
-            SetControlEnabled(OptionThreeRadio, false);
-            SetControlEnabled(OptionFourRadio, false);
-            SetControlEnabled(OptionFiveRadio, false);
-            SetControlEnabled(OptionSixRadio, false);
-            SetControlEnabled(OptionEightRadio, false);
-            SetControlEnabled(OptionNineRadio, false);
+            SetControlEnabled(HtmlRadio, false);
+            SetControlEnabled(MboxRadio, false);
+            SetControlEnabled(EmlRadio, false);
+            SetControlEnabled(MsgRadio, false);
+            SetControlEnabled(SecondEmlRadio, false);
+            SetControlEnabled(PstRadio, false);
+            SetControlEnabled(IcsMsgRadio, false);
+            SetControlEnabled(CsvRadio, false);
         }
     }
 
@@ -228,15 +228,15 @@ public partial class NotesMigrationForm : Form
             InvokeDelegate(new CompletedHandler(EnableOptions), new object[0]);
             return;
         }
-        SetControlEnabled(OptionSixRadio, true);
-        SetControlEnabled(OptionThreeRadio, true);
-        SetControlEnabled(OptionTwoRadio, true);
-        SetControlEnabled(OptionOneRadio, true);
-        SetControlEnabled(OptionFourRadio, true);
-        SetControlEnabled(OptionFiveRadio, true);
-        SetControlEnabled(OptionSevenRadio, true);
-        SetControlEnabled(OptionEightRadio, true);
-        SetControlEnabled(OptionNineRadio, true);
+        SetControlEnabled(PstRadio, true);
+        SetControlEnabled(EmlRadio, true);
+        SetControlEnabled(MboxRadio, true);
+        SetControlEnabled(HtmlRadio, true);
+        SetControlEnabled(MsgRadio, true);
+        SetControlEnabled(SecondEmlRadio, true);
+        SetControlEnabled(VCardRadio, true);
+        SetControlEnabled(IcsMsgRadio, true);
+        SetControlEnabled(CsvRadio, true);
     }
 
     /// <summary>
@@ -262,19 +262,19 @@ public partial class NotesMigrationForm : Form
             // instead of starting another thread.
             if (AreStringsEqual(GetControlText(actionButton), Module1.cy<string>(3580395660u)))
             {
-                if (extractThread != null)
+                if (exportThread != null)
                 {
                     // The worker is suspended only while the confirmation box is open. It is
                     // resumed right after, whatever the answer, so it is never left suspended.
-                    SuspendThread(extractThread);
+                    SuspendThread(exportThread);
                 }
-                // A Yes answer sets SuppressPrompts. Workers read it to skip their remaining
+                // A Yes answer sets StopRequested. Workers read it to skip their remaining
                 // import and to show the stopped message instead of the finished one. A No answer
                 // clears it again.
-                SuppressPrompts = ShowMessageBox(Module1.cy<string>(230005458u), Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-                if (extractThread != null)
+                StopRequested = ShowMessageBox(Module1.cy<string>(230005458u), Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                if (exportThread != null)
                 {
-                    ResumeThread(extractThread);
+                    ResumeThread(exportThread);
                 }
             }
             else if (AreStringsEqual(GetControlText(actionButton), Module1.cu<string>(3765129807u)))
@@ -300,88 +300,88 @@ public partial class NotesMigrationForm : Form
                 }
                 // The radios other than the chosen one are disabled for the whole run.
                 // EnableOptions undoes this when a worker finishes.
-                RefreshOptionStates();
+                DisableOtherOptions();
                 // Each export option builds its own output folder under the input path and creates
                 // it if it is missing, and only then creates its worker. The order of these checks
-                // matters: option five and option three share one folder and one worker.
-                if (IsRadioChecked(OptionFourRadio))
+                // matters: the two EML options share one folder and one worker.
+                if (IsRadioChecked(MsgRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cx<string>(3746930575u));
                     if (!DirectoryExists(OutputFolder))
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(RunValidation));
+                    exportThread = CreateThread(new ThreadStart(RunValidation));
                 }
-                else if (IsRadioChecked(OptionTwoRadio))
+                else if (IsRadioChecked(MboxRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cy<string>(2369596328u));
                     if (!DirectoryExists(OutputFolder))
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ProcessActivation));
+                    exportThread = CreateThread(new ThreadStart(ProcessActivation));
                 }
-                else if (IsRadioChecked(OptionOneRadio))
+                else if (IsRadioChecked(HtmlRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cw<string>(1293516388u));
                     if (!DirectoryExists(OutputFolder))
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportOptionOne));
+                    exportThread = CreateThread(new ThreadStart(ExportOptionOne));
                 }
-                else if (IsRadioChecked(OptionFiveRadio) || IsRadioChecked(OptionThreeRadio))
+                else if (IsRadioChecked(SecondEmlRadio) || IsRadioChecked(EmlRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(2100097870u));
                     if (!DirectoryExists(OutputFolder))
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ProcessInput));
+                    exportThread = CreateThread(new ThreadStart(ProcessInput));
                 }
-                else if (IsRadioChecked(OptionEightRadio))
+                else if (IsRadioChecked(IcsMsgRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(1226130031u));
                     if (!DirectoryExists(OutputFolder))
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportSinglePst));
+                    exportThread = CreateThread(new ThreadStart(ExportCalendarAndTasks));
                 }
-                else if (IsRadioChecked(OptionSevenRadio))
+                else if (IsRadioChecked(VCardRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cv<string>(2379965008u));
                     if (!DirectoryExists(OutputFolder))
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportAllContacts));
+                    exportThread = CreateThread(new ThreadStart(ExportVCards));
                 }
-                else if (IsRadioChecked(OptionNineRadio))
+                else if (IsRadioChecked(CsvRadio))
                 {
                     OutputFolder = ConcatStrings(GetControlText(inputBox), Module1.cw<string>(3985764088u));
                     if (!DirectoryExists(OutputFolder))
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(OnStartClicked));
+                    exportThread = CreateThread(new ThreadStart(OnStartClicked));
                 }
-                else if (IsRadioChecked(OptionSixRadio))
+                else if (IsRadioChecked(PstRadio))
                 {
-                    // Option six writes a single PST next to the input instead of into a
+                    // The PST option writes a single PST next to the input instead of into a
                     // per-option folder, so OutputFolder is the input itself.
                     OutputFolder = GetControlText(inputBox);
-                    extractThread = CreateThread(new ThreadStart(ExtractMessages));
+                    exportThread = CreateThread(new ThreadStart(ExportPst));
                 }
-                // If no radio is checked, extractThread keeps its previous value. It can then be
+                // If no radio is checked, exportThread keeps its previous value. It can then be
                 // null, and StartThread is still reached. Any exception from it is shown by the
                 // catch below.
-                if (extractThread != null)
+                if (exportThread != null)
                 {
                     SetControlText(actionButton, Module1.cy<string>(3580395660u));
                 }
-                StartThread(extractThread);
+                StartThread(exportThread);
             }
         }
         catch (Exception ex)
@@ -394,40 +394,35 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Worker for option six: it creates one Unicode PST, imports the Notes data at Address into
+    /// Worker for the PST option: it creates one Unicode PST, imports the Notes data at Address into
     /// it, disposes the store, and then reports the result. It runs on the background thread and
     /// changes the form's controls through the helpers that run on the form's thread.
     /// </summary>
-    void ExtractMessages()
+    void ExportPst()
     {
-        string text = null;
-        string text2 = null;
+        string pstPath = null;
+        string storeName = null;
         try
         {
             personalStorage = null;
-            string text3;
             // The file name is the input text, then a fixed piece, then the current time in a
             // fixed format, then a suffix. Because of the timestamp, repeated runs write separate
             // files instead of overwriting one.
-            text = OutputFolder + Module1.cu<string>(2225720415u) + System.DateTime.Now.ToString(Module1.cv<string>(3306716419u)) + Module1.cy<string>(109693600u);
+            pstPath = OutputFolder + Module1.cu<string>(2225720415u) + System.DateTime.Now.ToString(Module1.cv<string>(3306716419u)) + Module1.cy<string>(109693600u);
             // Trim strips surrounding whitespace, including any that was typed into the input box,
             // before the file is created.
-            personalStorage = Aspose.Email.Outlook.Pst.PersonalStorage.Create(text.Trim(), FileFormatVersion.Unicode);
-            text.ToString();
+            personalStorage = Aspose.Email.Outlook.Pst.PersonalStorage.Create(pstPath.Trim(), FileFormatVersion.Unicode);
             try
             {
                 // If the user already confirmed cancelling before this point, the import is
                 // skipped. An empty PST is still created and then disposed.
-                if (!SuppressPrompts)
+                if (!StopRequested)
                 {
                     FolderInfo rootFolder;
-                    text2 = string.Empty;
-                    text3 = string.Empty;
                     // The store's display name is taken from the database file name without its
                     // extension. For example, an Address of "mail\jdoe.nsf" gives "jdoe".
-                    text3 = System.IO.Path.GetFileNameWithoutExtension(Address.ToString());
-                    text2 = text3;
-                    personalStorage.Store.ChangeDisplayName(text2);
+                    storeName = System.IO.Path.GetFileNameWithoutExtension(Address.ToString());
+                    personalStorage.Store.ChangeDisplayName(storeName);
                     try
                     {
                         // The retry repeats the same property read once. If the second read also
@@ -448,7 +443,7 @@ public partial class NotesMigrationForm : Form
                 // A failed import is reported, and the run ends as a stopped one rather than as
                 // finished.
                 MessageBox.Show(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
             // Disposal is reached even when the import threw, because that exception is handled
             // above. If PersonalStorage.Create itself failed, this point is never reached.
@@ -456,9 +451,9 @@ public partial class NotesMigrationForm : Form
             {
                 personalStorage.Dispose();
             }
-            // SuppressPrompts chooses between the finished message and the stopped message. These
+            // StopRequested chooses between the finished message and the stopped message. These
             // boxes are shown from the worker thread.
-            if (!SuppressPrompts)
+            if (!StopRequested)
             {
                 MessageBox.Show(Module1.cv<string>(3860311646u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -466,7 +461,7 @@ public partial class NotesMigrationForm : Form
             {
                 MessageBox.Show(Module1.cw<string>(2589165801u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            // This undoes the disabling done by RefreshOptionStates so that a new format can be
+            // This undoes the disabling done by DisableOtherOptions so that a new format can be
             // picked.
             EnableOptions();
             ShowDestinationLink();

@@ -7,7 +7,7 @@ using Aspose.Email.Outlook.Pst;
 
 public partial class NotesMigrationForm : Form
 {
-    public void ExportContacts(FolderInfo folder, string outputPath, string databasePath, string folderPath)
+    public void WriteContactCsv(FolderInfo folder, string outputPath, string databasePath, string folderPath)
     {
         try
         {
@@ -25,7 +25,7 @@ public partial class NotesMigrationForm : Form
                 DatabaseTitle = GetDatabaseFileName(database);
                 GetDatabaseViews(database);
 
-                for (int index = 0; index < FolderPaths.Count && !SuppressPrompts; index++)
+                for (int index = 0; index < FolderPaths.Count && !StopRequested; index++)
                 {
                     // Only folder paths that begin with the selected database path belong to this
                     // export; any other match position, including none, skips the entry.
@@ -136,10 +136,10 @@ public partial class NotesMigrationForm : Form
                             }
 
                             // Under the two contact-only options, folders not recognised as
-                            // contact folders are skipped. Under option eight, a folder is
+                            // contact folders are skipped. Under the ICS/MSG option, a folder is
                             // processed only when other folders are included.
-                            bool skipFolder = (IsRadioChecked(OptionSevenRadio) || IsRadioChecked(OptionNineRadio)) && !isContactFolder;
-                            if (!skipFolder && (!IsRadioChecked(OptionEightRadio) || includeOtherFolders))
+                            bool skipFolder = (IsRadioChecked(VCardRadio) || IsRadioChecked(CsvRadio)) && !isContactFolder;
+                            if (!skipFolder && (!IsRadioChecked(IcsMsgRadio) || includeOtherFolders))
                             {
                                 try
                                 {
@@ -231,7 +231,7 @@ public partial class NotesMigrationForm : Form
                                         {
                                             // A cancellation between entries stops this folder's
                                             // loop.
-                                            if (SuppressPrompts)
+                                            if (StopRequested)
                                                 break;
 
                                             // In restricted mode the check runs before the counter
@@ -298,7 +298,7 @@ public partial class NotesMigrationForm : Form
                                                     // next entry.
                                                     NotesDocument document = entry.Document;
                                                     MapiContact contact = ConvertNoteToContact(document);
-                                                    if (OptionSevenRadio.Checked || OptionNineRadio.Checked)
+                                                    if (VCardRadio.Checked || CsvRadio.Checked)
                                                     {
                                                         // The contact is round-tripped through a temporary
                                                         // vCard file. The file is deleted first so that an
@@ -318,7 +318,7 @@ public partial class NotesMigrationForm : Form
                                                             // Reads the card back as UTF-8, so the CSV row is
                                                             // built from the vCard form of the contact.
                                                             MapiContact vcardContact = MapiContact.FromVCard(vcardFile, Encoding.UTF8);
-                                                            if (OptionNineRadio.Checked)
+                                                            if (CsvRadio.Checked)
                                                             {
                                                                 string csvFile = outputPath + Module1.cw<string>(999033570u);
                                                                 // The header is written only when the CSV file does
@@ -378,7 +378,7 @@ public partial class NotesMigrationForm : Form
                 // A session or database that cannot be opened is reported, and the run ends as a
                 // stopped one rather than as finished.
                 ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
         }
         catch

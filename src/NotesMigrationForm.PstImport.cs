@@ -12,7 +12,7 @@ public partial class NotesMigrationForm : Form
     /// Imports every folder of one database whose path in FolderPaths begins with databasePath.
     /// targetFolder, exportPath and folderPath are reassigned per folder, so the values passed in
     /// serve only as the starting points captured below. A session or database that cannot be
-    /// opened is reported and sets SuppressPrompts; any other failure is swallowed at some level,
+    /// opened is reported and sets StopRequested; any other failure is swallowed at some level,
     /// so a bad folder or entry is skipped without a message.
     /// </summary>
     public void ImportNotesEntries(FolderInfo targetFolder, string exportPath, string databasePath, string folderPath)
@@ -33,9 +33,9 @@ public partial class NotesMigrationForm : Form
                 DatabaseTitle = GetDatabaseFileName(database);
                 GetDatabaseViews(database);
 
-                // SuppressPrompts is checked here and again per entry, so setting it stops the
+                // StopRequested is checked here and again per entry, so setting it stops the
                 // import between folders and between entries.
-                for (int folderIndex = 0; folderIndex < FolderPaths.Count && !SuppressPrompts; folderIndex++)
+                for (int folderIndex = 0; folderIndex < FolderPaths.Count && !StopRequested; folderIndex++)
                 {
                     // Only paths that start with databasePath belong to this database; a match
                     // anywhere else, or none, skips the entry.
@@ -174,11 +174,11 @@ public partial class NotesMigrationForm : Form
 
                             // With these filter options a folder that is not a contact folder is
                             // skipped before any target folder or directory is created for it.
-                            if ((IsRadioChecked(OptionSevenRadio) || IsRadioChecked(OptionNineRadio)) && !isContact)
+                            if ((IsRadioChecked(VCardRadio) || IsRadioChecked(CsvRadio)) && !isContact)
                             {
                                 continue;
                             }
-                            if (IsRadioChecked(OptionEightRadio) && !isCalendar)
+                            if (IsRadioChecked(IcsMsgRadio) && !isCalendar)
                             {
                                 continue;
                             }
@@ -209,7 +209,7 @@ public partial class NotesMigrationForm : Form
                                 // With this option each backslash-separated segment becomes a
                                 // folder in the Outlook data file; otherwise each segment becomes
                                 // a directory under exportPath.
-                                if (IsRadioChecked(OptionSixRadio))
+                                if (IsRadioChecked(PstRadio))
                                 {
                                     while (separatorIndex != -1)
                                     {
@@ -564,7 +564,7 @@ public partial class NotesMigrationForm : Form
                                 {
                                     try
                                     {
-                                        if (SuppressPrompts)
+                                        if (StopRequested)
                                         {
                                             break;
                                         }
@@ -903,7 +903,7 @@ public partial class NotesMigrationForm : Form
                                                 // Contacts are stored only when the Outlook data
                                                 // file target is chosen; for a directory export
                                                 // nothing is written here.
-                                                if (OptionSixRadio.Checked && contact != null)
+                                                if (PstRadio.Checked && contact != null)
                                                 {
                                                     targetFolder.AddMapiMessageItem(contact);
                                                 }
@@ -1002,7 +1002,7 @@ public partial class NotesMigrationForm : Form
                                                 // id, whatever the zone of the source document.
                                                 calendar.StartDateTimeZone = new MapiCalendarTimeZone(TimeZoneInfo.FindSystemTimeZoneById(Module1.cw<string>(1882440365u)));
 
-                                                if (OptionSixRadio.Checked && calendar != null)
+                                                if (PstRadio.Checked && calendar != null)
                                                 {
                                                     targetFolder.AddMapiMessageItem(calendar);
                                                 }
@@ -1076,7 +1076,7 @@ public partial class NotesMigrationForm : Form
                                                 catch { }
 
                                                 MapiTask task = new MapiTask(subject, body, startDate, dueDate);
-                                                if (OptionSixRadio.Checked && task != null)
+                                                if (PstRadio.Checked && task != null)
                                                 {
                                                     targetFolder.AddMapiMessageItem(task);
                                                 }
@@ -1517,7 +1517,7 @@ public partial class NotesMigrationForm : Form
                                                     // The reloaded message is interpreted by the factory
                                                     // for its message class before it is added.
                                                     MailMessageInterpretorFactory.Instance.GetIntepretor(savedMessage.MessageClass).Interpret(savedMessage);
-                                                    if (OptionSixRadio.Checked)
+                                                    if (PstRadio.Checked)
                                                     {
                                                         targetFolder.AddMessage(savedMessage);
                                                     }
@@ -1549,7 +1549,7 @@ public partial class NotesMigrationForm : Form
                 // A session or database that cannot be opened is reported, and the run ends as a
                 // stopped one rather than as finished.
                 ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
         }
         catch { }

@@ -9,21 +9,19 @@ public partial class NotesMigrationForm : Form
     /// database file name, runs the folder walk, then reports and resets the form. A failure, such as
     /// an output folder that cannot be created, is shown and the form is reset all the same.
     /// </summary>
-    private void ExportAllContacts()
+    private void ExportVCards()
     {
-        string outputPath = default;
         try
         {
-            string fileName = string.Empty;
-            fileName = GetFileNameWithoutExt(ObjectToText(Address));
-            outputPath = ConcatThree(OutputFolder, Module1.cy<string>(292081575), fileName);
+            string fileName = GetFileNameWithoutExt(ObjectToText(Address));
+            string outputPath = ConcatThree(OutputFolder, Module1.cy<string>(292081575), fileName);
             CreateDirectoryAt(outputPath);
-            // A null PST folder and an empty folder path are passed because ExportNotesFolder2
+            // A null PST folder and an empty folder path are passed because WriteContactVCards
             // works out each folder's path from FolderPaths itself.
-            ExportNotesFolder2(null, outputPath, ObjectToText(Address), "");
-            // SuppressPrompts doubles as the stop flag checked by the export loops. When it is
+            WriteContactVCards(null, outputPath, ObjectToText(Address), "");
+            // StopRequested is the stop flag checked by the export loops. When it is
             // set, the run ended early and a different message with a warning icon is shown.
-            if (!SuppressPrompts)
+            if (!StopRequested)
             {
                 ShowMessageBox(Module1.cw<string>(363858717), Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -49,10 +47,10 @@ public partial class NotesMigrationForm : Form
     /// under outputPath. Contacts are written as vCards only for folders judged to be contact
     /// folders. FolderPaths and PendingFolderIds are read by the same index, so they must stay the
     /// same length and order. A session or database that cannot be opened is reported and sets
-    /// SuppressPrompts; every other step sits in its own empty catch, so one failing folder or item
+    /// StopRequested; every other step sits in its own empty catch, so one failing folder or item
     /// never stops the rest.
     /// </summary>
-    public void ExportNotesFolder2(Aspose.Email.Outlook.Pst.FolderInfo pstFolder, string outputPath, string databasePath, string folderPath)
+    public void WriteContactVCards(Aspose.Email.Outlook.Pst.FolderInfo pstFolder, string outputPath, string databasePath, string folderPath)
     {
         Domino.NotesDatabase database = default;
         int folderIndex = default;
@@ -89,7 +87,7 @@ public partial class NotesMigrationForm : Form
                 folderIndex = 0;
                 // The stop flag is checked once per folder, so a stop request takes effect at the
                 // next folder or the next item.
-                while (folderIndex < FolderPaths.Count && !SuppressPrompts)
+                while (folderIndex < FolderPaths.Count && !StopRequested)
                 {
                     // A match only at index 0 means the folder path starts with the database path.
                     // Entries of other databases are skipped.
@@ -222,11 +220,11 @@ public partial class NotesMigrationForm : Form
                                 {
                                 }
 
-                                // When neither of the two radio options is checked, every folder
+                                // When neither the vCard nor the CSV option is checked, every folder
                                 // is walked and its tree is created. With either option checked,
                                 // only contact folders are handled. Writing files also needs
-                                // isContactFolder and OptionSevenRadio.
-                                if (!(IsRadioChecked(OptionSevenRadio) || IsRadioChecked(OptionNineRadio)) || isContactFolder)
+                                // isContactFolder and VCardRadio.
+                                if (!(IsRadioChecked(VCardRadio) || IsRadioChecked(CsvRadio)) || isContactFolder)
                                 {
                                     try
                                     {
@@ -321,7 +319,7 @@ public partial class NotesMigrationForm : Form
                                         {
                                             try
                                             {
-                                                if (SuppressPrompts)
+                                                if (StopRequested)
                                                 {
                                                     break;
                                                 }
@@ -389,9 +387,9 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     try
                                                     {
-                                                        Domino.NotesDocument document = ((Domino.IViewEntry)entry).Document;
+                                                        Domino.NotesDocument document = entry.Document;
                                                         Aspose.Email.Outlook.MapiContact contact = ConvertNoteToContact(document);
-                                                        if (OptionSevenRadio.Checked)
+                                                        if (VCardRadio.Checked)
                                                         {
                                                             // An empty display name falls back to the given
                                                             // name. The result has its runs of spaces collapsed
@@ -436,7 +434,7 @@ public partial class NotesMigrationForm : Form
                                                 // handling an item does not keep the navigator from
                                                 // moving on. A null result, or a failure here, ends
                                                 // the loop for this folder.
-                                                entry = ((Domino.IViewNavigator)navigator).GetNextDocument(entry);
+                                                entry = navigator.GetNextDocument(entry);
                                             }
                                             catch
                                             {
@@ -463,7 +461,7 @@ public partial class NotesMigrationForm : Form
                 // A session or database that cannot be opened is reported, and the run ends as a
                 // stopped one rather than as finished.
                 ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                SuppressPrompts = true;
+                StopRequested = true;
             }
         }
         catch
@@ -472,21 +470,20 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Same flow as ExportAllContacts, but it runs MigrateNotesTasks instead of the contact export.
+    /// Same flow as ExportVCards, but it runs MigrateNotesTasks instead of the contact export.
     /// The messages differ and the warning-versus-information branch order is reversed.
     /// </summary>
-    private void ExportSinglePst()
+    private void ExportCalendarAndTasks()
     {
         try
         {
-            string fileName = string.Empty;
-            fileName = GetFileNameWithoutExt(ObjectToText(Address));
+            string fileName = GetFileNameWithoutExt(ObjectToText(Address));
             string outputPath = ConcatThree(OutputFolder, Module1.cy<string>(292081575), fileName);
             CreateDirectoryAt(outputPath);
             // As in the contact export, the PST folder starts as null and the folder path as
             // empty.
             MigrateNotesTasks(null, outputPath, ObjectToText(Address), "");
-            if (SuppressPrompts)
+            if (StopRequested)
             {
                 ShowMessageBox(Module1.cu<string>(619148440), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
