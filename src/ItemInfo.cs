@@ -3,9 +3,9 @@
 /// </summary>
 public class ItemInfo
 {
-    public string boj { get; set; }
-    public string boi { get; set; }
-    public string bol { get; set; }
-    public string bom { get; set; }
-    public string bon { get; set; }
+    public string Subject { get; set; }
+    public string Number { get; set; }
+    public string Start { get; set; }
+    public string Due { get; set; }
+    public string Status { get; set; }
 }

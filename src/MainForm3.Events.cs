@@ -367,7 +367,7 @@ public partial class MainForm3 : Form
             }
             else
             {
-                AddGridRow(obj.boi, obj.boj, obj.bol, obj.bom, obj.bon);
+                AddGridRow(obj.Number, obj.Subject, obj.Start, obj.Due, obj.Status);
             }
         }
         catch
@@ -382,7 +382,7 @@ public partial class MainForm3 : Form
             InvokeOnForm(new ChunkCounterHandler(RenderItemRow), new object[] { obj, counter });
             return;
         }
-        AddGridRow(obj.Text2, obj.Text3, obj.Text4, obj.Text5, obj.Text6, obj.Text7);
+        AddGridRow(obj.Number, obj.Subject, obj.Start, obj.End, obj.Location, obj.Description);
     }
 
     private void RenderBatchRow(SettingValues obj, int counter)
@@ -392,12 +392,12 @@ public partial class MainForm3 : Form
             InvokeOnForm(new BatchCounterHandler(RenderBatchRow), new object[] { obj, counter });
             return;
         }
-        AddGridRow(obj.SecondSetting, obj.FirstSetting, obj.FifthSetting, obj.ThirdSetting, obj.FourthSetting);
+        AddGridRow(obj.Number, obj.Icon, obj.Sender, obj.Subject, obj.DisplayTo);
     }
 
     /// <summary>
-    /// Value05 (Slot41, which the loader never fills) and Value11 (the same home number as
-    /// Value13) are not shown.
+    /// Value05 (Slot41, which the loader never fills) and HomeTelephone (the same home number as
+    /// HomePhone) are not shown.
     /// </summary>
     private void RenderRecordRow(RecordFields obj, int counter)
     {
@@ -406,7 +406,7 @@ public partial class MainForm3 : Form
             InvokeOnForm(new RecordCounterHandler(RenderRecordRow), new object[] { obj, counter });
             return;
         }
-        AddGridRow(obj.Value14, obj.Value09, obj.Value17, obj.Value04, obj.Value12, obj.Value06, obj.Value07, obj.Value08, obj.Value03, obj.Value02, obj.Value13, obj.Value01, obj.Value10, obj.Value15);
+        AddGridRow(obj.Number, obj.Name, obj.Nickname, obj.Company, obj.JobTitle, obj.Email, obj.Email2, obj.Email3, obj.BusinessPhone, obj.BusinessFax, obj.HomePhone, obj.BusinessStreet, obj.HomeStreet, obj.WebPage);
     }
 
     /// <summary>

@@ -179,10 +179,10 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										// are numbered from 1.
 										count++;
 										ItemInfo info = new ItemInfo();
-										info.boj = mapiTask.Subject;
-										info.boi = count.ToString();
-										info.bol = mapiTask.StartDate.ToString();
-										info.bom = mapiTask.DueDate.ToString();
+										info.Subject = mapiTask.Subject;
+										info.Number = count.ToString();
+										info.Start = mapiTask.StartDate.ToString();
+										info.Due = mapiTask.DueDate.ToString();
 										try
 										{
 											// A status that matches none of these keeps statusText
@@ -211,7 +211,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										catch
 										{
 										}
-										info.bon = statusText;
+										info.Status = statusText;
 										this.RenderMetaRow(info, count);
 										// folderPaths and pendingIndexes get one entry each per
 										// listed row, in the same order, and stay paired by
@@ -383,7 +383,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 												object[] array17 = (object[])notesItem4.Values;
 												string fileName = array17[0].ToString();
 												TextValues value3 = new TextValues();
-												value3.PrimaryText = fileName;
+												value3.FileName = fileName;
 												this.exportRecords.Add(value3);
 											}
 											num19++;
@@ -435,15 +435,15 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										if (appointment != null)
 										{
 											TextBlock bc = new TextBlock();
-											bc.Text4 = appointment.StartDate.ToString();
-											bc.Text5 = appointment.EndDate.ToString();
-											bc.Text6 = appointment.Location;
-											bc.Text7 = appointment.Description;
+											bc.Start = appointment.StartDate.ToString();
+											bc.End = appointment.EndDate.ToString();
+											bc.Location = appointment.Location;
+											bc.Description = appointment.Description;
 											// count is still its pre-increment value here, so
 											// calendar rows are numbered from 0 and match the file
 											// index in the name.
-											bc.Text2 = count.ToString();
-											bc.Text3 = appointment.Summary;
+											bc.Number = count.ToString();
+											bc.Subject = appointment.Summary;
 											this.RenderItemRow(bc, count);
 											this.folderPaths.Add(calendarPath);
 											this.pendingIndexes.Add(count);
@@ -962,59 +962,59 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									// The log list is emptied once per contact, so it only ever
 									// shows entries from the current document.
 									this.logListBox.Items.Clear();
-									// Slot02 is overwritten on each pass, so only the last
+									// AttachmentName is overwritten on each pass, so only the last
 									// attachment's name remains.
 									foreach (MapiAttachment mapiAttachment in contact.Attachments)
 									{
 										try
 										{
-											this.selectedItem.Slot02 = mapiAttachment.LongFileName;
+											this.selectedItem.AttachmentName = mapiAttachment.LongFileName;
 										}
 										catch (Exception)
 										{
 										}
 									}
-									this.selectedItem.Slot36 = contact.NameInfo.DisplayName;
-									this.selectedItem.Slot34 = contact.NameInfo.GivenName;
-									this.selectedItem.Slot45 = contact.NameInfo.Initials;
-									this.selectedItem.Slot38 = contact.ProfessionalInfo.Title;
-									this.selectedItem.Slot39 = contact.NameInfo.Surname;
-									this.selectedItem.Slot61 = contact.NameInfo.Nickname;
-									this.selectedItem.Slot30 = contact.ProfessionalInfo.CompanyName;
-									this.selectedItem.Slot31 = contact.ProfessionalInfo.DepartmentName;
-									this.selectedItem.Slot07 = contact.ProfessionalInfo.Assistant;
-									this.selectedItem.Slot44 = contact.ProfessionalInfo.ManagerName;
-									this.selectedItem.Slot22 = contact.PhysicalAddresses.OtherAddress.Street;
-									this.selectedItem.Slot26 = contact.PhysicalAddresses.OtherAddress.Country;
-									this.selectedItem.Slot25 = contact.PhysicalAddresses.OtherAddress.City;
-									this.selectedItem.Slot28 = contact.PhysicalAddresses.OtherAddress.StateOrProvince;
-									this.selectedItem.Slot27 = contact.PhysicalAddresses.OtherAddress.PostalCode;
-									this.selectedItem.Slot15 = contact.PhysicalAddresses.HomeAddress.Street;
-									this.selectedItem.Slot18 = contact.PhysicalAddresses.HomeAddress.City;
-									this.selectedItem.Slot19 = contact.PhysicalAddresses.HomeAddress.Country;
-									this.selectedItem.Slot20 = contact.PhysicalAddresses.HomeAddress.PostalCode;
-									this.selectedItem.Slot14 = contact.PhysicalAddresses.HomeAddress.Address;
-									this.selectedItem.Slot51 = contact.PhysicalAddresses.WorkAddress.Country;
-									this.selectedItem.Slot56 = contact.PhysicalAddresses.WorkAddress.PostalCode;
-									this.selectedItem.Slot54 = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
-									this.selectedItem.Slot55 = contact.PhysicalAddresses.WorkAddress.Street;
-									this.selectedItem.Slot50 = contact.PhysicalAddresses.WorkAddress.City;
-									this.selectedItem.Slot12 = contact.Telephones.MobileTelephoneNumber;
-									// Slot16 and Slot58 both receive the home number. The
-									// on-screen record reads it through Slot58 as Value13 and
-									// through Slot16 as Value11.
-									this.selectedItem.Slot16 = contact.Telephones.HomeTelephoneNumber;
-									this.selectedItem.Slot58 = contact.Telephones.HomeTelephoneNumber;
-									this.selectedItem.Slot59 = contact.Telephones.Home2TelephoneNumber;
-									this.selectedItem.Slot53 = contact.Telephones.BusinessTelephoneNumber;
-									this.selectedItem.Slot17 = contact.ElectronicAddresses.HomeFax.FaxNumber;
-									this.selectedItem.Slot52 = contact.ElectronicAddresses.BusinessFax.FaxNumber;
-									this.selectedItem.Slot46 = Convert.ToString(contact.ElectronicAddresses.Email1.EmailAddress);
-									this.selectedItem.Slot47 = Convert.ToString(contact.ElectronicAddresses.Email2.EmailAddress);
-									this.selectedItem.Slot48 = Convert.ToString(contact.ElectronicAddresses.Email3.EmailAddress);
-									this.selectedItem.Slot76 = contact.PersonalInfo.PersonalHomePage;
-									this.selectedItem.Slot62 = contact.PersonalInfo.SpouseName;
-									this.selectedItem.Slot40 = contact.PersonalInfo.Location;
+									this.selectedItem.DisplayName = contact.NameInfo.DisplayName;
+									this.selectedItem.GivenName = contact.NameInfo.GivenName;
+									this.selectedItem.Initials = contact.NameInfo.Initials;
+									this.selectedItem.Title = contact.ProfessionalInfo.Title;
+									this.selectedItem.Surname = contact.NameInfo.Surname;
+									this.selectedItem.Nickname = contact.NameInfo.Nickname;
+									this.selectedItem.CompanyName = contact.ProfessionalInfo.CompanyName;
+									this.selectedItem.DepartmentName = contact.ProfessionalInfo.DepartmentName;
+									this.selectedItem.Assistant = contact.ProfessionalInfo.Assistant;
+									this.selectedItem.ManagerName = contact.ProfessionalInfo.ManagerName;
+									this.selectedItem.OtherStreet = contact.PhysicalAddresses.OtherAddress.Street;
+									this.selectedItem.OtherCountry = contact.PhysicalAddresses.OtherAddress.Country;
+									this.selectedItem.OtherCity = contact.PhysicalAddresses.OtherAddress.City;
+									this.selectedItem.OtherStateOrProvince = contact.PhysicalAddresses.OtherAddress.StateOrProvince;
+									this.selectedItem.OtherPostalCode = contact.PhysicalAddresses.OtherAddress.PostalCode;
+									this.selectedItem.HomeStreet = contact.PhysicalAddresses.HomeAddress.Street;
+									this.selectedItem.HomeCity = contact.PhysicalAddresses.HomeAddress.City;
+									this.selectedItem.HomeCountry = contact.PhysicalAddresses.HomeAddress.Country;
+									this.selectedItem.HomePostalCode = contact.PhysicalAddresses.HomeAddress.PostalCode;
+									this.selectedItem.HomeAddress = contact.PhysicalAddresses.HomeAddress.Address;
+									this.selectedItem.WorkCountry = contact.PhysicalAddresses.WorkAddress.Country;
+									this.selectedItem.WorkPostalCode = contact.PhysicalAddresses.WorkAddress.PostalCode;
+									this.selectedItem.WorkStateOrProvince = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
+									this.selectedItem.WorkStreet = contact.PhysicalAddresses.WorkAddress.Street;
+									this.selectedItem.WorkCity = contact.PhysicalAddresses.WorkAddress.City;
+									this.selectedItem.MobilePhone = contact.Telephones.MobileTelephoneNumber;
+									// HomeTelephone and HomePhone both receive the home number. The
+									// on-screen row shows it through HomePhone and leaves its
+									// HomeTelephone copy out.
+									this.selectedItem.HomeTelephone = contact.Telephones.HomeTelephoneNumber;
+									this.selectedItem.HomePhone = contact.Telephones.HomeTelephoneNumber;
+									this.selectedItem.Home2Phone = contact.Telephones.Home2TelephoneNumber;
+									this.selectedItem.BusinessPhone = contact.Telephones.BusinessTelephoneNumber;
+									this.selectedItem.HomeFax = contact.ElectronicAddresses.HomeFax.FaxNumber;
+									this.selectedItem.BusinessFax = contact.ElectronicAddresses.BusinessFax.FaxNumber;
+									this.selectedItem.Email1 = Convert.ToString(contact.ElectronicAddresses.Email1.EmailAddress);
+									this.selectedItem.Email2 = Convert.ToString(contact.ElectronicAddresses.Email2.EmailAddress);
+									this.selectedItem.Email3 = Convert.ToString(contact.ElectronicAddresses.Email3.EmailAddress);
+									this.selectedItem.PersonalHomePage = contact.PersonalInfo.PersonalHomePage;
+									this.selectedItem.SpouseName = contact.PersonalInfo.SpouseName;
+									this.selectedItem.Location = contact.PersonalInfo.Location;
 									string text35 = "";
 									try
 									{
@@ -1033,8 +1033,8 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									{
 									}
 									this.selectedItem.Slot08 = text36;
-									this.selectedItem.Slot57 = contact.Telephones.PagerTelephoneNumber;
-									this.selectedItem.Slot29 = contact.PersonalInfo.Notes;
+									this.selectedItem.Pager = contact.Telephones.PagerTelephoneNumber;
+									this.selectedItem.Notes = contact.PersonalInfo.Notes;
 									// The record is kept even if the vCard save below fails. items
 									// can therefore hold more entries than there are contact rows.
 									this.items.Add(this.selectedItem);
@@ -1055,22 +1055,22 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											MapiContact.FromVCard(path, Encoding.UTF8);
 											count++;
 											RecordFields record = new RecordFields();
-											record.Value14 = count.ToString();
-											record.Value09 = this.selectedItem.Slot36;
-											record.Value04 = this.selectedItem.Slot30;
+											record.Number = count.ToString();
+											record.Name = this.selectedItem.DisplayName;
+											record.Company = this.selectedItem.CompanyName;
 											record.Value05 = this.selectedItem.Slot41;
-											record.Value12 = this.selectedItem.Slot38;
-											record.Value13 = this.selectedItem.Slot58;
-											record.Value10 = this.selectedItem.Slot15;
-											record.Value07 = this.selectedItem.Slot47;
-											record.Value08 = this.selectedItem.Slot48;
-											record.Value15 = this.selectedItem.Slot76;
-											record.Value01 = this.selectedItem.Slot55;
-											record.Value06 = this.selectedItem.Slot46;
-											record.Value03 = this.selectedItem.Slot53;
-											record.Value11 = this.selectedItem.Slot16;
-											record.Value02 = this.selectedItem.Slot52;
-											record.Value17 = this.selectedItem.Slot61;
+											record.JobTitle = this.selectedItem.Title;
+											record.HomePhone = this.selectedItem.HomePhone;
+											record.HomeStreet = this.selectedItem.HomeStreet;
+											record.Email2 = this.selectedItem.Email2;
+											record.Email3 = this.selectedItem.Email3;
+											record.WebPage = this.selectedItem.PersonalHomePage;
+											record.BusinessStreet = this.selectedItem.WorkStreet;
+											record.Email = this.selectedItem.Email1;
+											record.BusinessPhone = this.selectedItem.BusinessPhone;
+											record.HomeTelephone = this.selectedItem.HomeTelephone;
+											record.BusinessFax = this.selectedItem.BusinessFax;
+											record.Nickname = this.selectedItem.Nickname;
 											this.RenderRecordRow(record, count);
 											this.folderPaths.Add(path);
 											this.pendingIndexes.Add(count);
@@ -1611,11 +1611,11 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										string rowSender = mapiMessage.SenderEmailAddress;
 										string rowDisplayTo = mapiMessage.DisplayTo;
 										SettingValues bb = new SettingValues();
-										bb.FirstSetting = icon;
-										bb.SecondSetting = count.ToString();
-										bb.ThirdSetting = rowSubject;
-										bb.FifthSetting = rowSender;
-										bb.FourthSetting = rowDisplayTo;
+										bb.Icon = icon;
+										bb.Number = count.ToString();
+										bb.Subject = rowSubject;
+										bb.Sender = rowSender;
+										bb.DisplayTo = rowDisplayTo;
 										this.RenderBatchRow(bb, count);
 										this.folderPaths.Add(mailPath);
 										this.pendingIndexes.Add(count);

@@ -268,7 +268,7 @@ public partial class MainForm3 : Form
                         {
                             foreach (TextValues entry in record.Entries)
                             {
-                                AddListItem(GetListItems(logListBox), entry.PrimaryText);
+                                AddListItem(GetListItems(logListBox), entry.FileName);
                             }
                         }
                     }
@@ -432,29 +432,29 @@ public partial class MainForm3 : Form
                 }
                 else
                 {
-                    if (!IsNullOrEmptyText(record.Slot26))
+                    if (!IsNullOrEmptyText(record.OtherCountry))
                     {
-                        recordText = ConcatFour(recordText, Module1.cy<string>(3968637918u), record.Slot26, Module1.cw<string>(237735113u));
+                        recordText = ConcatFour(recordText, Module1.cy<string>(3968637918u), record.OtherCountry, Module1.cw<string>(237735113u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot27))
+                    if (!IsNullOrEmptyText(record.OtherPostalCode))
                     {
-                        recordText = ConcatFour(recordText, Module1.cu<string>(3893494289u), record.Slot27, Module1.cx<string>(1743943966u));
+                        recordText = ConcatFour(recordText, Module1.cu<string>(3893494289u), record.OtherPostalCode, Module1.cx<string>(1743943966u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot28))
+                    if (!IsNullOrEmptyText(record.OtherStateOrProvince))
                     {
-                        recordText = ConcatFour(recordText, Module1.cw<string>(671012218u), record.Slot28, Module1.cv<string>(484692154u));
+                        recordText = ConcatFour(recordText, Module1.cw<string>(671012218u), record.OtherStateOrProvince, Module1.cv<string>(484692154u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot07))
+                    if (!IsNullOrEmptyText(record.Assistant))
                     {
-                        recordText = ConcatFour(recordText, Module1.cy<string>(1046165890u), record.Slot07, Module1.cy<string>(75990274u));
+                        recordText = ConcatFour(recordText, Module1.cy<string>(1046165890u), record.Assistant, Module1.cy<string>(75990274u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot44))
+                    if (!IsNullOrEmptyText(record.ManagerName))
                     {
-                        recordText = ConcatFour(recordText, Module1.cu<string>(604085998u), record.Slot44, Module1.cy<string>(75990274u));
+                        recordText = ConcatFour(recordText, Module1.cu<string>(604085998u), record.ManagerName, Module1.cy<string>(75990274u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot62))
+                    if (!IsNullOrEmptyText(record.SpouseName))
                     {
-                        recordText = ConcatFour(recordText, Module1.cv<string>(375453830u), record.Slot62, Module1.cw<string>(237735113u));
+                        recordText = ConcatFour(recordText, Module1.cv<string>(375453830u), record.SpouseName, Module1.cw<string>(237735113u));
                     }
                     if (!IsNullOrEmptyText(record.Slot05))
                     {
@@ -464,17 +464,17 @@ public partial class MainForm3 : Form
                     {
                         recordText = ConcatFour(recordText, Module1.cx<string>(422647462u), record.Slot08, Module1.cy<string>(75990274u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot57))
+                    if (!IsNullOrEmptyText(record.Pager))
                     {
-                        recordText = ConcatFour(recordText, Module1.cx<string>(1891005908u), record.Slot57, Module1.cy<string>(75990274u));
+                        recordText = ConcatFour(recordText, Module1.cx<string>(1891005908u), record.Pager, Module1.cy<string>(75990274u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot40))
+                    if (!IsNullOrEmptyText(record.Location))
                     {
-                        recordText = ConcatFour(recordText, Module1.cy<string>(2393062636u), record.Slot40, Module1.cv<string>(484692154u));
+                        recordText = ConcatFour(recordText, Module1.cy<string>(2393062636u), record.Location, Module1.cv<string>(484692154u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot76))
+                    if (!IsNullOrEmptyText(record.PersonalHomePage))
                     {
-                        recordText = ConcatFour(recordText, Module1.cy<string>(3060538419u), record.Slot76, Module1.cx<string>(1743943966u));
+                        recordText = ConcatFour(recordText, Module1.cy<string>(3060538419u), record.PersonalHomePage, Module1.cx<string>(1743943966u));
                     }
                     dataPath = ConcatStrings(workFolder, Module1.cv<string>(2058327838u));
                     if (FileExists(dataPath))
@@ -489,11 +489,11 @@ public partial class MainForm3 : Form
                     string notes = string.Empty;
                     try
                     {
-                        // Only Slot29 goes into the body file; when it is empty, an empty body
+                        // Only Notes goes into the body file; when it is empty, an empty body
                         // file is still written so the page link stays valid.
-                        if (!IsNullOrEmptyText(record.Slot29))
+                        if (!IsNullOrEmptyText(record.Notes))
                         {
-                            notes = ConcatStrings(notes, record.Slot29);
+                            notes = ConcatStrings(notes, record.Notes);
                         }
                     }
                     catch
@@ -536,9 +536,9 @@ public partial class MainForm3 : Form
                     ClearListItems(GetListItems(logListBox));
                     try
                     {
-                        // A record lists a single entry, Slot02; adding a null value throws and is
+                        // A record lists a single entry, AttachmentName; adding a null value throws and is
                         // swallowed, which leaves the list empty and hidden.
-                        AddListItem(GetListItems(logListBox), record.Slot02);
+                        AddListItem(GetListItems(logListBox), record.AttachmentName);
                     }
                     catch
                     {

@@ -1,65 +1,66 @@
 /// <summary>
+/// One contact row of the result grid.
 /// Holds seventeen independent text slots with no validation or coupling between them; every slot
 /// starts as null until set, and nothing here enforces which slots a caller fills.
 /// </summary>
 public class RecordFields {
 
-	private string value01;
+	private string businessStreet;
 
-	private string value02;
+	private string businessFax;
 
-	private string value03;
+	private string businessPhone;
 
-	private string value04;
+	private string company;
 
 	private string value05;
 
-	private string value06;
+	private string email;
 
-	private string value07;
+	private string email2;
 
-	private string value08;
+	private string email3;
 
-	private string value09;
+	private string name;
 
-	private string value10;
+	private string homeStreet;
 
-	private string value11;
+	private string homeTelephone;
 
-	private string value12;
+	private string jobTitle;
 
-	private string value13;
+	private string homePhone;
 
-	private string value14;
+	private string number;
 
-	private string value15;
+	private string webPage;
 
 	private string value16;
 
-	private string value17;
+	private string nickname;
 
 	/// <summary>
 	/// Each property is a plain pass-through to its backing field, so setting null or an empty
 	/// string is kept as given and read back unchanged.
 	/// </summary>
-	public string Value01 {
-		get { return this.value01; }
-		set { this.value01 = value; }
+	public string BusinessStreet {
+		get { return this.businessStreet; }
+		set { this.businessStreet = value; }
 	}
 
-	public string Value02 {
-		get { return this.value02; }
-		set { this.value02 = value; }
+	public string BusinessFax {
+		get { return this.businessFax; }
+		set { this.businessFax = value; }
 	}
 
-	public string Value03 {
-		get { return this.value03; }
-		set { this.value03 = value; }
+	public string BusinessPhone {
+		get { return this.businessPhone; }
+		set { this.businessPhone = value; }
 	}
 
-	public string Value04 {
-		get { return this.value04; }
-		set { this.value04 = value; }
+	public string Company {
+		get { return this.company; }
+		set { this.company = value; }
 	}
 
 	public string Value05 {
@@ -67,54 +68,54 @@ public class RecordFields {
 		set { this.value05 = value; }
 	}
 
-	public string Value06 {
-		get { return this.value06; }
-		set { this.value06 = value; }
+	public string Email {
+		get { return this.email; }
+		set { this.email = value; }
 	}
 
-	public string Value07 {
-		get { return this.value07; }
-		set { this.value07 = value; }
+	public string Email2 {
+		get { return this.email2; }
+		set { this.email2 = value; }
 	}
 
-	public string Value08 {
-		get { return this.value08; }
-		set { this.value08 = value; }
+	public string Email3 {
+		get { return this.email3; }
+		set { this.email3 = value; }
 	}
 
-	public string Value09 {
-		get { return this.value09; }
-		set { this.value09 = value; }
+	public string Name {
+		get { return this.name; }
+		set { this.name = value; }
 	}
 
-	public string Value10 {
-		get { return this.value10; }
-		set { this.value10 = value; }
+	public string HomeStreet {
+		get { return this.homeStreet; }
+		set { this.homeStreet = value; }
 	}
 
-	public string Value11 {
-		get { return this.value11; }
-		set { this.value11 = value; }
+	public string HomeTelephone {
+		get { return this.homeTelephone; }
+		set { this.homeTelephone = value; }
 	}
 
-	public string Value12 {
-		get { return this.value12; }
-		set { this.value12 = value; }
+	public string JobTitle {
+		get { return this.jobTitle; }
+		set { this.jobTitle = value; }
 	}
 
-	public string Value13 {
-		get { return this.value13; }
-		set { this.value13 = value; }
+	public string HomePhone {
+		get { return this.homePhone; }
+		set { this.homePhone = value; }
 	}
 
-	public string Value14 {
-		get { return this.value14; }
-		set { this.value14 = value; }
+	public string Number {
+		get { return this.number; }
+		set { this.number = value; }
 	}
 
-	public string Value15 {
-		get { return this.value15; }
-		set { this.value15 = value; }
+	public string WebPage {
+		get { return this.webPage; }
+		set { this.webPage = value; }
 	}
 
 	public string Value16 {
@@ -122,9 +123,9 @@ public class RecordFields {
 		set { this.value16 = value; }
 	}
 
-	public string Value17 {
-		get { return this.value17; }
-		set { this.value17 = value; }
+	public string Nickname {
+		get { return this.nickname; }
+		set { this.nickname = value; }
 	}
 
 	/// <summary>

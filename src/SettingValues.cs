@@ -3,9 +3,9 @@
 /// </summary>
 public class SettingValues
 {
-    public string FirstSetting { get; set; }
-    public string SecondSetting { get; set; }
-    public string ThirdSetting { get; set; }
-    public string FourthSetting { get; set; }
-    public string FifthSetting { get; set; }
+    public string Icon { get; set; }
+    public string Number { get; set; }
+    public string Subject { get; set; }
+    public string DisplayTo { get; set; }
+    public string Sender { get; set; }
 }

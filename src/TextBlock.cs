@@ -1,16 +1,17 @@
 /// <summary>
+/// One calendar row of the result grid; Text1 is never set.
 /// Holds seven independent text values. Every field starts as null and stays null until set, so
 /// readers must not assume a value, even an empty string, is present.
 /// </summary>
 public class TextBlock
 {
     private string text1;
-    private string text2;
-    private string text3;
-    private string text4;
-    private string text5;
-    private string text6;
-    private string text7;
+    private string number;
+    private string subject;
+    private string start;
+    private string end;
+    private string location;
+    private string description;
 
     public string Text1
     {
@@ -18,42 +19,42 @@ public class TextBlock
         set { text1 = value; }
     }
 
-    public string Text2
+    public string Number
     {
-        get { return text2; }
-        set { text2 = value; }
+        get { return number; }
+        set { number = value; }
     }
 
-    public string Text3
+    public string Subject
     {
-        get { return text3; }
-        set { text3 = value; }
-    }
-
-
-    public string Text4
-    {
-        get { return text4; }
-        set { text4 = value; }
+        get { return subject; }
+        set { subject = value; }
     }
 
 
-    public string Text5
+    public string Start
     {
-        get { return text5; }
-        set { text5 = value; }
+        get { return start; }
+        set { start = value; }
     }
 
-    public string Text6
+
+    public string End
     {
-        get { return text6; }
-        set { text6 = value; }
+        get { return end; }
+        set { end = value; }
     }
 
-    public string Text7
+    public string Location
     {
-        get { return text7; }
-        set { text7 = value; }
+        get { return location; }
+        set { location = value; }
+    }
+
+    public string Description
+    {
+        get { return description; }
+        set { description = value; }
     }
 
 }

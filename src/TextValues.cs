@@ -3,5 +3,5 @@
 /// </summary>
 public class TextValues
 {
-    public string PrimaryText { get; set; }
+    public string FileName { get; set; }
 }
