@@ -40,7 +40,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.versionLabel = CreateLabel();
 		this.footerLabel = CreateLabel();
 		this.fileDialog = CreateOpenFileDialog();
-		this.exportWorker = CreateBackgroundWorker();
+		this.importWorker = CreateBackgroundWorker();
 		this.folderBrowserDialog = CreateFolderBrowserDialog();
 		this.menuStrip = CreateMenuStrip();
 		this.fileMenu = CreateMenuItem();
@@ -435,9 +435,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		//
 		this.fileDialog.FileName = Module1.cv<string>(1699917621u);
 		//
-		// exportWorker
+		// importWorker
 		//
-		this.exportWorker.DoWork += new DoWorkEventHandler(this.RunExportWork);
+		this.importWorker.DoWork += new DoWorkEventHandler(this.RunImportWork);
 		//
 		// menuStrip
 		//
@@ -584,7 +584,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.openToolButton.Size = new Size(75, 85);
 		this.openToolButton.Text = Module1.cy<string>(1820300189u);
 		this.openToolButton.TextImageRelation = TextImageRelation.ImageAboveText;
-		this.openToolButton.Click += new EventHandler(this.ShowProgressForm);
+		this.openToolButton.Click += new EventHandler(this.ShowOpenDialog);
 		this.openToolButton.MouseEnter += new EventHandler(this.OnOpenButtonMouseEnter);
 		this.openToolButton.MouseLeave += new EventHandler(this.OnOpenButtonMouseLeave);
 		//

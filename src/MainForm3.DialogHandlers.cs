@@ -8,25 +8,25 @@ public partial class MainForm3 : Form
         public void OnFormClosed(object sender, FormClosedEventArgs e)
         {
             // Runs only when a dialog item exists and was closed with OK; otherwise closing the
-            // dialog starts no export and leaves the form state untouched.
+            // dialog starts no import and leaves the form state untouched.
             if (this.Item != null && !this.Item.Cancelled)
             {
                 this.Owner.databaseFilePath = this.Item.ResultPath;
                 FormContext.SetControlVisible(this.Owner.statusLabel2, true);
                 FormContext.SetToolItemVisible(this.Owner.progressBar, true);
                 // The flag is raised before the tree is cleared and the worker starts, so anything
-                // checking it during the export already sees it set.
-                this.Owner.isExporting = true;
+                // checking it during the import already sees it set.
+                this.Owner.isSingleDatabase = true;
                 // The folder tree is emptied first so nodes from a previous database never mix
-                // with those the new export adds.
+                // with those the new import adds.
                 FormContext.ClearTreeNodes(FormContext.GetTreeNodes(this.Owner.FolderTree));
-                // A fresh worker is created on every export; the previous reference in the owner
+                // A fresh worker is created on every import; the previous reference in the owner
                 // is replaced, not reused.
-                this.Owner.exportWorker = FormContext.CreateWorker();
-                FormContext.AttachDoWork(this.Owner.exportWorker, new DoWorkEventHandler(this.Owner.RunExportWork));
-                FormContext.RunWorker(this.Owner.exportWorker);
+                this.Owner.importWorker = FormContext.CreateWorker();
+                FormContext.AttachDoWork(this.Owner.importWorker, new DoWorkEventHandler(this.Owner.RunImportWork));
+                FormContext.RunWorker(this.Owner.importWorker);
                 // Dropping the item means a second close event for the same dialog cannot start
-                // another export.
+                // another import.
                 this.Item = null;
             }
         }
@@ -114,11 +114,11 @@ public partial class MainForm3 : Form
 
     public delegate void RefreshHandler();
     private delegate void RebuildCallback();
-    private delegate void ItemProgressHandler(ItemInfo obj, int counter);
-    private delegate void BatchCounterHandler(SettingValues obj, int counter);
+    private delegate void TaskRowHandler(ItemInfo obj, int counter);
+    private delegate void MailRowHandler(SettingValues obj, int counter);
     public delegate void NodeCallback(TreeNode treeNodes, string strSource, int iImage, int yImage, string nameoffolderonly);
-    private delegate void GridRowHandler(int Index, int No, int iGridRow);
-    private delegate void ChunkCounterHandler(TextBlock obj, int counter);
-    private delegate void RecordCounterHandler(RecordFields obj, int counter);
+    private delegate void GridRowHandler(int index, int number, int rowIndex);
+    private delegate void CalendarRowHandler(TextBlock obj, int counter);
+    private delegate void ContactRowHandler(RecordFields obj, int counter);
     private delegate void ClearStatusCallback();
 }

@@ -58,7 +58,7 @@ public partial class MainForm3 : Form
 
     /// <summary>
     /// The loader is a foreground thread: left running it would keep the program alive. Aborted,
-    /// it still invokes onto this window on its way out (ClearStatus, RenderMetaRow), so messages
+    /// it still invokes onto this window on its way out (ClearStatus, RenderTaskRow), so messages
     /// are let through until it has ended.
     /// </summary>
     private void MainFormClosing(object sender, FormClosingEventArgs e)
@@ -105,7 +105,7 @@ public partial class MainForm3 : Form
             int index = pendingIndexes.IndexOf(number);
             if (index >= 0)
             {
-                ExportItem(index, number, GetRowIndex(e));
+                PreviewItem(index, number, GetRowIndex(e));
             }
         }
         catch
@@ -120,12 +120,12 @@ public partial class MainForm3 : Form
 
     private void OnEditMenuClick(object sender, EventArgs e)
     {
-        ShowProgressForm(sender, e);
+        ShowOpenDialog(sender, e);
     }
 
     /// <summary>
     /// Scans a chosen folder for databases: the branch of ImportNotesViews that runs with
-    /// isExporting false, whose root node is titled and tagged with currentFolderPath.
+    /// isSingleDatabase false, whose root node is titled and tagged with currentFolderPath.
     /// </summary>
     private void OnViewMenuClick(object sender, EventArgs e)
     {
@@ -134,11 +134,11 @@ public partial class MainForm3 : Form
             return;
         }
         currentFolderPath = GetSelectedPath(folderBrowserDialog);
-        isExporting = false;
+        isSingleDatabase = false;
         SetControlVisible(statusLabel2, true);
         SetItemVisible(progressBar, true);
         FormContext.ClearTreeNodes(GetTreeNodes(FolderTree));
-        FormContext.RunWorker(exportWorker);
+        FormContext.RunWorker(importWorker);
     }
 
     private void OnHelpMenuClick(object sender, EventArgs e)
@@ -267,7 +267,7 @@ public partial class MainForm3 : Form
     /// </summary>
     private void OnStopButtonClick(object sender, EventArgs e)
     {
-        if (exportWorker.IsBusy)
+        if (importWorker.IsBusy)
         {
             isBusy = true;
         }
@@ -343,13 +343,13 @@ public partial class MainForm3 : Form
     /// row. Like ClearStatus it fails quietly, as the loader's last catch calls it also after the
     /// window has closed.
     /// </summary>
-    private void RenderMetaRow(ItemInfo obj, int counter)
+    private void RenderTaskRow(ItemInfo obj, int counter)
     {
         try
         {
             if (IsInvokeRequired(resultGrid))
             {
-                InvokeOnForm(new ItemProgressHandler(RenderMetaRow), new object[] { obj, counter });
+                InvokeOnForm(new TaskRowHandler(RenderTaskRow), new object[] { obj, counter });
                 return;
             }
             if (counter == -2)
@@ -375,21 +375,21 @@ public partial class MainForm3 : Form
         }
     }
 
-    private void RenderItemRow(TextBlock obj, int counter)
+    private void RenderCalendarRow(TextBlock obj, int counter)
     {
         if (IsInvokeRequired(resultGrid))
         {
-            InvokeOnForm(new ChunkCounterHandler(RenderItemRow), new object[] { obj, counter });
+            InvokeOnForm(new CalendarRowHandler(RenderCalendarRow), new object[] { obj, counter });
             return;
         }
         AddGridRow(obj.Number, obj.Subject, obj.Start, obj.End, obj.Location, obj.Description);
     }
 
-    private void RenderBatchRow(SettingValues obj, int counter)
+    private void RenderMailRow(SettingValues obj, int counter)
     {
         if (IsInvokeRequired(resultGrid))
         {
-            InvokeOnForm(new BatchCounterHandler(RenderBatchRow), new object[] { obj, counter });
+            InvokeOnForm(new MailRowHandler(RenderMailRow), new object[] { obj, counter });
             return;
         }
         AddGridRow(obj.Number, obj.Icon, obj.Sender, obj.Subject, obj.DisplayTo);
@@ -399,11 +399,11 @@ public partial class MainForm3 : Form
     /// Value05 (Slot41, which the loader never fills) and HomeTelephone (the same home number as
     /// HomePhone) are not shown.
     /// </summary>
-    private void RenderRecordRow(RecordFields obj, int counter)
+    private void RenderContactRow(RecordFields obj, int counter)
     {
         if (IsInvokeRequired(resultGrid))
         {
-            InvokeOnForm(new RecordCounterHandler(RenderRecordRow), new object[] { obj, counter });
+            InvokeOnForm(new ContactRowHandler(RenderContactRow), new object[] { obj, counter });
             return;
         }
         AddGridRow(obj.Number, obj.Name, obj.Nickname, obj.Company, obj.JobTitle, obj.Email, obj.Email2, obj.Email3, obj.BusinessPhone, obj.BusinessFax, obj.HomePhone, obj.BusinessStreet, obj.HomeStreet, obj.WebPage);
@@ -412,14 +412,14 @@ public partial class MainForm3 : Form
     /// <summary>
     /// Previews the first row once the loader has listed it and its file.
     /// </summary>
-    private void ScheduleRefresh(int Index, int No, int iGridRow)
+    private void PreviewItemOnFormThread(int index, int number, int rowIndex)
     {
         if (IsInvokeRequired(resultGrid))
         {
-            InvokeOnForm(new GridRowHandler(ScheduleRefresh), new object[] { Index, No, iGridRow });
+            InvokeOnForm(new GridRowHandler(PreviewItemOnFormThread), new object[] { index, number, rowIndex });
             return;
         }
-        ExportItem(Index, No, iGridRow);
+        PreviewItem(index, number, rowIndex);
     }
 
     /// <summary>
@@ -442,9 +442,9 @@ public partial class MainForm3 : Form
     }
 
     /// <summary>
-    /// Tasks: the columns of RenderMetaRow.
+    /// Tasks: the columns of RenderTaskRow.
     /// </summary>
-    private void ConfigureGridStyles()
+    private void ConfigureTaskColumns()
     {
         AddGridColumn("No.", 50);
         AddGridColumn("Subject", 300);
@@ -454,9 +454,9 @@ public partial class MainForm3 : Form
     }
 
     /// <summary>
-    /// Calendar: the columns of RenderItemRow.
+    /// Calendar: the columns of RenderCalendarRow.
     /// </summary>
-    private void ConfigureGridWidths()
+    private void ConfigureCalendarColumns()
     {
         AddGridColumn("No.", 50);
         AddGridColumn("Subject", 250);
@@ -467,10 +467,10 @@ public partial class MainForm3 : Form
     }
 
     /// <summary>
-    /// Contacts: the columns of RenderRecordRow. ExportItem tells a contact row from a mail row by
+    /// Contacts: the columns of RenderContactRow. PreviewItem tells a contact row from a mail row by
     /// the name column's name.
     /// </summary>
-    private void ConfigureGridVisibility()
+    private void ConfigureContactColumns()
     {
         AddGridColumn("No.", 50);
         AddGridColumn("Name", 200).Name = Module1.cy<string>(790822725u);
@@ -489,11 +489,11 @@ public partial class MainForm3 : Form
     }
 
     /// <summary>
-    /// Mail: the designer's five columns, the grid's layout at start, in RenderBatchRow's order.
+    /// Mail: the designer's five columns, the grid's layout at start, in RenderMailRow's order.
     /// dateColumn and sizeColumn carry the header ids by which the export reads the sender and
     /// the subject item.
     /// </summary>
-    private void ConfigureGridColumns()
+    private void ConfigureMailColumns()
     {
         GetColumns(resultGrid).AddRange(new DataGridViewColumn[] { nameColumn, typeColumn, dateColumn, sizeColumn, pathColumn });
     }

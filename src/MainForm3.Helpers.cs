@@ -24,10 +24,10 @@ using Microsoft.Win32;
 public partial class MainForm3 : Form
 {
     /// <summary>
-    /// Restarting the Notes-to-Outlook export is the whole of the reset, so any state the export
-    /// needs must be prepared by ExportNotesToOutlook itself and not here.
+    /// The loader thread that OpenDatabase starts: ExportNotesToOutlook does all the loading, so
+    /// any state the load needs must be prepared there and not here.
     /// </summary>
-    private void ResetState()
+    private void LoadViewItems()
     {
         ExportNotesToOutlook();
     }

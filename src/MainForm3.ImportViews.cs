@@ -24,7 +24,7 @@ public partial class MainForm3 : Form
         {
             string[] dbNames;
             int dbCount;
-            if (isExporting)
+            if (isSingleDatabase)
             {
                 dbNames = new string[1];
                 dbNames[0] = databaseFilePath;
@@ -52,7 +52,7 @@ public partial class MainForm3 : Form
             {
                 nodeCount = 0;
                 InvokeControl(FolderTree, new NodeCallback(PopulateNode), new object[] { null, currentFolderPath, 0, 0, null });
-                // Outside export mode the tree is filled from the folder chosen in the browser
+                // For a folder scan the tree is filled from the folder chosen in the browser
                 // dialog, and no views are read here.
                 AddDatabaseNodes(GetSelectedPath(folderBrowserDialog), rootNode);
                 RebuildTree();
@@ -274,7 +274,7 @@ public partial class MainForm3 : Form
         }
         catch
         {
-            // A failed import hides the progress and goes to RunExportWork, which reports it.
+            // A failed import hides the progress and goes to RunImportWork, which reports it.
             ClearStatus();
             throw;
         }

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 public partial class MainForm3 : System.Windows.Forms.Form
 {
 	/// <summary>
-	/// Converts every document of the view named by lastError into files under a temp folder and
+	/// Converts every document of the view named by selectedViewName into files under a temp folder and
 	/// adds one on-screen row per converted item. The branch is chosen by itemKind, or by the
 	/// ending of the lowercased view name. Every failure is swallowed, so a bad document only loses
 	/// that one item and never stops the run.
@@ -21,7 +21,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		// the row is drawn differs per branch, so row numbers are 1-based in some branches and
 		// 0-based in others.
 		int count = 0;
-		// ScheduleRefresh must fire only once per run, on the first row that is added, and never
+		// PreviewItemOnFormThread must fire only once per run, on the first row that is added, and never
 		// again for later rows.
 		bool refreshed = false;
 		try
@@ -31,7 +31,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 			this.ProgressPercent = 0;
 			// Called with index 0 at the start and with -1 at the end. Both the normal path and
 			// the error path end with -1, so the screen is always told when the run has finished.
-			this.RenderMetaRow(null, 0);
+			this.RenderTaskRow(null, 0);
 			// itemKind 18 selects tasks. It is checked before the name-suffix tests, so it wins
 			// even when the view name ends in one of those suffixes.
 			if (this.itemKind == 18)
@@ -75,10 +75,10 @@ public partial class MainForm3 : System.Windows.Forms.Form
 					}
 					try
 					{
-						// lastError holds the view name here and is trimmed before lookup. A view
+						// selectedViewName holds the view name here and is trimmed before lookup. A view
 						// that is missing or fails to open lands in the catch below and produces
 						// no rows.
-						NotesView view = OpenView(this.Database, TrimText(this.lastError));
+						NotesView view = OpenView(this.Database, TrimText(this.selectedViewName));
 						NotesViewNavigator notesViewNavigator = CreateViewNavigator(view, 0);
 						NotesViewEntry notesViewEntry = GetFirstViewEntry(notesViewNavigator);
 						// The loop runs only when the first entry exists and its document has a
@@ -212,7 +212,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										{
 										}
 										info.Status = statusText;
-										this.RenderMetaRow(info, count);
+										this.RenderTaskRow(info, count);
 										// folderPaths and pendingIndexes get one entry each per
 										// listed row, in the same order, and stay paired by
 										// position.
@@ -220,7 +220,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										this.pendingIndexes.Add(count);
 										if (!refreshed)
 										{
-											this.ScheduleRefresh(0, 0, 0);
+											this.PreviewItemOnFormThread(0, 0, 0);
 											refreshed = true;
 										}
 									}
@@ -263,7 +263,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 				{
 				}
 			}
-			else if (this.lastError.ToLower().EndsWith(Module1.cy<string>(3940265127u)) || this.itemKind == 2)
+			else if (this.selectedViewName.ToLower().EndsWith(Module1.cy<string>(3940265127u)) || this.itemKind == 2)
 			{
 				try
 				{
@@ -303,7 +303,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 					}
 					try
 					{
-						NotesView view5 = this.Database.GetView(this.lastError.Trim());
+						NotesView view5 = this.Database.GetView(this.selectedViewName.Trim());
 						NotesViewNavigator viewNavigator3 = view5.CreateViewNav(0);
 						NotesViewEntry viewEntry3 = viewNavigator3.GetFirstDocument();
 						// Same rule as for tasks: a first document of size 0 skips the whole view.
@@ -389,12 +389,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											num19++;
 										}
 									}
-									this.selectedItem = new RecordData();
+									this.currentRecord = new RecordData();
 									// Entries is set only when something was found, and otherwise
 									// keeps whatever RecordData sets it to.
 									if (this.exportRecords.Count > 0)
 									{
-										this.selectedItem.Entries = this.exportRecords;
+										this.currentRecord.Entries = this.exportRecords;
 									}
 									MailAddressCollection attendees = new MailAddressCollection();
 									// Unlike the task branch, the dates are not guarded here. An
@@ -403,7 +403,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									Appointment appointment = new Appointment(location, Convert.ToDateTime(startText), Convert.ToDateTime(endText), (MailAddress)null, attendees);
 									// The record is added only once the appointment is built, so a
 									// document whose dates do not parse leaves no record in items.
-									this.items.Add(this.selectedItem);
+									this.items.Add(this.currentRecord);
 									try
 									{
 										appointment.Summary = summary;
@@ -444,12 +444,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											// index in the name.
 											bc.Number = count.ToString();
 											bc.Subject = appointment.Summary;
-											this.RenderItemRow(bc, count);
+											this.RenderCalendarRow(bc, count);
 											this.folderPaths.Add(calendarPath);
 											this.pendingIndexes.Add(count);
 											if (!refreshed)
 											{
-												this.ScheduleRefresh(0, 0, 0);
+												this.PreviewItemOnFormThread(0, 0, 0);
 												refreshed = true;
 											}
 										}
@@ -488,7 +488,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 				{
 				}
 			}
-			else if (this.lastError.ToLower().EndsWith(Module1.cx<string>(597388379u)) || this.lastError.ToLower().EndsWith(Module1.cx<string>(2631068595u)) || this.lastError.ToLower().EndsWith(Module1.cw<string>(3560892446u)) || this.itemKind == 3)
+			else if (this.selectedViewName.ToLower().EndsWith(Module1.cx<string>(597388379u)) || this.selectedViewName.ToLower().EndsWith(Module1.cx<string>(2631068595u)) || this.selectedViewName.ToLower().EndsWith(Module1.cw<string>(3560892446u)) || this.itemKind == 3)
 			{
 				try
 				{
@@ -532,7 +532,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						{
 							this.items = new List<RecordData>();
 						}
-						NotesView view3 = this.Database.GetView(this.lastError.Trim());
+						NotesView view3 = this.Database.GetView(this.selectedViewName.Trim());
 						NotesViewNavigator viewNavigator = view3.CreateViewNav(0);
 						NotesViewEntry viewEntry = viewNavigator.GetFirstDocument();
 						if (viewEntry != null && viewEntry.Document.Size != 0)
@@ -957,8 +957,8 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											i++;
 										}
 									}
-									this.selectedItem = new RecordData();
-									this.selectedItem.Number = recordNumber;
+									this.currentRecord = new RecordData();
+									this.currentRecord.Number = recordNumber;
 									// The log list is emptied once per contact, so it only ever
 									// shows entries from the current document.
 									this.logListBox.Items.Clear();
@@ -968,53 +968,53 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									{
 										try
 										{
-											this.selectedItem.AttachmentName = mapiAttachment.LongFileName;
+											this.currentRecord.AttachmentName = mapiAttachment.LongFileName;
 										}
 										catch (Exception)
 										{
 										}
 									}
-									this.selectedItem.DisplayName = contact.NameInfo.DisplayName;
-									this.selectedItem.GivenName = contact.NameInfo.GivenName;
-									this.selectedItem.Initials = contact.NameInfo.Initials;
-									this.selectedItem.Title = contact.ProfessionalInfo.Title;
-									this.selectedItem.Surname = contact.NameInfo.Surname;
-									this.selectedItem.Nickname = contact.NameInfo.Nickname;
-									this.selectedItem.CompanyName = contact.ProfessionalInfo.CompanyName;
-									this.selectedItem.DepartmentName = contact.ProfessionalInfo.DepartmentName;
-									this.selectedItem.Assistant = contact.ProfessionalInfo.Assistant;
-									this.selectedItem.ManagerName = contact.ProfessionalInfo.ManagerName;
-									this.selectedItem.OtherStreet = contact.PhysicalAddresses.OtherAddress.Street;
-									this.selectedItem.OtherCountry = contact.PhysicalAddresses.OtherAddress.Country;
-									this.selectedItem.OtherCity = contact.PhysicalAddresses.OtherAddress.City;
-									this.selectedItem.OtherStateOrProvince = contact.PhysicalAddresses.OtherAddress.StateOrProvince;
-									this.selectedItem.OtherPostalCode = contact.PhysicalAddresses.OtherAddress.PostalCode;
-									this.selectedItem.HomeStreet = contact.PhysicalAddresses.HomeAddress.Street;
-									this.selectedItem.HomeCity = contact.PhysicalAddresses.HomeAddress.City;
-									this.selectedItem.HomeCountry = contact.PhysicalAddresses.HomeAddress.Country;
-									this.selectedItem.HomePostalCode = contact.PhysicalAddresses.HomeAddress.PostalCode;
-									this.selectedItem.HomeAddress = contact.PhysicalAddresses.HomeAddress.Address;
-									this.selectedItem.WorkCountry = contact.PhysicalAddresses.WorkAddress.Country;
-									this.selectedItem.WorkPostalCode = contact.PhysicalAddresses.WorkAddress.PostalCode;
-									this.selectedItem.WorkStateOrProvince = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
-									this.selectedItem.WorkStreet = contact.PhysicalAddresses.WorkAddress.Street;
-									this.selectedItem.WorkCity = contact.PhysicalAddresses.WorkAddress.City;
-									this.selectedItem.MobilePhone = contact.Telephones.MobileTelephoneNumber;
+									this.currentRecord.DisplayName = contact.NameInfo.DisplayName;
+									this.currentRecord.GivenName = contact.NameInfo.GivenName;
+									this.currentRecord.Initials = contact.NameInfo.Initials;
+									this.currentRecord.Title = contact.ProfessionalInfo.Title;
+									this.currentRecord.Surname = contact.NameInfo.Surname;
+									this.currentRecord.Nickname = contact.NameInfo.Nickname;
+									this.currentRecord.CompanyName = contact.ProfessionalInfo.CompanyName;
+									this.currentRecord.DepartmentName = contact.ProfessionalInfo.DepartmentName;
+									this.currentRecord.Assistant = contact.ProfessionalInfo.Assistant;
+									this.currentRecord.ManagerName = contact.ProfessionalInfo.ManagerName;
+									this.currentRecord.OtherStreet = contact.PhysicalAddresses.OtherAddress.Street;
+									this.currentRecord.OtherCountry = contact.PhysicalAddresses.OtherAddress.Country;
+									this.currentRecord.OtherCity = contact.PhysicalAddresses.OtherAddress.City;
+									this.currentRecord.OtherStateOrProvince = contact.PhysicalAddresses.OtherAddress.StateOrProvince;
+									this.currentRecord.OtherPostalCode = contact.PhysicalAddresses.OtherAddress.PostalCode;
+									this.currentRecord.HomeStreet = contact.PhysicalAddresses.HomeAddress.Street;
+									this.currentRecord.HomeCity = contact.PhysicalAddresses.HomeAddress.City;
+									this.currentRecord.HomeCountry = contact.PhysicalAddresses.HomeAddress.Country;
+									this.currentRecord.HomePostalCode = contact.PhysicalAddresses.HomeAddress.PostalCode;
+									this.currentRecord.HomeAddress = contact.PhysicalAddresses.HomeAddress.Address;
+									this.currentRecord.WorkCountry = contact.PhysicalAddresses.WorkAddress.Country;
+									this.currentRecord.WorkPostalCode = contact.PhysicalAddresses.WorkAddress.PostalCode;
+									this.currentRecord.WorkStateOrProvince = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
+									this.currentRecord.WorkStreet = contact.PhysicalAddresses.WorkAddress.Street;
+									this.currentRecord.WorkCity = contact.PhysicalAddresses.WorkAddress.City;
+									this.currentRecord.MobilePhone = contact.Telephones.MobileTelephoneNumber;
 									// HomeTelephone and HomePhone both receive the home number. The
 									// on-screen row shows it through HomePhone and leaves its
 									// HomeTelephone copy out.
-									this.selectedItem.HomeTelephone = contact.Telephones.HomeTelephoneNumber;
-									this.selectedItem.HomePhone = contact.Telephones.HomeTelephoneNumber;
-									this.selectedItem.Home2Phone = contact.Telephones.Home2TelephoneNumber;
-									this.selectedItem.BusinessPhone = contact.Telephones.BusinessTelephoneNumber;
-									this.selectedItem.HomeFax = contact.ElectronicAddresses.HomeFax.FaxNumber;
-									this.selectedItem.BusinessFax = contact.ElectronicAddresses.BusinessFax.FaxNumber;
-									this.selectedItem.Email1 = Convert.ToString(contact.ElectronicAddresses.Email1.EmailAddress);
-									this.selectedItem.Email2 = Convert.ToString(contact.ElectronicAddresses.Email2.EmailAddress);
-									this.selectedItem.Email3 = Convert.ToString(contact.ElectronicAddresses.Email3.EmailAddress);
-									this.selectedItem.PersonalHomePage = contact.PersonalInfo.PersonalHomePage;
-									this.selectedItem.SpouseName = contact.PersonalInfo.SpouseName;
-									this.selectedItem.Location = contact.PersonalInfo.Location;
+									this.currentRecord.HomeTelephone = contact.Telephones.HomeTelephoneNumber;
+									this.currentRecord.HomePhone = contact.Telephones.HomeTelephoneNumber;
+									this.currentRecord.Home2Phone = contact.Telephones.Home2TelephoneNumber;
+									this.currentRecord.BusinessPhone = contact.Telephones.BusinessTelephoneNumber;
+									this.currentRecord.HomeFax = contact.ElectronicAddresses.HomeFax.FaxNumber;
+									this.currentRecord.BusinessFax = contact.ElectronicAddresses.BusinessFax.FaxNumber;
+									this.currentRecord.Email1 = Convert.ToString(contact.ElectronicAddresses.Email1.EmailAddress);
+									this.currentRecord.Email2 = Convert.ToString(contact.ElectronicAddresses.Email2.EmailAddress);
+									this.currentRecord.Email3 = Convert.ToString(contact.ElectronicAddresses.Email3.EmailAddress);
+									this.currentRecord.PersonalHomePage = contact.PersonalInfo.PersonalHomePage;
+									this.currentRecord.SpouseName = contact.PersonalInfo.SpouseName;
+									this.currentRecord.Location = contact.PersonalInfo.Location;
 									string text35 = "";
 									try
 									{
@@ -1023,7 +1023,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									catch
 									{
 									}
-									this.selectedItem.Slot05 = text35;
+									this.currentRecord.Slot05 = text35;
 									string text36 = "";
 									try
 									{
@@ -1032,12 +1032,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									catch
 									{
 									}
-									this.selectedItem.Slot08 = text36;
-									this.selectedItem.Pager = contact.Telephones.PagerTelephoneNumber;
-									this.selectedItem.Notes = contact.PersonalInfo.Notes;
+									this.currentRecord.Slot08 = text36;
+									this.currentRecord.Pager = contact.Telephones.PagerTelephoneNumber;
+									this.currentRecord.Notes = contact.PersonalInfo.Notes;
 									// The record is kept even if the vCard save below fails. items
 									// can therefore hold more entries than there are contact rows.
-									this.items.Add(this.selectedItem);
+									this.items.Add(this.currentRecord);
 									try
 									{
 										try
@@ -1056,27 +1056,27 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											count++;
 											RecordFields record = new RecordFields();
 											record.Number = count.ToString();
-											record.Name = this.selectedItem.DisplayName;
-											record.Company = this.selectedItem.CompanyName;
-											record.Value05 = this.selectedItem.Slot41;
-											record.JobTitle = this.selectedItem.Title;
-											record.HomePhone = this.selectedItem.HomePhone;
-											record.HomeStreet = this.selectedItem.HomeStreet;
-											record.Email2 = this.selectedItem.Email2;
-											record.Email3 = this.selectedItem.Email3;
-											record.WebPage = this.selectedItem.PersonalHomePage;
-											record.BusinessStreet = this.selectedItem.WorkStreet;
-											record.Email = this.selectedItem.Email1;
-											record.BusinessPhone = this.selectedItem.BusinessPhone;
-											record.HomeTelephone = this.selectedItem.HomeTelephone;
-											record.BusinessFax = this.selectedItem.BusinessFax;
-											record.Nickname = this.selectedItem.Nickname;
-											this.RenderRecordRow(record, count);
+											record.Name = this.currentRecord.DisplayName;
+											record.Company = this.currentRecord.CompanyName;
+											record.Value05 = this.currentRecord.Slot41;
+											record.JobTitle = this.currentRecord.Title;
+											record.HomePhone = this.currentRecord.HomePhone;
+											record.HomeStreet = this.currentRecord.HomeStreet;
+											record.Email2 = this.currentRecord.Email2;
+											record.Email3 = this.currentRecord.Email3;
+											record.WebPage = this.currentRecord.PersonalHomePage;
+											record.BusinessStreet = this.currentRecord.WorkStreet;
+											record.Email = this.currentRecord.Email1;
+											record.BusinessPhone = this.currentRecord.BusinessPhone;
+											record.HomeTelephone = this.currentRecord.HomeTelephone;
+											record.BusinessFax = this.currentRecord.BusinessFax;
+											record.Nickname = this.currentRecord.Nickname;
+											this.RenderContactRow(record, count);
 											this.folderPaths.Add(path);
 											this.pendingIndexes.Add(count);
 											if (!refreshed)
 											{
-												this.ScheduleRefresh(0, 0, 0);
+												this.PreviewItemOnFormThread(0, 0, 0);
 												refreshed = true;
 											}
 										}
@@ -1151,7 +1151,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 					}
 					try
 					{
-						NotesView view2 = this.Database.GetView(this.lastError.Trim());
+						NotesView view2 = this.Database.GetView(this.selectedViewName.Trim());
 						NotesViewNavigator notesViewNavigator2 = view2.CreateViewNav(0);
 						NotesViewEntry notesViewEntry2 = notesViewNavigator2.GetFirstDocument();
 						if (notesViewEntry2 != null && notesViewEntry2.Document.Size != 0)
@@ -1616,12 +1616,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										bb.Subject = rowSubject;
 										bb.Sender = rowSender;
 										bb.DisplayTo = rowDisplayTo;
-										this.RenderBatchRow(bb, count);
+										this.RenderMailRow(bb, count);
 										this.folderPaths.Add(mailPath);
 										this.pendingIndexes.Add(count);
 										if (!refreshed)
 										{
-											this.ScheduleRefresh(0, 0, 0);
+											this.PreviewItemOnFormThread(0, 0, 0);
 											refreshed = true;
 										}
 									}
@@ -1665,12 +1665,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 				this.Database = null;
 			}
 			this.ClearStatus();
-			this.RenderMetaRow(null, -1);
+			this.RenderTaskRow(null, -1);
 		}
 		catch
 		{
 			this.ClearStatus();
-			this.RenderMetaRow(null, -1);
+			this.RenderTaskRow(null, -1);
 		}
 	}
 }

@@ -10,10 +10,10 @@ public partial class MainForm3 : Form
     /// Exports the item at index to files under a temp work folder and shows it: calendar entries
     /// and tasks get a detail file, a body file and a wrapper page loaded into previewBrowser; mail
     /// is written straight into the browser document; stored records get the same three files.
-    /// first and second are not read here. Every failure is swallowed, so a broken item leaves the
+    /// number and rowIndex are not read here. Every failure is swallowed, so a broken item leaves the
     /// labels and preview partly updated rather than throwing.
     /// </summary>
-    private void ExportItem(int index, int first, int second)
+    private void PreviewItem(int index, int number, int rowIndex)
     {
         string bodyPath = "";
         string recordText = "";
@@ -33,15 +33,15 @@ public partial class MainForm3 : Form
             RecordData record = new RecordData();
 
             // The branch order decides which of task, record, calendar or mail/message gets
-            // filled; the later steps test those same variables and lastError suffixes again, so
+            // filled; the later steps test those same variables and selectedViewName suffixes again, so
             // changing a condition here means changing the matching checks below as well.
             if (itemKind == 18)
             {
                 task = mapiTasks[index];
             }
-            else if (EndsWithText(ToLowerText(lastError), Module1.cx<string>(3761712135u))
-                || EndsWithText(ToLowerText(lastError), Module1.cu<string>(367131087u))
-                || EndsWithText(ToLowerText(lastError), Module1.cy<string>(2139851685u)))
+            else if (EndsWithText(ToLowerText(selectedViewName), Module1.cx<string>(3761712135u))
+                || EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(367131087u))
+                || EndsWithText(ToLowerText(selectedViewName), Module1.cy<string>(2139851685u)))
             {
                 try
                 {
@@ -51,7 +51,7 @@ public partial class MainForm3 : Form
                 {
                 }
             }
-            else if (EndsWithText(ToLowerText(lastError), Module1.cw<string>(839204796u)) || itemKind == 2)
+            else if (EndsWithText(ToLowerText(selectedViewName), Module1.cw<string>(839204796u)) || itemKind == 2)
             {
                 try
                 {
@@ -100,8 +100,8 @@ public partial class MainForm3 : Form
             try
             {
                 // Only the calendar subject is shown here, and only when calendar was built; a
-                // task or mail under this lastError suffix updates no subject at all.
-                if (EndsWithText(ToLowerText(lastError), Module1.cu<string>(1657033533u)))
+                // task or mail under this selectedViewName suffix updates no subject at all.
+                if (EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(1657033533u)))
                 {
                     if (calendar != null)
                     {
@@ -134,7 +134,7 @@ public partial class MainForm3 : Form
                 // The recipient, sender and copy labels are filled only when a message was loaded;
                 // the task == null and itemKind != 2 checks stop them from being read for tasks
                 // and calendar items, where message stays null.
-                if (!EndsWithText(ToLowerText(lastError), Module1.cv<string>(3079632853u)) && task == null && itemKind != 2)
+                if (!EndsWithText(ToLowerText(selectedViewName), Module1.cv<string>(3079632853u)) && task == null && itemKind != 2)
                 {
                     SetControlText(versionLabel, GetDisplayTo(message));
                     UpdateLabel(ref versionLabel);
@@ -146,7 +146,7 @@ public partial class MainForm3 : Form
 
             try
             {
-                if (!EndsWithText(ToLowerText(lastError), Module1.cy<string>(3940265127u)) && task == null && itemKind != 2)
+                if (!EndsWithText(ToLowerText(selectedViewName), Module1.cy<string>(3940265127u)) && task == null && itemKind != 2)
                 {
                     SetControlText(footerLabel, GetSenderEmail(message));
                     UpdateLabel(ref footerLabel);
@@ -158,7 +158,7 @@ public partial class MainForm3 : Form
 
             try
             {
-                if (!EndsWithText(ToLowerText(lastError), Module1.cu<string>(1657033533u)) && task == null && itemKind != 2)
+                if (!EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(1657033533u)) && task == null && itemKind != 2)
                 {
                     SetControlText(statusMessageLabel, GetDisplayCc(message));
                     UpdateLabel(ref statusMessageLabel);
@@ -175,7 +175,7 @@ public partial class MainForm3 : Form
                 DataGridViewRow row = GetRowAt(GetRows(resultGrid), index);
                 // Calendar preview. A DateTime never formats to an empty string, so the start and
                 // end lines are always written; only an empty subject or location is left out.
-                if ((EndsWithText(ToLowerText(lastError), Module1.cw<string>(839204796u)) || itemKind == 2) && calendar != null)
+                if ((EndsWithText(ToLowerText(selectedViewName), Module1.cw<string>(839204796u)) || itemKind == 2) && calendar != null)
                 {
                     SetControlVisible(logoPictureBox, false);
                     DateTime calendarStart = GetCalendarStart(calendar);
@@ -564,7 +564,7 @@ public partial class MainForm3 : Form
             {
                 // Attachments are listed only for mail; this condition must match the earlier
                 // branches that left message null.
-                if (EndsWithText(ToLowerText(lastError), Module1.cu<string>(1657033533u)) || itemKind == 2 || task != null)
+                if (EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(1657033533u)) || itemKind == 2 || task != null)
                 {
                     return;
                 }

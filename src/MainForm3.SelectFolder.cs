@@ -177,7 +177,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
             {
                 // The previous loader is aborted and given a second to stop before the shared
                 // lists are refilled for the new selection.
-                RenderMetaRow(null, -2);
+                RenderTaskRow(null, -2);
                 this.folderPaths.Clear();
                 this.pendingIndexes.Clear();
                 AbortThread(this.loadThread);
@@ -241,7 +241,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
             }
 
             this.chosenFilePath = foundPath;
-            this.lastError = ObjectToString(GetNodeTag(GetSelectedNode(this.FolderTree)));
+            this.selectedViewName = ObjectToString(GetNodeTag(GetSelectedNode(this.FolderTree)));
             this.itemKind = GetNodeImageIndex(GetSelectedNode(this.FolderTree));
 
             ClearColumns(GetColumns(this.resultGrid));
@@ -264,32 +264,32 @@ public partial class MainForm3 : System.Windows.Forms.Form
                 return;
             }
 
-            string kind = ToLowerText(this.lastError);
+            string kind = ToLowerText(this.selectedViewName);
             // The layout is chosen by the folder tag's ending or by the icon index given in
             // AddPathNodes. Both checks point to the same layout.
             if (EndsWithText(kind, Module1.cw<string>(1625844619u)) || this.itemKind == 18)
             {
-                ConfigureGridStyles();
+                ConfigureTaskColumns();
             }
             else if (EndsWithText(kind, Module1.cy<string>(3940265127u)) || this.itemKind == 2)
             {
-                ConfigureGridWidths();
+                ConfigureCalendarColumns();
             }
             else if (EndsWithText(kind, Module1.cx<string>(2631068595u))
                 || EndsWithText(kind, Module1.cv<string>(2799765715u))
                 || EndsWithText(kind, Module1.cw<string>(569980026u))
                 || this.itemKind == 3)
             {
-                ConfigureGridVisibility();
+                ConfigureContactColumns();
             }
             else
             {
-                ConfigureGridColumns();
+                ConfigureMailColumns();
             }
 
             SetItemVisible(this.progressBar, true);
             // Loading runs on its own thread. HandleTreeSelect aborts it on the next selection.
-            this.loadThread = CreateThread(new ThreadStart(this.ResetState));
+            this.loadThread = CreateThread(new ThreadStart(this.LoadViewItems));
             StartThread(this.loadThread);
         }
         catch

@@ -9,9 +9,9 @@ using Aspose.Email.Outlook;
 
 public partial class MainForm3 : Form
 {
-    private RecordData selectedItem;
+    private RecordData currentRecord;
     private List<RecordData> items;
-    private Boolean isExporting;
+    private Boolean isSingleDatabase;
     private Boolean hasOpenedFile;
     private Boolean isBusy;
     private int processedCount;
@@ -43,7 +43,7 @@ public partial class MainForm3 : Form
     private SplitContainer treeSplitContainer;
     private Panel detailsPanel;
     private OpenFileDialog fileDialog;
-    private BackgroundWorker exportWorker;
+    private BackgroundWorker importWorker;
     private FolderBrowserDialog folderBrowserDialog;
     public TreeView FolderTree;
     private ListBox logListBox;
@@ -100,7 +100,7 @@ public partial class MainForm3 : Form
     /// </summary>
     int itemKind = -1;
 
-    string lastError = string.Empty;
+    string selectedViewName = string.Empty;
 
     string completionCaption = Module1.cw<string>(1604851791U);
     string currentKey = string.Empty;
@@ -121,7 +121,7 @@ public partial class MainForm3 : Form
     }
 
 
-    private void ShowProgressForm(object sender, EventArgs e)
+    private void ShowOpenDialog(object sender, EventArgs e)
     {
         // The context object carries both this form and the dialog, so the closed handler can
         // reach them without fields on MainForm3.
@@ -141,7 +141,7 @@ public partial class MainForm3 : Form
     /// it touches must not rely on thread affinity with the form's controls unless it marshals back
     /// itself.
     /// </summary>
-    private void RunExportWork(object sender, DoWorkEventArgs e)
+    private void RunImportWork(object sender, DoWorkEventArgs e)
     {
         
         try

@@ -82,7 +82,7 @@ public class MainWindowTests
             Mail("First", "ann@example.org", NotesFile.Item(Module1.cx<string>(1698845628u), "carol@example.org")), Mail("Second", "bob@example.org")));
         using (MainForm3 form = Shown())
         {
-            Load(form, path, "Inbox", 6, "ConfigureGridColumns");
+            Load(form, path, "Inbox", 6, "ConfigureMailColumns");
 
             DataGridView grid = Ui.Field<DataGridView>(form, "resultGrid");
             Assert.Equal(2, grid.Rows.Count);
@@ -101,7 +101,7 @@ public class MainWindowTests
             Task("Plan"), Task("Review")));
         using (MainForm3 form = Shown())
         {
-            Load(form, path, "Tasks", 18, "ConfigureGridStyles");
+            Load(form, path, "Tasks", 18, "ConfigureTaskColumns");
             DataGridView grid = Ui.Field<DataGridView>(form, "resultGrid");
             Assert.Equal(new[] { "1", "2" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
 
@@ -125,7 +125,7 @@ public class MainWindowTests
             Appointment("Team lunch", new DateTime(2020, 1, 2, 12, 0, 0))));
         using (MainForm3 form = Shown())
         {
-            Load(form, path, "Calendar", 2, "ConfigureGridWidths");
+            Load(form, path, "Calendar", 2, "ConfigureCalendarColumns");
 
             Assert.Single(Ui.Field<DataGridView>(form, "resultGrid").Rows.Cast<DataGridViewRow>());
             Assert.Empty(Ui.Field<ListBox>(form, "logListBox").Items);
@@ -163,7 +163,7 @@ public class MainWindowTests
         }))
         {
             Ui.SetField(form, "databaseFilePath", Path.Combine(folder, "mail.nsf"));
-            Ui.SetField(form, "isExporting", true);
+            Ui.SetField(form, "isSingleDatabase", true);
             Ui.Call(form, "ImportNotesViews");
             TreeNode database = form.FolderTree.Nodes[0].Nodes[0];
             TreeNode archive = database.Nodes.Cast<TreeNode>().Single(n => n.Text.Contains("Archive"));
@@ -190,7 +190,7 @@ public class MainWindowTests
         {
             Ui.Field<FolderBrowserDialog>(form, "folderBrowserDialog").SelectedPath = folder;
             Ui.Call(form, "OnViewMenuClick", form, EventArgs.Empty);
-            Pump(() => !Ui.Field<System.ComponentModel.BackgroundWorker>(form, "exportWorker").IsBusy);
+            Pump(() => !Ui.Field<System.ComponentModel.BackgroundWorker>(form, "importWorker").IsBusy);
 
             TreeNode root = Assert.Single(form.FolderTree.Nodes.Cast<TreeNode>());
             Assert.Equal(folder, root.Text);
@@ -205,7 +205,7 @@ public class MainWindowTests
         using (MainForm3 form = Shown())
         {
             // The loader waits for the window's thread at its first row, as while the window is busy.
-            Thread loader = StartLoader(form, path, "Inbox", 6, "ConfigureGridColumns");
+            Thread loader = StartLoader(form, path, "Inbox", 6, "ConfigureMailColumns");
             Thread.Sleep(200);
             Ui.Call(form, "OnStopButtonClick", form, EventArgs.Empty);
             Pump(() => !loader.IsAlive);
@@ -213,7 +213,7 @@ public class MainWindowTests
 
             Ui.Call(form, "OnExitButtonMouseEnter", form, EventArgs.Empty);
             Assert.Equal(Ui.Field<ToolStripButton>(form, "exitToolButton").Text, Ui.Field<ToolStripStatusLabel>(form, "statusLabel").Text);
-            loader = StartLoader(form, path, "Inbox", 6, "ConfigureGridColumns");
+            loader = StartLoader(form, path, "Inbox", 6, "ConfigureMailColumns");
             Thread.Sleep(200);
             Ui.Call(form, "OnExitButtonClick", form, EventArgs.Empty);
             Assert.True(loader.Join(5000));
@@ -317,11 +317,11 @@ public class MainWindowTests
         NotesSessionClass session = new NotesSessionClass();
         session.Initialize("");
         form.Database = session.GetDatabase("", path, false);
-        Ui.SetField(form, "lastError", view);
+        Ui.SetField(form, "selectedViewName", view);
         Ui.SetField(form, "itemKind", icon);
         Ui.Field<DataGridView>(form, "resultGrid").Columns.Clear();
         Ui.Call(form, layout);
-        Thread loader = new Thread(() => Ui.Call(form, "ResetState"));
+        Thread loader = new Thread(() => Ui.Call(form, "LoadViewItems"));
         Ui.SetField(form, "loadThread", loader);
         loader.Start();
         return loader;

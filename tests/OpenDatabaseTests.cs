@@ -44,7 +44,7 @@ public class OpenDatabaseTests
                 Ui.Field<Button>(dialog, "btnOK").PerformClick();
             };
             user.Start();
-            Ui.Call(form, "ShowProgressForm", form, EventArgs.Empty);
+            Ui.Call(form, "ShowOpenDialog", form, EventArgs.Empty);
 
             ToolStripProgressBar progress = Ui.Field<ToolStripProgressBar>(form, "progressBar");
             for (int i = 0; i < 1000 && (progress.Visible || form.FolderTree.Nodes.Count == 0); i++)
@@ -65,13 +65,13 @@ public class OpenDatabaseTests
             List<string> shown = new List<string>();
             using (Ui.AnswerMessageBoxes(shown))
             {
-                for (int i = 0; i < 1000 && Ui.Field<System.ComponentModel.BackgroundWorker>(form, "exportWorker").IsBusy; i++)
+                for (int i = 0; i < 1000 && Ui.Field<System.ComponentModel.BackgroundWorker>(form, "importWorker").IsBusy; i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
             }
-            Assert.False(Ui.Field<System.ComponentModel.BackgroundWorker>(form, "exportWorker").IsBusy);
+            Assert.False(Ui.Field<System.ComponentModel.BackgroundWorker>(form, "importWorker").IsBusy);
             Assert.Equal(new[] { Module1.cw<string>(2362010005U) }, shown);
         }
     }
