@@ -370,23 +370,23 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									this.exportRecords = new List<TextValues>();
 									if (document5.HasEmbedded)
 									{
-										object[] items5 = (object[])document5.Items;
-										int num19 = 0;
-										while (num19 < items5.Length)
+										object[] documentItems = (object[])document5.Items;
+										int itemIndex = 0;
+										while (itemIndex < documentItems.Length)
 										{
-											NotesItem notesItem4 = (NotesItem)items5[num19];
+											NotesItem item = (NotesItem)documentItems[itemIndex];
 											// Only items with this exact, case-sensitive name
 											// count. Only the first value of each such item is
 											// kept as a file name.
-											if (notesItem4.Name.Equals(Module1.cu<string>(2766162153u)))
+											if (item.Name.Equals(Module1.cu<string>(2766162153u)))
 											{
-												object[] array17 = (object[])notesItem4.Values;
-												string fileName = array17[0].ToString();
-												TextValues value3 = new TextValues();
-												value3.FileName = fileName;
-												this.exportRecords.Add(value3);
+												object[] values = (object[])item.Values;
+												string fileName = values[0].ToString();
+												TextValues attachment = new TextValues();
+												attachment.FileName = fileName;
+												this.exportRecords.Add(attachment);
 											}
-											num19++;
+											itemIndex++;
 										}
 									}
 									this.currentRecord = new RecordData();
@@ -434,17 +434,17 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										appointment = Appointment.Load(calendarPath);
 										if (appointment != null)
 										{
-											TextBlock bc = new TextBlock();
-											bc.Start = appointment.StartDate.ToString();
-											bc.End = appointment.EndDate.ToString();
-											bc.Location = appointment.Location;
-											bc.Description = appointment.Description;
+											TextBlock calendarRow = new TextBlock();
+											calendarRow.Start = appointment.StartDate.ToString();
+											calendarRow.End = appointment.EndDate.ToString();
+											calendarRow.Location = appointment.Location;
+											calendarRow.Description = appointment.Description;
 											// count is still its pre-increment value here, so
 											// calendar rows are numbered from 0 and match the file
 											// index in the name.
-											bc.Number = count.ToString();
-											bc.Subject = appointment.Summary;
-											this.RenderCalendarRow(bc, count);
+											calendarRow.Number = count.ToString();
+											calendarRow.Subject = appointment.Summary;
+											this.RenderCalendarRow(calendarRow, count);
 											this.folderPaths.Add(calendarPath);
 											this.pendingIndexes.Add(count);
 											if (!refreshed)
@@ -935,23 +935,23 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									// the other.
 									if (document3.HasEmbedded)
 									{
-										object[] items3 = (object[])document3.Items;
+										object[] documentItems = (object[])document3.Items;
 										int i = 0;
-										while (i < items3.Length)
+										while (i < documentItems.Length)
 										{
-											NotesItem notesItem2 = (NotesItem)items3[i];
-											if (notesItem2.Name.Equals(Module1.cy<string>(568116779u)))
+											NotesItem item = (NotesItem)documentItems[i];
+											if (item.Name.Equals(Module1.cy<string>(568116779u)))
 											{
-												object[] array8 = (object[])notesItem2.Values;
-												int num10 = 0;
-												while (num10 < array8.Length)
+												object[] values = (object[])item.Values;
+												int valueIndex = 0;
+												while (valueIndex < values.Length)
 												{
-													NotesEmbeddedObject attachment = document3.GetAttachment(array8[num10].ToString());
+													NotesEmbeddedObject attachment = document3.GetAttachment(values[valueIndex].ToString());
 													string attachmentPath = Path.GetTempPath() + Path.GetFileName(attachment.Name);
 													attachment.ExtractFile(attachmentPath);
 													contact.Attachments.Add(attachment.Name, File.ReadAllBytes(attachmentPath));
 													File.Delete(attachmentPath);
-													num10++;
+													valueIndex++;
 												}
 											}
 											i++;
@@ -1501,7 +1501,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									// The item list is read before the message is built, and
 									// drives the attachment scan below.
-									object[] items2 = (object[])document2.Items;
+									object[] documentItems = (object[])document2.Items;
 									MailMessage mailMessage = new MailMessage();
 									try
 									{
@@ -1561,10 +1561,10 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									catch
 									{
 									}
-									int num8 = 0;
-									while (num8 < items2.Length)
+									int itemIndex = 0;
+									while (itemIndex < documentItems.Length)
 									{
-										NotesItem notesItem = (NotesItem)items2[num8];
+										NotesItem notesItem = (NotesItem)documentItems[itemIndex];
 										try
 										{
 											// Each attachment item only yields a local file under
@@ -1575,21 +1575,21 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											// run overwrites the start of the first.
 											if (((IItem2)notesItem).type == IT_TYPE.ATTACHMENT)
 											{
-												string text27 = Path.GetFileName(((object[])((IItem2)notesItem).Values)[0].ToString());
-												string text28 = text13 + Module1.cy<string>(292081575u) + text27;
-												StreamWriter streamWriter = new StreamWriter(new FileStream(text28, FileMode.OpenOrCreate, FileAccess.Write));
+												string attachmentName = Path.GetFileName(((object[])((IItem2)notesItem).Values)[0].ToString());
+												string attachmentPath = text13 + Module1.cy<string>(292081575u) + attachmentName;
+												StreamWriter streamWriter = new StreamWriter(new FileStream(attachmentPath, FileMode.OpenOrCreate, FileAccess.Write));
 												streamWriter.Write(Module1.cu<string>(2970160309u));
 												streamWriter.Close();
-												if (File.Exists(text28))
+												if (File.Exists(attachmentPath))
 												{
-													mailMessage.Attachments.Add(new Aspose.Email.Mail.Attachment(text28));
+													mailMessage.Attachments.Add(new Aspose.Email.Mail.Attachment(attachmentPath));
 												}
 											}
 										}
 										catch
 										{
 										}
-										num8++;
+										itemIndex++;
 									}
 									try
 									{
@@ -1603,20 +1603,20 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										// The row is filled from the saved file after converting
 										// it to MAPI in Unicode form. It shows the recipients and
 										// sender as they came through the save and reload.
-										MailMessage mailMessage2 = MailMessage.Load(mailPath);
+										MailMessage savedMessage = MailMessage.Load(mailPath);
 										string icon = Module1.cx<string>(1543639248u);
-										MapiMessage mapiMessage = MapiMessage.FromMailMessage(mailMessage2, MapiConversionOptions.UnicodeFormat);
+										MapiMessage mapiMessage = MapiMessage.FromMailMessage(savedMessage, MapiConversionOptions.UnicodeFormat);
 										count++;
 										string rowSubject = mapiMessage.Subject;
 										string rowSender = mapiMessage.SenderEmailAddress;
 										string rowDisplayTo = mapiMessage.DisplayTo;
-										SettingValues bb = new SettingValues();
-										bb.Icon = icon;
-										bb.Number = count.ToString();
-										bb.Subject = rowSubject;
-										bb.Sender = rowSender;
-										bb.DisplayTo = rowDisplayTo;
-										this.RenderMailRow(bb, count);
+										SettingValues mailRow = new SettingValues();
+										mailRow.Icon = icon;
+										mailRow.Number = count.ToString();
+										mailRow.Subject = rowSubject;
+										mailRow.Sender = rowSender;
+										mailRow.DisplayTo = rowDisplayTo;
+										this.RenderMailRow(mailRow, count);
 										this.folderPaths.Add(mailPath);
 										this.pendingIndexes.Add(count);
 										if (!refreshed)
