@@ -34,11 +34,11 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.subtitleLabel = CreateLabel();
 		this.authorLabel = CreateLabel();
 		this.dateLabel = CreateLabel();
-		this.countLabel = CreateLabel();
+		this.subjectLabel = CreateLabel();
 		this.pathLabel = CreateLabel();
-		this.statusMessageLabel = CreateLabel();
-		this.versionLabel = CreateLabel();
-		this.footerLabel = CreateLabel();
+		this.ccLabel = CreateLabel();
+		this.toLabel = CreateLabel();
+		this.senderLabel = CreateLabel();
 		this.fileDialog = CreateOpenFileDialog();
 		this.importWorker = CreateBackgroundWorker();
 		this.folderBrowserDialog = CreateFolderBrowserDialog();
@@ -305,11 +305,11 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.detailsPanel.Controls.Add(this.subtitleLabel);
 		this.detailsPanel.Controls.Add(this.authorLabel);
 		this.detailsPanel.Controls.Add(this.dateLabel);
-		this.detailsPanel.Controls.Add(this.countLabel);
+		this.detailsPanel.Controls.Add(this.subjectLabel);
 		this.detailsPanel.Controls.Add(this.pathLabel);
-		this.detailsPanel.Controls.Add(this.statusMessageLabel);
-		this.detailsPanel.Controls.Add(this.versionLabel);
-		this.detailsPanel.Controls.Add(this.footerLabel);
+		this.detailsPanel.Controls.Add(this.ccLabel);
+		this.detailsPanel.Controls.Add(this.toLabel);
+		this.detailsPanel.Controls.Add(this.senderLabel);
 		this.detailsPanel.Dock = DockStyle.Top;
 		this.detailsPanel.Location = new Point(0, 0);
 		this.detailsPanel.Name = Module1.cw<string>(1545971891u);
@@ -375,16 +375,16 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.dateLabel.TabIndex = 9;
 		this.dateLabel.Text = Module1.cv<string>(3267414256u);
 		//
-		// countLabel
+		// subjectLabel
 		//
-		this.countLabel.AutoSize = true;
-		this.countLabel.BackColor = Color.Transparent;
-		this.countLabel.Font = new Font(Module1.cu<string>(154031173u), 8.25f);
-		this.countLabel.ForeColor = Color.Black;
-		this.countLabel.Location = new Point(78, 78);
-		this.countLabel.Name = Module1.cw<string>(2353646201u);
-		this.countLabel.Size = new Size(0, 13);
-		this.countLabel.TabIndex = 15;
+		this.subjectLabel.AutoSize = true;
+		this.subjectLabel.BackColor = Color.Transparent;
+		this.subjectLabel.Font = new Font(Module1.cu<string>(154031173u), 8.25f);
+		this.subjectLabel.ForeColor = Color.Black;
+		this.subjectLabel.Location = new Point(78, 78);
+		this.subjectLabel.Name = Module1.cw<string>(2353646201u);
+		this.subjectLabel.Size = new Size(0, 13);
+		this.subjectLabel.TabIndex = 15;
 		//
 		// pathLabel
 		//
@@ -398,38 +398,38 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.pathLabel.TabIndex = 8;
 		this.pathLabel.Text = Module1.cu<string>(2480878842u);
 		//
-		// statusMessageLabel
+		// ccLabel
 		//
-		this.statusMessageLabel.AutoSize = true;
-		this.statusMessageLabel.BackColor = Color.Transparent;
-		this.statusMessageLabel.Font = new Font(Module1.cx<string>(442935657u), 8.25f);
-		this.statusMessageLabel.ForeColor = Color.Black;
-		this.statusMessageLabel.Location = new Point(78, 54);
-		this.statusMessageLabel.Name = Module1.cv<string>(1420050483u);
-		this.statusMessageLabel.Size = new Size(0, 13);
-		this.statusMessageLabel.TabIndex = 14;
+		this.ccLabel.AutoSize = true;
+		this.ccLabel.BackColor = Color.Transparent;
+		this.ccLabel.Font = new Font(Module1.cx<string>(442935657u), 8.25f);
+		this.ccLabel.ForeColor = Color.Black;
+		this.ccLabel.Location = new Point(78, 54);
+		this.ccLabel.Name = Module1.cv<string>(1420050483u);
+		this.ccLabel.Size = new Size(0, 13);
+		this.ccLabel.TabIndex = 14;
 		//
-		// versionLabel
+		// toLabel
 		//
-		this.versionLabel.AutoSize = true;
-		this.versionLabel.BackColor = Color.Transparent;
-		this.versionLabel.Font = new Font(Module1.cv<string>(2889383581u), 8.25f);
-		this.versionLabel.ForeColor = Color.Black;
-		this.versionLabel.Location = new Point(78, 30);
-		this.versionLabel.Name = Module1.cx<string>(378302782u);
-		this.versionLabel.Size = new Size(0, 13);
-		this.versionLabel.TabIndex = 13;
+		this.toLabel.AutoSize = true;
+		this.toLabel.BackColor = Color.Transparent;
+		this.toLabel.Font = new Font(Module1.cv<string>(2889383581u), 8.25f);
+		this.toLabel.ForeColor = Color.Black;
+		this.toLabel.Location = new Point(78, 30);
+		this.toLabel.Name = Module1.cx<string>(378302782u);
+		this.toLabel.Size = new Size(0, 13);
+		this.toLabel.TabIndex = 13;
 		//
-		// footerLabel
+		// senderLabel
 		//
-		this.footerLabel.AutoSize = true;
-		this.footerLabel.BackColor = Color.Transparent;
-		this.footerLabel.Font = new Font(Module1.cy<string>(745598271u), 8.25f);
-		this.footerLabel.ForeColor = Color.Black;
-		this.footerLabel.Location = new Point(78, 6);
-		this.footerLabel.Name = Module1.cx<string>(1112482005u);
-		this.footerLabel.Size = new Size(0, 13);
-		this.footerLabel.TabIndex = 12;
+		this.senderLabel.AutoSize = true;
+		this.senderLabel.BackColor = Color.Transparent;
+		this.senderLabel.Font = new Font(Module1.cy<string>(745598271u), 8.25f);
+		this.senderLabel.ForeColor = Color.Black;
+		this.senderLabel.Location = new Point(78, 6);
+		this.senderLabel.Name = Module1.cx<string>(1112482005u);
+		this.senderLabel.Size = new Size(0, 13);
+		this.senderLabel.TabIndex = 12;
 		//
 		// fileDialog
 		//

@@ -108,21 +108,21 @@ public partial class MainForm3 : Form
                         // stateCache collects every subject shown, so it grows by one entry on
                         // each export.
                         AddToList(stateCache, GetMessageSubject(calendar));
-                        SetControlText(countLabel, GetMessageSubject(calendar));
-                        UpdateLabel(ref countLabel);
+                        SetControlText(subjectLabel, GetMessageSubject(calendar));
+                        UpdateLabel(ref subjectLabel);
                     }
                 }
                 else if (task != null)
                 {
                     AddToList(stateCache, GetMessageSubject(task));
-                    SetControlText(countLabel, GetMessageSubject(task));
-                    UpdateLabel(ref countLabel);
+                    SetControlText(subjectLabel, GetMessageSubject(task));
+                    UpdateLabel(ref subjectLabel);
                 }
                 else if (itemKind != 2)
                 {
                     AddToList(stateCache, GetMessageSubject(message));
-                    SetControlText(countLabel, GetMessageSubject(message));
-                    UpdateLabel(ref countLabel);
+                    SetControlText(subjectLabel, GetMessageSubject(message));
+                    UpdateLabel(ref subjectLabel);
                 }
             }
             catch
@@ -136,8 +136,8 @@ public partial class MainForm3 : Form
                 // and calendar items, where message stays null.
                 if (!EndsWithText(ToLowerText(selectedViewName), Module1.cv<string>(3079632853u)) && task == null && itemKind != 2)
                 {
-                    SetControlText(versionLabel, GetDisplayTo(message));
-                    UpdateLabel(ref versionLabel);
+                    SetControlText(toLabel, GetDisplayTo(message));
+                    UpdateLabel(ref toLabel);
                 }
             }
             catch
@@ -148,8 +148,8 @@ public partial class MainForm3 : Form
             {
                 if (!EndsWithText(ToLowerText(selectedViewName), Module1.cy<string>(3940265127u)) && task == null && itemKind != 2)
                 {
-                    SetControlText(footerLabel, GetSenderEmail(message));
-                    UpdateLabel(ref footerLabel);
+                    SetControlText(senderLabel, GetSenderEmail(message));
+                    UpdateLabel(ref senderLabel);
                 }
             }
             catch
@@ -160,8 +160,8 @@ public partial class MainForm3 : Form
             {
                 if (!EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(1657033533u)) && task == null && itemKind != 2)
                 {
-                    SetControlText(statusMessageLabel, GetDisplayCc(message));
-                    UpdateLabel(ref statusMessageLabel);
+                    SetControlText(ccLabel, GetDisplayCc(message));
+                    UpdateLabel(ref ccLabel);
                 }
             }
             catch

@@ -81,11 +81,11 @@ public partial class MainForm3 : Form
     private Label subtitleLabel;
     private Label authorLabel;
     private Label dateLabel;
-    private Label countLabel;
+    private Label subjectLabel;
     private Label pathLabel;
-    private Label statusMessageLabel;
-    private Label versionLabel;
-    private Label footerLabel;
+    private Label ccLabel;
+    private Label toLabel;
+    private Label senderLabel;
     private PictureBox headerPictureBox;
     private PictureBox footerPictureBox;
 

@@ -87,10 +87,10 @@ public class MainWindowTests
             DataGridView grid = Ui.Field<DataGridView>(form, "resultGrid");
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal(new object[] { "2", Module1.cx<string>(1543639248u), "bob@example.org", "Second" }, grid.Rows[1].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
-            Assert.Equal("First", Ui.Field<Label>(form, "countLabel").Text);
-            Assert.Equal("ann@example.org", Ui.Field<Label>(form, "footerLabel").Text);
+            Assert.Equal("First", Ui.Field<Label>(form, "subjectLabel").Text);
+            Assert.Equal("ann@example.org", Ui.Field<Label>(form, "senderLabel").Text);
             // The recipient item that the To handling checks is the one it reads.
-            Assert.Contains("carol@example.org", Ui.Field<Label>(form, "versionLabel").Text);
+            Assert.Contains("carol@example.org", Ui.Field<Label>(form, "toLabel").Text);
         }
     }
 
@@ -105,13 +105,13 @@ public class MainWindowTests
             DataGridView grid = Ui.Field<DataGridView>(form, "resultGrid");
             Assert.Equal(new[] { "1", "2" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
 
-            Assert.Equal("Plan", Ui.Field<Label>(form, "countLabel").Text);
+            Assert.Equal("Plan", Ui.Field<Label>(form, "subjectLabel").Text);
 
             // Sorted by subject, the first row is the second task.
             grid.Sort(grid.Columns[1], System.ComponentModel.ListSortDirection.Descending);
             Ui.Call(form, "HandleResultGridCell", grid, new DataGridViewCellEventArgs(0, 0));
 
-            Assert.Equal("Review", Ui.Field<Label>(form, "countLabel").Text);
+            Assert.Equal("Review", Ui.Field<Label>(form, "subjectLabel").Text);
             string details = Path.GetTempPath() + Module1.cx<string>(4005231046u) + Module1.cu<string>(900041604u);
             Assert.Contains("Review", File.ReadAllText(details));
         }
