@@ -269,7 +269,7 @@ public partial class MainForm3 : Form
     {
         if (importWorker.IsBusy)
         {
-            isBusy = true;
+            stopRequested = true;
         }
         EndLoadThread();
     }

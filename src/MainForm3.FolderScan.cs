@@ -19,9 +19,9 @@ public partial class MainForm3 : Form
 
             for (int i = 0; i < dbFileEntry.Length; i++)
             {
-                // isBusy set true (the Stop button) stops the scan between files; ClearStatus and
+                // stopRequested set true (the Stop button) stops the scan between files; ClearStatus and
                 // RebuildTree clear it. Subfolders are still visited after the break.
-                if (isBusy) break;
+                if (stopRequested) break;
 
                 string tempFilename = dbFileEntry[i];
                 // The wildcard match alone can return names whose extension only starts with the
@@ -267,7 +267,7 @@ public partial class MainForm3 : Form
             }
 
             SetItemVisible(progressBar, false);
-            isBusy = false;
+            stopRequested = false;
             SetControlVisible(statusLabel2, false);
             SortTree(FolderTree);
 
@@ -296,8 +296,8 @@ public partial class MainForm3 : Form
     }
 
     /// <summary>
-    /// Hides the progress indicators and clears isBusy, marshalling to the UI thread first when
-    /// needed; clearing isBusy also tells AddDatabaseNodes to stop before its next file.
+    /// Hides the progress indicators and clears stopRequested, marshalling to the UI thread first when
+    /// needed; once it is cleared, a later scan or item load is no longer stopped.
     /// </summary>
     private void ClearStatus()
     {
@@ -309,7 +309,7 @@ public partial class MainForm3 : Form
                 return;
             }
 
-            isBusy = false;
+            stopRequested = false;
             SetControlVisible(statusLabel2, false);
             SetItemVisible(progressBar, false);
         }

@@ -86,9 +86,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						// later entries have content.
 						if (notesViewEntry != null && GetDocumentSize(GetEntryDocument(notesViewEntry)) != 0)
 						{
-							// isBusy is read on every pass, so setting it from elsewhere stops the
+							// stopRequested is read on every pass, so setting it from elsewhere stops the
 							// loop before the next document.
-							while (!this.isBusy)
+							while (!this.stopRequested)
 							{
 								try
 								{
@@ -309,7 +309,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						// Same rule as for tasks: a first document of size 0 skips the whole view.
 						if (viewEntry3 != null && viewEntry3.Document.Size != 0)
 						{
-							while (!this.isBusy)
+							while (!this.stopRequested)
 							{
 								try
 								{
@@ -538,13 +538,13 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						if (viewEntry != null && viewEntry.Document.Size != 0)
 						{
 							// This loop ends on a null entry, which a failed GetNextDocument
-							// also leaves, or on isBusy.
+							// also leaves, or on stopRequested.
 							while (viewEntry != null)
 							{
 								// Every contact record gets the number 1. The running counter is
 								// count, not this value.
 								int recordNumber = 1;
-								if (this.isBusy)
+								if (this.stopRequested)
 								{
 									break;
 								}
@@ -1156,7 +1156,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						NotesViewEntry notesViewEntry2 = notesViewNavigator2.GetFirstDocument();
 						if (notesViewEntry2 != null && notesViewEntry2.Document.Size != 0)
 						{
-							while (!this.isBusy)
+							while (!this.stopRequested)
 							{
 								try
 								{

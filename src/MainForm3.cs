@@ -13,7 +13,7 @@ public partial class MainForm3 : Form
     private List<RecordData> items;
     private Boolean isSingleDatabase;
     private Boolean hasOpenedFile;
-    private Boolean isBusy;
+    private Boolean stopRequested;
     private int processedCount;
     private int nodeCount;
     private string currentFolderPath;
