@@ -140,7 +140,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.FolderTree.SelectedImageIndex = 0;
 		this.FolderTree.Size = new Size(239, 523);
 		this.FolderTree.TabIndex = 0;
-		this.FolderTree.AfterCheck += new TreeViewEventHandler(this.HandleTreeNodeSelect);
+		this.FolderTree.AfterCheck += new TreeViewEventHandler(this.HandleTreeNodeCheck);
 		this.FolderTree.AfterSelect += new TreeViewEventHandler(this.HandleTreeSelect);
 		//
 		// iconImages

@@ -83,7 +83,7 @@ public partial class MainForm3 : Form
     /// Checking or unchecking a node does the same to its children; each child's own AfterCheck
     /// carries it further down.
     /// </summary>
-    private void HandleTreeNodeSelect(object sender, TreeViewEventArgs e)
+    private void HandleTreeNodeCheck(object sender, TreeViewEventArgs e)
     {
         foreach (TreeNode child in GetChildNodes(GetEventNode(e)))
         {
@@ -343,13 +343,13 @@ public partial class MainForm3 : Form
     /// row. Like ClearStatus it fails quietly, as the loader's last catch calls it also after the
     /// window has closed.
     /// </summary>
-    private void RenderTaskRow(ItemInfo obj, int counter)
+    private void RenderTaskRow(ItemInfo row, int counter)
     {
         try
         {
             if (IsInvokeRequired(resultGrid))
             {
-                InvokeOnForm(new TaskRowHandler(RenderTaskRow), new object[] { obj, counter });
+                InvokeOnForm(new TaskRowHandler(RenderTaskRow), new object[] { row, counter });
                 return;
             }
             if (counter == -2)
@@ -367,7 +367,7 @@ public partial class MainForm3 : Form
             }
             else
             {
-                AddGridRow(obj.Number, obj.Subject, obj.Start, obj.Due, obj.Status);
+                AddGridRow(row.Number, row.Subject, row.Start, row.Due, row.Status);
             }
         }
         catch
@@ -375,38 +375,38 @@ public partial class MainForm3 : Form
         }
     }
 
-    private void RenderCalendarRow(TextBlock obj, int counter)
+    private void RenderCalendarRow(TextBlock row, int counter)
     {
         if (IsInvokeRequired(resultGrid))
         {
-            InvokeOnForm(new CalendarRowHandler(RenderCalendarRow), new object[] { obj, counter });
+            InvokeOnForm(new CalendarRowHandler(RenderCalendarRow), new object[] { row, counter });
             return;
         }
-        AddGridRow(obj.Number, obj.Subject, obj.Start, obj.End, obj.Location, obj.Description);
+        AddGridRow(row.Number, row.Subject, row.Start, row.End, row.Location, row.Description);
     }
 
-    private void RenderMailRow(SettingValues obj, int counter)
+    private void RenderMailRow(SettingValues row, int counter)
     {
         if (IsInvokeRequired(resultGrid))
         {
-            InvokeOnForm(new MailRowHandler(RenderMailRow), new object[] { obj, counter });
+            InvokeOnForm(new MailRowHandler(RenderMailRow), new object[] { row, counter });
             return;
         }
-        AddGridRow(obj.Number, obj.Icon, obj.Sender, obj.Subject, obj.DisplayTo);
+        AddGridRow(row.Number, row.Icon, row.Sender, row.Subject, row.DisplayTo);
     }
 
     /// <summary>
     /// Value05 (Slot41, which the loader never fills) and HomeTelephone (the same home number as
     /// HomePhone) are not shown.
     /// </summary>
-    private void RenderContactRow(RecordFields obj, int counter)
+    private void RenderContactRow(RecordFields row, int counter)
     {
         if (IsInvokeRequired(resultGrid))
         {
-            InvokeOnForm(new ContactRowHandler(RenderContactRow), new object[] { obj, counter });
+            InvokeOnForm(new ContactRowHandler(RenderContactRow), new object[] { row, counter });
             return;
         }
-        AddGridRow(obj.Number, obj.Name, obj.Nickname, obj.Company, obj.JobTitle, obj.Email, obj.Email2, obj.Email3, obj.BusinessPhone, obj.BusinessFax, obj.HomePhone, obj.BusinessStreet, obj.HomeStreet, obj.WebPage);
+        AddGridRow(row.Number, row.Name, row.Nickname, row.Company, row.JobTitle, row.Email, row.Email2, row.Email3, row.BusinessPhone, row.BusinessFax, row.HomePhone, row.BusinessStreet, row.HomeStreet, row.WebPage);
     }
 
     /// <summary>
