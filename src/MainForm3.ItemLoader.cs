@@ -10,7 +10,7 @@ using System.Windows.Forms;
 public partial class MainForm3 : System.Windows.Forms.Form
 {
 	/// <summary>
-	/// Converts every document of the view named by lastError into files under a temp folder and
+	/// Converts every document of the view named by selectedViewName into files under a temp folder and
 	/// adds one on-screen row per converted item. The branch is chosen by itemKind, or by the
 	/// ending of the lowercased view name. Every failure is swallowed, so a bad document only loses
 	/// that one item and never stops the run.
@@ -21,7 +21,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		// the row is drawn differs per branch, so row numbers are 1-based in some branches and
 		// 0-based in others.
 		int count = 0;
-		// ScheduleRefresh must fire only once per run, on the first row that is added, and never
+		// PreviewItemOnFormThread must fire only once per run, on the first row that is added, and never
 		// again for later rows.
 		bool refreshed = false;
 		try
@@ -31,7 +31,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 			this.ProgressPercent = 0;
 			// Called with index 0 at the start and with -1 at the end. Both the normal path and
 			// the error path end with -1, so the screen is always told when the run has finished.
-			this.RenderMetaRow(null, 0);
+			this.RenderTaskRow(null, 0);
 			// itemKind 18 selects tasks. It is checked before the name-suffix tests, so it wins
 			// even when the view name ends in one of those suffixes.
 			if (this.itemKind == 18)
@@ -75,10 +75,10 @@ public partial class MainForm3 : System.Windows.Forms.Form
 					}
 					try
 					{
-						// lastError holds the view name here and is trimmed before lookup. A view
+						// selectedViewName holds the view name here and is trimmed before lookup. A view
 						// that is missing or fails to open lands in the catch below and produces
 						// no rows.
-						NotesView view = OpenView(this.Database, TrimText(this.lastError));
+						NotesView view = OpenView(this.Database, TrimText(this.selectedViewName));
 						NotesViewNavigator notesViewNavigator = CreateViewNavigator(view, 0);
 						NotesViewEntry notesViewEntry = GetFirstViewEntry(notesViewNavigator);
 						// The loop runs only when the first entry exists and its document has a
@@ -86,9 +86,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						// later entries have content.
 						if (notesViewEntry != null && GetDocumentSize(GetEntryDocument(notesViewEntry)) != 0)
 						{
-							// isBusy is read on every pass, so setting it from elsewhere stops the
+							// stopRequested is read on every pass, so setting it from elsewhere stops the
 							// loop before the next document.
-							while (!this.isBusy)
+							while (!this.stopRequested)
 							{
 								try
 								{
@@ -179,10 +179,10 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										// are numbered from 1.
 										count++;
 										ItemInfo info = new ItemInfo();
-										info.boj = mapiTask.Subject;
-										info.boi = count.ToString();
-										info.bol = mapiTask.StartDate.ToString();
-										info.bom = mapiTask.DueDate.ToString();
+										info.Subject = mapiTask.Subject;
+										info.Number = count.ToString();
+										info.Start = mapiTask.StartDate.ToString();
+										info.Due = mapiTask.DueDate.ToString();
 										try
 										{
 											// A status that matches none of these keeps statusText
@@ -211,8 +211,8 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										catch
 										{
 										}
-										info.bon = statusText;
-										this.RenderMetaRow(info, count);
+										info.Status = statusText;
+										this.RenderTaskRow(info, count);
 										// folderPaths and pendingIndexes get one entry each per
 										// listed row, in the same order, and stay paired by
 										// position.
@@ -220,7 +220,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										this.pendingIndexes.Add(count);
 										if (!refreshed)
 										{
-											this.ScheduleRefresh(0, 0, 0);
+											this.PreviewItemOnFormThread(0, 0, 0);
 											refreshed = true;
 										}
 									}
@@ -263,7 +263,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 				{
 				}
 			}
-			else if (this.lastError.ToLower().EndsWith(Module1.cy<string>(3940265127u)) || this.itemKind == 2)
+			else if (this.selectedViewName.ToLower().EndsWith(Module1.cy<string>(3940265127u)) || this.itemKind == 2)
 			{
 				try
 				{
@@ -303,13 +303,13 @@ public partial class MainForm3 : System.Windows.Forms.Form
 					}
 					try
 					{
-						NotesView view5 = this.Database.GetView(this.lastError.Trim());
+						NotesView view5 = this.Database.GetView(this.selectedViewName.Trim());
 						NotesViewNavigator viewNavigator3 = view5.CreateViewNav(0);
 						NotesViewEntry viewEntry3 = viewNavigator3.GetFirstDocument();
 						// Same rule as for tasks: a first document of size 0 skips the whole view.
 						if (viewEntry3 != null && viewEntry3.Document.Size != 0)
 						{
-							while (!this.isBusy)
+							while (!this.stopRequested)
 							{
 								try
 								{
@@ -370,31 +370,31 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									this.exportRecords = new List<TextValues>();
 									if (document5.HasEmbedded)
 									{
-										object[] items5 = (object[])document5.Items;
-										int num19 = 0;
-										while (num19 < items5.Length)
+										object[] documentItems = (object[])document5.Items;
+										int itemIndex = 0;
+										while (itemIndex < documentItems.Length)
 										{
-											NotesItem notesItem4 = (NotesItem)items5[num19];
+											NotesItem item = (NotesItem)documentItems[itemIndex];
 											// Only items with this exact, case-sensitive name
 											// count. Only the first value of each such item is
 											// kept as a file name.
-											if (notesItem4.Name.Equals(Module1.cu<string>(2766162153u)))
+											if (item.Name.Equals(Module1.cu<string>(2766162153u)))
 											{
-												object[] array17 = (object[])notesItem4.Values;
-												string fileName = array17[0].ToString();
-												TextValues value3 = new TextValues();
-												value3.PrimaryText = fileName;
-												this.exportRecords.Add(value3);
+												object[] values = (object[])item.Values;
+												string fileName = values[0].ToString();
+												TextValues attachment = new TextValues();
+												attachment.FileName = fileName;
+												this.exportRecords.Add(attachment);
 											}
-											num19++;
+											itemIndex++;
 										}
 									}
-									this.selectedItem = new RecordData();
+									this.currentRecord = new RecordData();
 									// Entries is set only when something was found, and otherwise
 									// keeps whatever RecordData sets it to.
 									if (this.exportRecords.Count > 0)
 									{
-										this.selectedItem.Entries = this.exportRecords;
+										this.currentRecord.Entries = this.exportRecords;
 									}
 									MailAddressCollection attendees = new MailAddressCollection();
 									// Unlike the task branch, the dates are not guarded here. An
@@ -403,7 +403,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									Appointment appointment = new Appointment(location, Convert.ToDateTime(startText), Convert.ToDateTime(endText), (MailAddress)null, attendees);
 									// The record is added only once the appointment is built, so a
 									// document whose dates do not parse leaves no record in items.
-									this.items.Add(this.selectedItem);
+									this.items.Add(this.currentRecord);
 									try
 									{
 										appointment.Summary = summary;
@@ -434,22 +434,22 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										appointment = Appointment.Load(calendarPath);
 										if (appointment != null)
 										{
-											TextBlock bc = new TextBlock();
-											bc.Text4 = appointment.StartDate.ToString();
-											bc.Text5 = appointment.EndDate.ToString();
-											bc.Text6 = appointment.Location;
-											bc.Text7 = appointment.Description;
+											TextBlock calendarRow = new TextBlock();
+											calendarRow.Start = appointment.StartDate.ToString();
+											calendarRow.End = appointment.EndDate.ToString();
+											calendarRow.Location = appointment.Location;
+											calendarRow.Description = appointment.Description;
 											// count is still its pre-increment value here, so
 											// calendar rows are numbered from 0 and match the file
 											// index in the name.
-											bc.Text2 = count.ToString();
-											bc.Text3 = appointment.Summary;
-											this.RenderItemRow(bc, count);
+											calendarRow.Number = count.ToString();
+											calendarRow.Subject = appointment.Summary;
+											this.RenderCalendarRow(calendarRow, count);
 											this.folderPaths.Add(calendarPath);
 											this.pendingIndexes.Add(count);
 											if (!refreshed)
 											{
-												this.ScheduleRefresh(0, 0, 0);
+												this.PreviewItemOnFormThread(0, 0, 0);
 												refreshed = true;
 											}
 										}
@@ -488,7 +488,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 				{
 				}
 			}
-			else if (this.lastError.ToLower().EndsWith(Module1.cx<string>(597388379u)) || this.lastError.ToLower().EndsWith(Module1.cx<string>(2631068595u)) || this.lastError.ToLower().EndsWith(Module1.cw<string>(3560892446u)) || this.itemKind == 3)
+			else if (this.selectedViewName.ToLower().EndsWith(Module1.cx<string>(597388379u)) || this.selectedViewName.ToLower().EndsWith(Module1.cx<string>(2631068595u)) || this.selectedViewName.ToLower().EndsWith(Module1.cw<string>(3560892446u)) || this.itemKind == 3)
 			{
 				try
 				{
@@ -532,19 +532,19 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						{
 							this.items = new List<RecordData>();
 						}
-						NotesView view3 = this.Database.GetView(this.lastError.Trim());
+						NotesView view3 = this.Database.GetView(this.selectedViewName.Trim());
 						NotesViewNavigator viewNavigator = view3.CreateViewNav(0);
 						NotesViewEntry viewEntry = viewNavigator.GetFirstDocument();
 						if (viewEntry != null && viewEntry.Document.Size != 0)
 						{
 							// This loop ends on a null entry, which a failed GetNextDocument
-							// also leaves, or on isBusy.
+							// also leaves, or on stopRequested.
 							while (viewEntry != null)
 							{
 								// Every contact record gets the number 1. The running counter is
 								// count, not this value.
 								int recordNumber = 1;
-								if (this.isBusy)
+								if (this.stopRequested)
 								{
 									break;
 								}
@@ -935,86 +935,86 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									// the other.
 									if (document3.HasEmbedded)
 									{
-										object[] items3 = (object[])document3.Items;
+										object[] documentItems = (object[])document3.Items;
 										int i = 0;
-										while (i < items3.Length)
+										while (i < documentItems.Length)
 										{
-											NotesItem notesItem2 = (NotesItem)items3[i];
-											if (notesItem2.Name.Equals(Module1.cy<string>(568116779u)))
+											NotesItem item = (NotesItem)documentItems[i];
+											if (item.Name.Equals(Module1.cy<string>(568116779u)))
 											{
-												object[] array8 = (object[])notesItem2.Values;
-												int num10 = 0;
-												while (num10 < array8.Length)
+												object[] values = (object[])item.Values;
+												int valueIndex = 0;
+												while (valueIndex < values.Length)
 												{
-													NotesEmbeddedObject attachment = document3.GetAttachment(array8[num10].ToString());
+													NotesEmbeddedObject attachment = document3.GetAttachment(values[valueIndex].ToString());
 													string attachmentPath = Path.GetTempPath() + Path.GetFileName(attachment.Name);
 													attachment.ExtractFile(attachmentPath);
 													contact.Attachments.Add(attachment.Name, File.ReadAllBytes(attachmentPath));
 													File.Delete(attachmentPath);
-													num10++;
+													valueIndex++;
 												}
 											}
 											i++;
 										}
 									}
-									this.selectedItem = new RecordData();
-									this.selectedItem.Number = recordNumber;
+									this.currentRecord = new RecordData();
+									this.currentRecord.Number = recordNumber;
 									// The log list is emptied once per contact, so it only ever
 									// shows entries from the current document.
 									this.logListBox.Items.Clear();
-									// Slot02 is overwritten on each pass, so only the last
+									// AttachmentName is overwritten on each pass, so only the last
 									// attachment's name remains.
 									foreach (MapiAttachment mapiAttachment in contact.Attachments)
 									{
 										try
 										{
-											this.selectedItem.Slot02 = mapiAttachment.LongFileName;
+											this.currentRecord.AttachmentName = mapiAttachment.LongFileName;
 										}
 										catch (Exception)
 										{
 										}
 									}
-									this.selectedItem.Slot36 = contact.NameInfo.DisplayName;
-									this.selectedItem.Slot34 = contact.NameInfo.GivenName;
-									this.selectedItem.Slot45 = contact.NameInfo.Initials;
-									this.selectedItem.Slot38 = contact.ProfessionalInfo.Title;
-									this.selectedItem.Slot39 = contact.NameInfo.Surname;
-									this.selectedItem.Slot61 = contact.NameInfo.Nickname;
-									this.selectedItem.Slot30 = contact.ProfessionalInfo.CompanyName;
-									this.selectedItem.Slot31 = contact.ProfessionalInfo.DepartmentName;
-									this.selectedItem.Slot07 = contact.ProfessionalInfo.Assistant;
-									this.selectedItem.Slot44 = contact.ProfessionalInfo.ManagerName;
-									this.selectedItem.Slot22 = contact.PhysicalAddresses.OtherAddress.Street;
-									this.selectedItem.Slot26 = contact.PhysicalAddresses.OtherAddress.Country;
-									this.selectedItem.Slot25 = contact.PhysicalAddresses.OtherAddress.City;
-									this.selectedItem.Slot28 = contact.PhysicalAddresses.OtherAddress.StateOrProvince;
-									this.selectedItem.Slot27 = contact.PhysicalAddresses.OtherAddress.PostalCode;
-									this.selectedItem.Slot15 = contact.PhysicalAddresses.HomeAddress.Street;
-									this.selectedItem.Slot18 = contact.PhysicalAddresses.HomeAddress.City;
-									this.selectedItem.Slot19 = contact.PhysicalAddresses.HomeAddress.Country;
-									this.selectedItem.Slot20 = contact.PhysicalAddresses.HomeAddress.PostalCode;
-									this.selectedItem.Slot14 = contact.PhysicalAddresses.HomeAddress.Address;
-									this.selectedItem.Slot51 = contact.PhysicalAddresses.WorkAddress.Country;
-									this.selectedItem.Slot56 = contact.PhysicalAddresses.WorkAddress.PostalCode;
-									this.selectedItem.Slot54 = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
-									this.selectedItem.Slot55 = contact.PhysicalAddresses.WorkAddress.Street;
-									this.selectedItem.Slot50 = contact.PhysicalAddresses.WorkAddress.City;
-									this.selectedItem.Slot12 = contact.Telephones.MobileTelephoneNumber;
-									// Slot16 and Slot58 both receive the home number. The
-									// on-screen record reads it through Slot58 as Value13 and
-									// through Slot16 as Value11.
-									this.selectedItem.Slot16 = contact.Telephones.HomeTelephoneNumber;
-									this.selectedItem.Slot58 = contact.Telephones.HomeTelephoneNumber;
-									this.selectedItem.Slot59 = contact.Telephones.Home2TelephoneNumber;
-									this.selectedItem.Slot53 = contact.Telephones.BusinessTelephoneNumber;
-									this.selectedItem.Slot17 = contact.ElectronicAddresses.HomeFax.FaxNumber;
-									this.selectedItem.Slot52 = contact.ElectronicAddresses.BusinessFax.FaxNumber;
-									this.selectedItem.Slot46 = Convert.ToString(contact.ElectronicAddresses.Email1.EmailAddress);
-									this.selectedItem.Slot47 = Convert.ToString(contact.ElectronicAddresses.Email2.EmailAddress);
-									this.selectedItem.Slot48 = Convert.ToString(contact.ElectronicAddresses.Email3.EmailAddress);
-									this.selectedItem.Slot76 = contact.PersonalInfo.PersonalHomePage;
-									this.selectedItem.Slot62 = contact.PersonalInfo.SpouseName;
-									this.selectedItem.Slot40 = contact.PersonalInfo.Location;
+									this.currentRecord.DisplayName = contact.NameInfo.DisplayName;
+									this.currentRecord.GivenName = contact.NameInfo.GivenName;
+									this.currentRecord.Initials = contact.NameInfo.Initials;
+									this.currentRecord.Title = contact.ProfessionalInfo.Title;
+									this.currentRecord.Surname = contact.NameInfo.Surname;
+									this.currentRecord.Nickname = contact.NameInfo.Nickname;
+									this.currentRecord.CompanyName = contact.ProfessionalInfo.CompanyName;
+									this.currentRecord.DepartmentName = contact.ProfessionalInfo.DepartmentName;
+									this.currentRecord.Assistant = contact.ProfessionalInfo.Assistant;
+									this.currentRecord.ManagerName = contact.ProfessionalInfo.ManagerName;
+									this.currentRecord.OtherStreet = contact.PhysicalAddresses.OtherAddress.Street;
+									this.currentRecord.OtherCountry = contact.PhysicalAddresses.OtherAddress.Country;
+									this.currentRecord.OtherCity = contact.PhysicalAddresses.OtherAddress.City;
+									this.currentRecord.OtherStateOrProvince = contact.PhysicalAddresses.OtherAddress.StateOrProvince;
+									this.currentRecord.OtherPostalCode = contact.PhysicalAddresses.OtherAddress.PostalCode;
+									this.currentRecord.HomeStreet = contact.PhysicalAddresses.HomeAddress.Street;
+									this.currentRecord.HomeCity = contact.PhysicalAddresses.HomeAddress.City;
+									this.currentRecord.HomeCountry = contact.PhysicalAddresses.HomeAddress.Country;
+									this.currentRecord.HomePostalCode = contact.PhysicalAddresses.HomeAddress.PostalCode;
+									this.currentRecord.HomeAddress = contact.PhysicalAddresses.HomeAddress.Address;
+									this.currentRecord.WorkCountry = contact.PhysicalAddresses.WorkAddress.Country;
+									this.currentRecord.WorkPostalCode = contact.PhysicalAddresses.WorkAddress.PostalCode;
+									this.currentRecord.WorkStateOrProvince = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
+									this.currentRecord.WorkStreet = contact.PhysicalAddresses.WorkAddress.Street;
+									this.currentRecord.WorkCity = contact.PhysicalAddresses.WorkAddress.City;
+									this.currentRecord.MobilePhone = contact.Telephones.MobileTelephoneNumber;
+									// HomeTelephone and HomePhone both receive the home number. The
+									// on-screen row shows it through HomePhone and leaves its
+									// HomeTelephone copy out.
+									this.currentRecord.HomeTelephone = contact.Telephones.HomeTelephoneNumber;
+									this.currentRecord.HomePhone = contact.Telephones.HomeTelephoneNumber;
+									this.currentRecord.Home2Phone = contact.Telephones.Home2TelephoneNumber;
+									this.currentRecord.BusinessPhone = contact.Telephones.BusinessTelephoneNumber;
+									this.currentRecord.HomeFax = contact.ElectronicAddresses.HomeFax.FaxNumber;
+									this.currentRecord.BusinessFax = contact.ElectronicAddresses.BusinessFax.FaxNumber;
+									this.currentRecord.Email1 = Convert.ToString(contact.ElectronicAddresses.Email1.EmailAddress);
+									this.currentRecord.Email2 = Convert.ToString(contact.ElectronicAddresses.Email2.EmailAddress);
+									this.currentRecord.Email3 = Convert.ToString(contact.ElectronicAddresses.Email3.EmailAddress);
+									this.currentRecord.PersonalHomePage = contact.PersonalInfo.PersonalHomePage;
+									this.currentRecord.SpouseName = contact.PersonalInfo.SpouseName;
+									this.currentRecord.Location = contact.PersonalInfo.Location;
 									string text35 = "";
 									try
 									{
@@ -1023,7 +1023,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									catch
 									{
 									}
-									this.selectedItem.Slot05 = text35;
+									this.currentRecord.Slot05 = text35;
 									string text36 = "";
 									try
 									{
@@ -1032,12 +1032,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									catch
 									{
 									}
-									this.selectedItem.Slot08 = text36;
-									this.selectedItem.Slot57 = contact.Telephones.PagerTelephoneNumber;
-									this.selectedItem.Slot29 = contact.PersonalInfo.Notes;
+									this.currentRecord.Slot08 = text36;
+									this.currentRecord.Pager = contact.Telephones.PagerTelephoneNumber;
+									this.currentRecord.Notes = contact.PersonalInfo.Notes;
 									// The record is kept even if the vCard save below fails. items
 									// can therefore hold more entries than there are contact rows.
-									this.items.Add(this.selectedItem);
+									this.items.Add(this.currentRecord);
 									try
 									{
 										try
@@ -1055,28 +1055,28 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											MapiContact.FromVCard(path, Encoding.UTF8);
 											count++;
 											RecordFields record = new RecordFields();
-											record.Value14 = count.ToString();
-											record.Value09 = this.selectedItem.Slot36;
-											record.Value04 = this.selectedItem.Slot30;
-											record.Value05 = this.selectedItem.Slot41;
-											record.Value12 = this.selectedItem.Slot38;
-											record.Value13 = this.selectedItem.Slot58;
-											record.Value10 = this.selectedItem.Slot15;
-											record.Value07 = this.selectedItem.Slot47;
-											record.Value08 = this.selectedItem.Slot48;
-											record.Value15 = this.selectedItem.Slot76;
-											record.Value01 = this.selectedItem.Slot55;
-											record.Value06 = this.selectedItem.Slot46;
-											record.Value03 = this.selectedItem.Slot53;
-											record.Value11 = this.selectedItem.Slot16;
-											record.Value02 = this.selectedItem.Slot52;
-											record.Value17 = this.selectedItem.Slot61;
-											this.RenderRecordRow(record, count);
+											record.Number = count.ToString();
+											record.Name = this.currentRecord.DisplayName;
+											record.Company = this.currentRecord.CompanyName;
+											record.Value05 = this.currentRecord.Slot41;
+											record.JobTitle = this.currentRecord.Title;
+											record.HomePhone = this.currentRecord.HomePhone;
+											record.HomeStreet = this.currentRecord.HomeStreet;
+											record.Email2 = this.currentRecord.Email2;
+											record.Email3 = this.currentRecord.Email3;
+											record.WebPage = this.currentRecord.PersonalHomePage;
+											record.BusinessStreet = this.currentRecord.WorkStreet;
+											record.Email = this.currentRecord.Email1;
+											record.BusinessPhone = this.currentRecord.BusinessPhone;
+											record.HomeTelephone = this.currentRecord.HomeTelephone;
+											record.BusinessFax = this.currentRecord.BusinessFax;
+											record.Nickname = this.currentRecord.Nickname;
+											this.RenderContactRow(record, count);
 											this.folderPaths.Add(path);
 											this.pendingIndexes.Add(count);
 											if (!refreshed)
 											{
-												this.ScheduleRefresh(0, 0, 0);
+												this.PreviewItemOnFormThread(0, 0, 0);
 												refreshed = true;
 											}
 										}
@@ -1151,12 +1151,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 					}
 					try
 					{
-						NotesView view2 = this.Database.GetView(this.lastError.Trim());
+						NotesView view2 = this.Database.GetView(this.selectedViewName.Trim());
 						NotesViewNavigator notesViewNavigator2 = view2.CreateViewNav(0);
 						NotesViewEntry notesViewEntry2 = notesViewNavigator2.GetFirstDocument();
 						if (notesViewEntry2 != null && notesViewEntry2.Document.Size != 0)
 						{
-							while (!this.isBusy)
+							while (!this.stopRequested)
 							{
 								try
 								{
@@ -1501,7 +1501,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									// The item list is read before the message is built, and
 									// drives the attachment scan below.
-									object[] items2 = (object[])document2.Items;
+									object[] documentItems = (object[])document2.Items;
 									MailMessage mailMessage = new MailMessage();
 									try
 									{
@@ -1561,10 +1561,10 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									catch
 									{
 									}
-									int num8 = 0;
-									while (num8 < items2.Length)
+									int itemIndex = 0;
+									while (itemIndex < documentItems.Length)
 									{
-										NotesItem notesItem = (NotesItem)items2[num8];
+										NotesItem notesItem = (NotesItem)documentItems[itemIndex];
 										try
 										{
 											// Each attachment item only yields a local file under
@@ -1575,21 +1575,21 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											// run overwrites the start of the first.
 											if (((IItem2)notesItem).type == IT_TYPE.ATTACHMENT)
 											{
-												string text27 = Path.GetFileName(((object[])((IItem2)notesItem).Values)[0].ToString());
-												string text28 = text13 + Module1.cy<string>(292081575u) + text27;
-												StreamWriter streamWriter = new StreamWriter(new FileStream(text28, FileMode.OpenOrCreate, FileAccess.Write));
+												string attachmentName = Path.GetFileName(((object[])((IItem2)notesItem).Values)[0].ToString());
+												string attachmentPath = text13 + Module1.cy<string>(292081575u) + attachmentName;
+												StreamWriter streamWriter = new StreamWriter(new FileStream(attachmentPath, FileMode.OpenOrCreate, FileAccess.Write));
 												streamWriter.Write(Module1.cu<string>(2970160309u));
 												streamWriter.Close();
-												if (File.Exists(text28))
+												if (File.Exists(attachmentPath))
 												{
-													mailMessage.Attachments.Add(new Aspose.Email.Mail.Attachment(text28));
+													mailMessage.Attachments.Add(new Aspose.Email.Mail.Attachment(attachmentPath));
 												}
 											}
 										}
 										catch
 										{
 										}
-										num8++;
+										itemIndex++;
 									}
 									try
 									{
@@ -1603,25 +1603,25 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										// The row is filled from the saved file after converting
 										// it to MAPI in Unicode form. It shows the recipients and
 										// sender as they came through the save and reload.
-										MailMessage mailMessage2 = MailMessage.Load(mailPath);
+										MailMessage savedMessage = MailMessage.Load(mailPath);
 										string icon = Module1.cx<string>(1543639248u);
-										MapiMessage mapiMessage = MapiMessage.FromMailMessage(mailMessage2, MapiConversionOptions.UnicodeFormat);
+										MapiMessage mapiMessage = MapiMessage.FromMailMessage(savedMessage, MapiConversionOptions.UnicodeFormat);
 										count++;
 										string rowSubject = mapiMessage.Subject;
 										string rowSender = mapiMessage.SenderEmailAddress;
 										string rowDisplayTo = mapiMessage.DisplayTo;
-										SettingValues bb = new SettingValues();
-										bb.FirstSetting = icon;
-										bb.SecondSetting = count.ToString();
-										bb.ThirdSetting = rowSubject;
-										bb.FifthSetting = rowSender;
-										bb.FourthSetting = rowDisplayTo;
-										this.RenderBatchRow(bb, count);
+										SettingValues mailRow = new SettingValues();
+										mailRow.Icon = icon;
+										mailRow.Number = count.ToString();
+										mailRow.Subject = rowSubject;
+										mailRow.Sender = rowSender;
+										mailRow.DisplayTo = rowDisplayTo;
+										this.RenderMailRow(mailRow, count);
 										this.folderPaths.Add(mailPath);
 										this.pendingIndexes.Add(count);
 										if (!refreshed)
 										{
-											this.ScheduleRefresh(0, 0, 0);
+											this.PreviewItemOnFormThread(0, 0, 0);
 											refreshed = true;
 										}
 									}
@@ -1665,12 +1665,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 				this.Database = null;
 			}
 			this.ClearStatus();
-			this.RenderMetaRow(null, -1);
+			this.RenderTaskRow(null, -1);
 		}
 		catch
 		{
 			this.ClearStatus();
-			this.RenderMetaRow(null, -1);
+			this.RenderTaskRow(null, -1);
 		}
 	}
 }

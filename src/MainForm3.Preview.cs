@@ -10,10 +10,10 @@ public partial class MainForm3 : Form
     /// Exports the item at index to files under a temp work folder and shows it: calendar entries
     /// and tasks get a detail file, a body file and a wrapper page loaded into previewBrowser; mail
     /// is written straight into the browser document; stored records get the same three files.
-    /// first and second are not read here. Every failure is swallowed, so a broken item leaves the
+    /// number and rowIndex are not read here. Every failure is swallowed, so a broken item leaves the
     /// labels and preview partly updated rather than throwing.
     /// </summary>
-    private void ExportItem(int index, int first, int second)
+    private void PreviewItem(int index, int number, int rowIndex)
     {
         string bodyPath = "";
         string recordText = "";
@@ -33,15 +33,15 @@ public partial class MainForm3 : Form
             RecordData record = new RecordData();
 
             // The branch order decides which of task, record, calendar or mail/message gets
-            // filled; the later steps test those same variables and lastError suffixes again, so
+            // filled; the later steps test those same variables and selectedViewName suffixes again, so
             // changing a condition here means changing the matching checks below as well.
             if (itemKind == 18)
             {
                 task = mapiTasks[index];
             }
-            else if (EndsWithText(ToLowerText(lastError), Module1.cx<string>(3761712135u))
-                || EndsWithText(ToLowerText(lastError), Module1.cu<string>(367131087u))
-                || EndsWithText(ToLowerText(lastError), Module1.cy<string>(2139851685u)))
+            else if (EndsWithText(ToLowerText(selectedViewName), Module1.cx<string>(3761712135u))
+                || EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(367131087u))
+                || EndsWithText(ToLowerText(selectedViewName), Module1.cy<string>(2139851685u)))
             {
                 try
                 {
@@ -51,7 +51,7 @@ public partial class MainForm3 : Form
                 {
                 }
             }
-            else if (EndsWithText(ToLowerText(lastError), Module1.cw<string>(839204796u)) || itemKind == 2)
+            else if (EndsWithText(ToLowerText(selectedViewName), Module1.cw<string>(839204796u)) || itemKind == 2)
             {
                 try
                 {
@@ -100,29 +100,29 @@ public partial class MainForm3 : Form
             try
             {
                 // Only the calendar subject is shown here, and only when calendar was built; a
-                // task or mail under this lastError suffix updates no subject at all.
-                if (EndsWithText(ToLowerText(lastError), Module1.cu<string>(1657033533u)))
+                // task or mail under this selectedViewName suffix updates no subject at all.
+                if (EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(1657033533u)))
                 {
                     if (calendar != null)
                     {
                         // stateCache collects every subject shown, so it grows by one entry on
                         // each export.
                         AddToList(stateCache, GetMessageSubject(calendar));
-                        SetControlText(countLabel, GetMessageSubject(calendar));
-                        UpdateLabel(ref countLabel);
+                        SetControlText(subjectLabel, GetMessageSubject(calendar));
+                        UpdateLabel(ref subjectLabel);
                     }
                 }
                 else if (task != null)
                 {
                     AddToList(stateCache, GetMessageSubject(task));
-                    SetControlText(countLabel, GetMessageSubject(task));
-                    UpdateLabel(ref countLabel);
+                    SetControlText(subjectLabel, GetMessageSubject(task));
+                    UpdateLabel(ref subjectLabel);
                 }
                 else if (itemKind != 2)
                 {
                     AddToList(stateCache, GetMessageSubject(message));
-                    SetControlText(countLabel, GetMessageSubject(message));
-                    UpdateLabel(ref countLabel);
+                    SetControlText(subjectLabel, GetMessageSubject(message));
+                    UpdateLabel(ref subjectLabel);
                 }
             }
             catch
@@ -134,10 +134,10 @@ public partial class MainForm3 : Form
                 // The recipient, sender and copy labels are filled only when a message was loaded;
                 // the task == null and itemKind != 2 checks stop them from being read for tasks
                 // and calendar items, where message stays null.
-                if (!EndsWithText(ToLowerText(lastError), Module1.cv<string>(3079632853u)) && task == null && itemKind != 2)
+                if (!EndsWithText(ToLowerText(selectedViewName), Module1.cv<string>(3079632853u)) && task == null && itemKind != 2)
                 {
-                    SetControlText(versionLabel, GetDisplayTo(message));
-                    UpdateLabel(ref versionLabel);
+                    SetControlText(toLabel, GetDisplayTo(message));
+                    UpdateLabel(ref toLabel);
                 }
             }
             catch
@@ -146,10 +146,10 @@ public partial class MainForm3 : Form
 
             try
             {
-                if (!EndsWithText(ToLowerText(lastError), Module1.cy<string>(3940265127u)) && task == null && itemKind != 2)
+                if (!EndsWithText(ToLowerText(selectedViewName), Module1.cy<string>(3940265127u)) && task == null && itemKind != 2)
                 {
-                    SetControlText(footerLabel, GetSenderEmail(message));
-                    UpdateLabel(ref footerLabel);
+                    SetControlText(senderLabel, GetSenderEmail(message));
+                    UpdateLabel(ref senderLabel);
                 }
             }
             catch
@@ -158,10 +158,10 @@ public partial class MainForm3 : Form
 
             try
             {
-                if (!EndsWithText(ToLowerText(lastError), Module1.cu<string>(1657033533u)) && task == null && itemKind != 2)
+                if (!EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(1657033533u)) && task == null && itemKind != 2)
                 {
-                    SetControlText(statusMessageLabel, GetDisplayCc(message));
-                    UpdateLabel(ref statusMessageLabel);
+                    SetControlText(ccLabel, GetDisplayCc(message));
+                    UpdateLabel(ref ccLabel);
                 }
             }
             catch
@@ -175,7 +175,7 @@ public partial class MainForm3 : Form
                 DataGridViewRow row = GetRowAt(GetRows(resultGrid), index);
                 // Calendar preview. A DateTime never formats to an empty string, so the start and
                 // end lines are always written; only an empty subject or location is left out.
-                if ((EndsWithText(ToLowerText(lastError), Module1.cw<string>(839204796u)) || itemKind == 2) && calendar != null)
+                if ((EndsWithText(ToLowerText(selectedViewName), Module1.cw<string>(839204796u)) || itemKind == 2) && calendar != null)
                 {
                     SetControlVisible(logoPictureBox, false);
                     DateTime calendarStart = GetCalendarStart(calendar);
@@ -268,7 +268,7 @@ public partial class MainForm3 : Form
                         {
                             foreach (TextValues entry in record.Entries)
                             {
-                                AddListItem(GetListItems(logListBox), entry.PrimaryText);
+                                AddListItem(GetListItems(logListBox), entry.FileName);
                             }
                         }
                     }
@@ -432,29 +432,29 @@ public partial class MainForm3 : Form
                 }
                 else
                 {
-                    if (!IsNullOrEmptyText(record.Slot26))
+                    if (!IsNullOrEmptyText(record.OtherCountry))
                     {
-                        recordText = ConcatFour(recordText, Module1.cy<string>(3968637918u), record.Slot26, Module1.cw<string>(237735113u));
+                        recordText = ConcatFour(recordText, Module1.cy<string>(3968637918u), record.OtherCountry, Module1.cw<string>(237735113u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot27))
+                    if (!IsNullOrEmptyText(record.OtherPostalCode))
                     {
-                        recordText = ConcatFour(recordText, Module1.cu<string>(3893494289u), record.Slot27, Module1.cx<string>(1743943966u));
+                        recordText = ConcatFour(recordText, Module1.cu<string>(3893494289u), record.OtherPostalCode, Module1.cx<string>(1743943966u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot28))
+                    if (!IsNullOrEmptyText(record.OtherStateOrProvince))
                     {
-                        recordText = ConcatFour(recordText, Module1.cw<string>(671012218u), record.Slot28, Module1.cv<string>(484692154u));
+                        recordText = ConcatFour(recordText, Module1.cw<string>(671012218u), record.OtherStateOrProvince, Module1.cv<string>(484692154u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot07))
+                    if (!IsNullOrEmptyText(record.Assistant))
                     {
-                        recordText = ConcatFour(recordText, Module1.cy<string>(1046165890u), record.Slot07, Module1.cy<string>(75990274u));
+                        recordText = ConcatFour(recordText, Module1.cy<string>(1046165890u), record.Assistant, Module1.cy<string>(75990274u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot44))
+                    if (!IsNullOrEmptyText(record.ManagerName))
                     {
-                        recordText = ConcatFour(recordText, Module1.cu<string>(604085998u), record.Slot44, Module1.cy<string>(75990274u));
+                        recordText = ConcatFour(recordText, Module1.cu<string>(604085998u), record.ManagerName, Module1.cy<string>(75990274u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot62))
+                    if (!IsNullOrEmptyText(record.SpouseName))
                     {
-                        recordText = ConcatFour(recordText, Module1.cv<string>(375453830u), record.Slot62, Module1.cw<string>(237735113u));
+                        recordText = ConcatFour(recordText, Module1.cv<string>(375453830u), record.SpouseName, Module1.cw<string>(237735113u));
                     }
                     if (!IsNullOrEmptyText(record.Slot05))
                     {
@@ -464,17 +464,17 @@ public partial class MainForm3 : Form
                     {
                         recordText = ConcatFour(recordText, Module1.cx<string>(422647462u), record.Slot08, Module1.cy<string>(75990274u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot57))
+                    if (!IsNullOrEmptyText(record.Pager))
                     {
-                        recordText = ConcatFour(recordText, Module1.cx<string>(1891005908u), record.Slot57, Module1.cy<string>(75990274u));
+                        recordText = ConcatFour(recordText, Module1.cx<string>(1891005908u), record.Pager, Module1.cy<string>(75990274u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot40))
+                    if (!IsNullOrEmptyText(record.Location))
                     {
-                        recordText = ConcatFour(recordText, Module1.cy<string>(2393062636u), record.Slot40, Module1.cv<string>(484692154u));
+                        recordText = ConcatFour(recordText, Module1.cy<string>(2393062636u), record.Location, Module1.cv<string>(484692154u));
                     }
-                    if (!IsNullOrEmptyText(record.Slot76))
+                    if (!IsNullOrEmptyText(record.PersonalHomePage))
                     {
-                        recordText = ConcatFour(recordText, Module1.cy<string>(3060538419u), record.Slot76, Module1.cx<string>(1743943966u));
+                        recordText = ConcatFour(recordText, Module1.cy<string>(3060538419u), record.PersonalHomePage, Module1.cx<string>(1743943966u));
                     }
                     dataPath = ConcatStrings(workFolder, Module1.cv<string>(2058327838u));
                     if (FileExists(dataPath))
@@ -489,11 +489,11 @@ public partial class MainForm3 : Form
                     string notes = string.Empty;
                     try
                     {
-                        // Only Slot29 goes into the body file; when it is empty, an empty body
+                        // Only Notes goes into the body file; when it is empty, an empty body
                         // file is still written so the page link stays valid.
-                        if (!IsNullOrEmptyText(record.Slot29))
+                        if (!IsNullOrEmptyText(record.Notes))
                         {
-                            notes = ConcatStrings(notes, record.Slot29);
+                            notes = ConcatStrings(notes, record.Notes);
                         }
                     }
                     catch
@@ -536,9 +536,9 @@ public partial class MainForm3 : Form
                     ClearListItems(GetListItems(logListBox));
                     try
                     {
-                        // A record lists a single entry, Slot02; adding a null value throws and is
+                        // A record lists a single entry, AttachmentName; adding a null value throws and is
                         // swallowed, which leaves the list empty and hidden.
-                        AddListItem(GetListItems(logListBox), record.Slot02);
+                        AddListItem(GetListItems(logListBox), record.AttachmentName);
                     }
                     catch
                     {
@@ -564,7 +564,7 @@ public partial class MainForm3 : Form
             {
                 // Attachments are listed only for mail; this condition must match the earlier
                 // branches that left message null.
-                if (EndsWithText(ToLowerText(lastError), Module1.cu<string>(1657033533u)) || itemKind == 2 || task != null)
+                if (EndsWithText(ToLowerText(selectedViewName), Module1.cu<string>(1657033533u)) || itemKind == 2 || task != null)
                 {
                     return;
                 }
