@@ -472,7 +472,7 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Same flow as ExportAllContacts, but it runs MigrateNotesTasks instead of the contact export.
+    /// Same flow as ExportAllContacts, but it runs ExportTasksAndCalendar instead of the contact export.
     /// The messages differ and the warning-versus-information branch order is reversed.
     /// </summary>
     private void ExportSinglePst()
@@ -485,7 +485,7 @@ public partial class NotesMigrationForm : Form
             CreateDirectoryAt(outputPath);
             // As in the contact export, the PST folder starts as null and the folder path as
             // empty.
-            MigrateNotesTasks(null, outputPath, ObjectToText(Address), "");
+            ExportTasksAndCalendar(null, outputPath, ObjectToText(Address), "");
             if (SuppressPrompts)
             {
                 ShowMessageBox(Module1.cu<string>(619148440), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

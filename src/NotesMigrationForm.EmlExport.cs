@@ -6,8 +6,8 @@ public partial class NotesMigrationForm : Form
     /// Worker for options five and three: the checked folders as MSG or EML files, through
     /// RunExport, which reports a failure and ends the run.
     /// </summary>
-    private void ProcessInput()
+    private void ExportEml()
     {
-        RunExport(ExportNotesFolder3);
+        RunExport(ExportEmlFolders);
     }
 }

@@ -15,7 +15,7 @@ public partial class NotesMigrationForm : Form
         return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
     }
 
-    public void ExportNotesFolder3(Aspose.Email.Outlook.Pst.FolderInfo folderInfo, string dirPath, string databasePath, string folderPath)
+    public void ExportEmlFolders(Aspose.Email.Outlook.Pst.FolderInfo folderInfo, string dirPath, string databasePath, string folderPath)
     {
         int pstIndex = 0;
         try

@@ -26,15 +26,15 @@ public partial class NotesMigrationForm : Form
     /// <summary>
     /// Worker for option one: the checked folders as HTML pages.
     /// </summary>
-    private void ExportOptionOne()
+    private void ExportHtml()
     {
-        RunExport(ExportFolder2);
+        RunExport(ExportHtmlFolders);
     }
 
     /// <summary>
     /// Worker for option nine: the contacts of the checked folders as CSV.
     /// </summary>
-    private void OnStartClicked()
+    private void ExportContactsCsv()
     {
         RunExport(ExportContacts);
     }
@@ -78,7 +78,7 @@ public partial class NotesMigrationForm : Form
     /// a directory per folder under outputPath. A folder or document that fails is skipped; a
     /// database that fails to open is reported and ends the run as stopped.
     /// </summary>
-    private void ExportNotesFolder(FolderInfo folder, string outputPath, string databasePath, string folderPath)
+    private void ExportMsgFolders(FolderInfo folder, string outputPath, string databasePath, string folderPath)
     {
         try
         {

@@ -36,7 +36,7 @@ public partial class NotesMigrationForm : Form
     /// database that fails to open is reported and ends the run as stopped. The outputFolder and
     /// folderPath parameters are overwritten per folder and act as working variables.
     /// </summary>
-    public void ExportFolder2(FolderInfo folder, string outputFolder, string databasePath, string folderPath)
+    public void ExportHtmlFolders(FolderInfo folder, string outputFolder, string databasePath, string folderPath)
     {
         NotesDatabase database = default;
         int itemCount = default;

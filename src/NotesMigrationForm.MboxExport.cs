@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 public partial class NotesMigrationForm : Form
 {
-	private void ProcessActivation()
+	private void ExportMbox()
 	{
 		try
 		{
@@ -15,7 +15,7 @@ public partial class NotesMigrationForm : Form
 			string text = ConcatThree(OutputFolder, "NotesTemp_", mailBoxPath);
 			CreateDirectoryAt(text);
 			// The folder must already exist before the mailbox folders are exported into it.
-			ExportFolder(null, text, ObjectToText(Address), "");
+			ExportMboxFolders(null, text, ObjectToText(Address), "");
 			ConcatFour(text, "SampleOrg", mailBoxName, "<password>");
 			ShowDestinationLink();
 			EnableOptions();

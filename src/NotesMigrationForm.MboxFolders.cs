@@ -11,7 +11,7 @@ public partial class NotesMigrationForm : Form
 	/// stage sits in its own empty catch, so a failing folder, message or field is skipped and the
 	/// export goes on. A database that fails to open is reported and ends the run as stopped.
 	/// </summary>
-	public void ExportFolder(Aspose.Email.Outlook.Pst.FolderInfo folder, string targetPath, string basePath, string itemPath)
+	public void ExportMboxFolders(Aspose.Email.Outlook.Pst.FolderInfo folder, string targetPath, string basePath, string itemPath)
 	{
 		try
 		{

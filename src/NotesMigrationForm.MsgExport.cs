@@ -7,14 +7,14 @@ public partial class NotesMigrationForm : Form
     /// database file, then reports completion and moves on to processing. Any exception is shown,
     /// and the run ends with the options enabled again.
     /// </summary>
-    private void RunValidation()
+    private void ExportMsg()
     {
         try
         {
             string fileName = GetFileNameWithoutExt(ObjectToText(this.Address));
             string targetFolder = ConcatThree(this.OutputFolder, Module1.cx<string>(3446169569u), fileName);
             CreateDirectoryAt(targetFolder);
-            this.ExportNotesFolder(null, targetFolder, ObjectToText(this.Address), "");
+            this.ExportMsgFolders(null, targetFolder, ObjectToText(this.Address), "");
             // SuppressPrompts chooses which completion message and icon appear; a message is shown
             // either way.
             if (this.SuppressPrompts)

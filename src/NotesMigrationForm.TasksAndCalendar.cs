@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 public partial class NotesMigrationForm : Form
 {
-	public void MigrateNotesTasks(FolderInfo e, string outputPath, string databasePath, string folderName)
+	public void ExportTasksAndCalendar(FolderInfo folder, string outputPath, string databasePath, string folderName)
 	{
 		try
 		{

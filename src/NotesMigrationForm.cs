@@ -311,7 +311,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(RunValidation));
+                    extractThread = CreateThread(new ThreadStart(ExportMsg));
                 }
                 else if (IsRadioChecked(OptionTwoRadio))
                 {
@@ -320,7 +320,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ProcessActivation));
+                    extractThread = CreateThread(new ThreadStart(ExportMbox));
                 }
                 else if (IsRadioChecked(OptionOneRadio))
                 {
@@ -329,7 +329,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ExportOptionOne));
+                    extractThread = CreateThread(new ThreadStart(ExportHtml));
                 }
                 else if (IsRadioChecked(OptionFiveRadio) || IsRadioChecked(OptionThreeRadio))
                 {
@@ -338,7 +338,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(ProcessInput));
+                    extractThread = CreateThread(new ThreadStart(ExportEml));
                 }
                 else if (IsRadioChecked(OptionEightRadio))
                 {
@@ -365,7 +365,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    extractThread = CreateThread(new ThreadStart(OnStartClicked));
+                    extractThread = CreateThread(new ThreadStart(ExportContactsCsv));
                 }
                 else if (IsRadioChecked(OptionSixRadio))
                 {
