@@ -34,13 +34,13 @@ public partial class NotesMigrationForm : Form
 
             ShowDestinationLink();
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
         catch (Exception ex)
         {
             ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
     }
 
@@ -497,13 +497,13 @@ public partial class NotesMigrationForm : Form
 
             ShowDestinationLink();
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
         catch (Exception ex)
         {
             ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
     }
 }

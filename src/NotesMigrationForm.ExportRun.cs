@@ -63,13 +63,13 @@ public partial class NotesMigrationForm : Form
             }
             ShowDestinationLink();
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
         catch (Exception ex)
         {
             ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
     }
 
@@ -164,11 +164,11 @@ public partial class NotesMigrationForm : Form
     /// Ends a run: the progress is cleared and the action button shows the caption that
     /// OnStartClick reads as ended, so the next click hides the window.
     /// </summary>
-    private void StartProcessing()
+    private void FinishRun()
     {
         if (IsInvokeRequired(this))
         {
-            InvokeDelegate(new CompletedHandler(StartProcessing), new object[0]);
+            InvokeDelegate(new CompletedHandler(FinishRun), new object[0]);
             return;
         }
         SetControlVisible(progressBar, false);

@@ -29,13 +29,13 @@ public partial class NotesMigrationForm : Form
 				ShowMessageBox(Module1.cu<string>(619148440u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			// Runs only after the completion message has been issued.
-			StartProcessing();
+			FinishRun();
 		}
 		catch (Exception ex)
 		{
 			ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			EnableOptions();
-			StartProcessing();
+			FinishRun();
 		}
 	}
 }

@@ -28,13 +28,13 @@ public partial class NotesMigrationForm : Form
             // The status link is refreshed from the input box only after a successful export.
             this.ShowDestinationLink();
             this.EnableOptions();
-            this.StartProcessing();
+            this.FinishRun();
         }
         catch (System.Exception ex)
         {
             ShowMessageBox(ex.Message, this.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             this.EnableOptions();
-            this.StartProcessing();
+            this.FinishRun();
         }
     }
 }

@@ -87,7 +87,7 @@ public partial class NotesMigrationForm : Form
     {
         // Cross-thread checks are turned off before the controls are built. The worker methods
         // started from OnStartClick end a run through EnableOptions, ShowDestinationLink and
-        // StartProcessing, which, like the progress helpers, move to the form's thread themselves.
+        // FinishRun, which, like the progress helpers, move to the form's thread themselves.
         SetCrossThreadCallCheck(false);
         InitializeComponent();
     }
@@ -470,7 +470,7 @@ public partial class NotesMigrationForm : Form
             // picked.
             EnableOptions();
             ShowDestinationLink();
-            StartProcessing();
+            FinishRun();
         }
         catch (Exception ex)
         {
@@ -478,7 +478,7 @@ public partial class NotesMigrationForm : Form
             // re-enabled, as at the end of a run.
             MessageBox.Show(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
     }
 }
