@@ -940,13 +940,13 @@ public partial class NotesMigrationForm : Form
 
                                                 try
                                                 {
-                                                    startText = ExtractArgument(calendarDoc.GetItemValue(Module1.cu<string>(1109060574u)));
+                                                    startText = FirstValueText(calendarDoc.GetItemValue(Module1.cu<string>(1109060574u)));
                                                 }
                                                 catch { }
 
                                                 try
                                                 {
-                                                    endText = ExtractArgument(calendarDoc.GetItemValue(Module1.cu<string>(2956037737u)));
+                                                    endText = FirstValueText(calendarDoc.GetItemValue(Module1.cu<string>(2956037737u)));
                                                 }
                                                 catch { }
 

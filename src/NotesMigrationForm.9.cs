@@ -538,7 +538,7 @@ public partial class NotesMigrationForm : Form
             // the date, drops only the anniversary. DateTime.Parse uses the current culture, so
             // the same stored text can parse to different dates, or fail to parse, on machines
             // with different regional settings.
-            anniversaryText = ExtractArgument(GetItemValueByName(document, Module1.cy<string>(281202502)));
+            anniversaryText = FirstValueText(GetItemValueByName(document, Module1.cy<string>(281202502)));
             anniversary = DateTime.Parse(anniversaryText);
             SetWeddingAnniversary(GetContactEvents(contact), anniversary);
         }
@@ -551,7 +551,7 @@ public partial class NotesMigrationForm : Form
         birthdayText = "";
         try
         {
-            birthdayText = ExtractArgument(GetItemValueByName(document, Module1.cy<string>(620379930)));
+            birthdayText = FirstValueText(GetItemValueByName(document, Module1.cy<string>(620379930)));
             birthday = DateTime.Parse(birthdayText);
             SetBirthday(GetContactEvents(contact), birthday);
         }
@@ -573,11 +573,11 @@ public partial class NotesMigrationForm : Form
         {
 
         }
-        // The location value is read with ExtractArgument instead of the null-checked item pattern
+        // The location value is read with FirstValueText instead of the null-checked item pattern
         // used elsewhere. A failure of any kind leaves the location unset.
         try
         {
-            SetPersonalLocation(GetPersonalInfo(contact), ExtractArgument(GetItemValueByName(document, Module1.cw<string>(60970436))));
+            SetPersonalLocation(GetPersonalInfo(contact), FirstValueText(GetItemValueByName(document, Module1.cw<string>(60970436))));
         }
         catch
         {

@@ -11,7 +11,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
     /// Builds the calendar item from the document; a field that fails to read is left empty instead
     /// of aborting the conversion.
     /// </summary>
-    private Aspose.Email.Outlook.MapiCalendar ConvertToMapiCalendar(Domino.NotesDocument e)
+    private Aspose.Email.Outlook.MapiCalendar ConvertToMapiCalendar(Domino.NotesDocument document)
     {
         CreateMapiCalendar();
 
@@ -19,7 +19,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
         string shortSummary = String.Empty;
         try
         {
-            Domino.NotesItem subjectItem = GetFirstItemNamed(e, Module1.cw<string>(2130630648u));
+            Domino.NotesItem subjectItem = GetFirstItemNamed(document, Module1.cw<string>(2130630648u));
             if (GetItemText(subjectItem) != null)
             {
                 summary = TrimText(ObjectToText(GetItemText(subjectItem)));
@@ -34,13 +34,13 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
         }
         catch { }
 
-        try { startText = ExtractArgument(GetItemValueByName(e, Module1.cv<string>(964680040u))); } catch { }
-        try { endText = ExtractArgument(GetItemValueByName(e, Module1.cv<string>(3530128805u))); } catch { }
-        try { location = ExtractArgument(GetItemValueByName(e, Module1.cw<string>(60970436u))); } catch { }
+        try { startText = FirstValueText(GetItemValueByName(document, Module1.cv<string>(964680040u))); } catch { }
+        try { endText = FirstValueText(GetItemValueByName(document, Module1.cv<string>(3530128805u))); } catch { }
+        try { location = FirstValueText(GetItemValueByName(document, Module1.cw<string>(60970436u))); } catch { }
 
         try
         {
-            Domino.NotesItem bodyItem = GetFirstItemNamed(e, Module1.cw<string>(1230412927u));
+            Domino.NotesItem bodyItem = GetFirstItemNamed(document, Module1.cw<string>(1230412927u));
             if (GetItemText(bodyItem) != null)
             {
                 description = TrimText(ObjectToText(GetItemText(bodyItem)));
@@ -48,7 +48,7 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
         }
         catch { }
 
-        GetDocumentItems(e);
+        GetDocumentItems(document);
 
         Aspose.Email.Mail.MailAddressCollection attendees = CreateMailAddressCollection();
 
@@ -75,9 +75,9 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
         // The start time zone is always the same fixed zone, whatever zone the source entry used.
         SetCalendarStartTimeZone(mapiCalendar, CreateCalendarTimeZone(FindTimeZoneById(Module1.cu<string>(508047604u))));
 
-        if (HasEmbeddedObjects(e))
+        if (HasEmbeddedObjects(document))
         {
-            object[] items = (object[])GetDocumentItems(e);
+            object[] items = (object[])GetDocumentItems(document);
             for (int itemIndex = 0; itemIndex < items.Length; itemIndex++)
             {
                 Domino.NotesItem item = (Domino.NotesItem)items[itemIndex];
@@ -86,11 +86,11 @@ public partial class NotesMigrationForm : System.Windows.Forms.Form
                     object[] fileNames = (object[])GetItemValues(item);
                     for (int fileIndex = 0; fileIndex < fileNames.Length; fileIndex++)
                     {
-                        string attachmentName = GetEmbeddedName(GetAttachmentByName(e, ObjectToText(fileNames[fileIndex])));
+                        string attachmentName = GetEmbeddedName(GetAttachmentByName(document, ObjectToText(fileNames[fileIndex])));
                         // Only the file-name part of the attachment name is kept, so any folder
                         // part of it does not carry into the temporary path.
                         string tempFilePath = ConcatStrings(GetTempFolderPath(), System.IO.Path.GetFileName(attachmentName));
-                        ExtractEmbeddedFile(GetAttachmentByName(e, ObjectToText(fileNames[fileIndex])), tempFilePath);
+                        ExtractEmbeddedFile(GetAttachmentByName(document, ObjectToText(fileNames[fileIndex])), tempFilePath);
                         AddAttachment(GetCalendarAttachments(mapiCalendar), attachmentName, ReadAllBytes(tempFilePath));
                         // The temporary copy is deleted once its bytes are read; if reading
                         // throws, the file stays behind.

@@ -134,7 +134,7 @@ public partial class NotesMigrationForm : Form
                             {
                                 if (item.type == IT_TYPE.ATTACHMENT)
                                 {
-                                    string attachmentName = ExtractArgument(GetItemValues(item));
+                                    string attachmentName = FirstValueText(GetItemValues(item));
                                     string tempFilePath = ConcatStrings(GetTempFolderPath(), System.IO.Path.GetFileName(attachmentName));
                                     ExtractEmbeddedFile(GetAttachmentByName(document, attachmentName), tempFilePath);
                                     AddAttachment(mapiMessage.Attachments, attachmentName, ReadAllBytes(tempFilePath));
@@ -223,7 +223,7 @@ public partial class NotesMigrationForm : Form
     /// The first value of a GetItemValue result, as text. An absent item gives an empty array,
     /// and then this throws.
     /// </summary>
-    private static string ExtractArgument(object value)
+    private static string FirstValueText(object value)
     {
         return ObjectToText(((object[])value)[0]);
     }
