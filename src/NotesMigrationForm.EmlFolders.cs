@@ -17,12 +17,12 @@ public partial class NotesMigrationForm : Form
 
     public void ExportEmlFolders(Aspose.Email.Outlook.Pst.FolderInfo folderInfo, string dirPath, string databasePath, string folderPath)
     {
-        int pstIndex = 0;
+        int folderIndex = 0;
         try
         {
             string progressText = "";
             UpdateProgressValue(0);
-            Aspose.Email.Outlook.Pst.FolderInfo folderInfo1 = folderInfo;
+            Aspose.Email.Outlook.Pst.FolderInfo baseFolderInfo = folderInfo;
             string baseDirPath = dirPath;
             try
             {
@@ -31,11 +31,11 @@ public partial class NotesMigrationForm : Form
                 Domino.NotesDatabase notesDatabase = GetNotesDatabase(session, "", databasePath, false);
                 DatabaseTitle = GetDatabaseFileName(notesDatabase);
                 GetDatabaseViews(notesDatabase);
-                pstIndex = 0;
+                folderIndex = 0;
 
-                while (pstIndex < FolderPaths.Count && !SuppressPrompts)
+                while (folderIndex < FolderPaths.Count && !SuppressPrompts)
                 {
-                    if (IndexOfText(FolderPaths[pstIndex], databasePath, 0) == 0)
+                    if (IndexOfText(FolderPaths[folderIndex], databasePath, 0) == 0)
                     {
                         int count = 0;
                         string tempFolder = ConcatStrings(GetTempFolderPath(), Module1.cv<string>(3493294511u));
@@ -75,7 +75,7 @@ public partial class NotesMigrationForm : Form
                         string relativePath;
                         try
                         {
-                            relativePath = SubstringAt(FolderPaths[pstIndex], GetStringLength(databasePath) + 1, GetStringLength(FolderPaths[pstIndex]) - GetStringLength(databasePath) - 1);
+                            relativePath = SubstringAt(FolderPaths[folderIndex], GetStringLength(databasePath) + 1, GetStringLength(FolderPaths[folderIndex]) - GetStringLength(databasePath) - 1);
                         }
                         catch
                         {
@@ -98,9 +98,9 @@ public partial class NotesMigrationForm : Form
 
                         try
                         {
-                            if (GetStringLength(PendingFolderIds[pstIndex]) > 0)
+                            if (GetStringLength(PendingFolderIds[folderIndex]) > 0)
                             {
-                                NotesView notesView = GetNotesView(notesDatabase, PendingFolderIds[pstIndex]);
+                                NotesView notesView = GetNotesView(notesDatabase, PendingFolderIds[folderIndex]);
                                 NotesViewNavigator notesViewNavigator = CreateViewNavigator(notesView, 0);
                                 NotesViewEntry notesViewEntry = GetFirstViewEntry(notesViewNavigator);
 
@@ -133,7 +133,7 @@ public partial class NotesMigrationForm : Form
                                 try
                                 {
                                     string currentFolder = folderName;
-                                    folderInfo = folderInfo1;
+                                    folderInfo = baseFolderInfo;
                                     dirPath = baseDirPath;
                                     folderPath = currentFolder;
                                     string displayPath = folderPath;
@@ -247,21 +247,21 @@ public partial class NotesMigrationForm : Form
                                                 && (AreStringsEqual(extractPrefix, Module1.cw<string>(2610158629u)) || AreStringsEqual(extractPrefix, Module1.cy<string>(3454111212u))))
                                             {
                                                 string messagePath = tempFolder + Module1.cy<string>(1539358502u) + count.ToString() + Module1.cw<string>(2803692573u);
-                                                NotesDocument view_NotesDocument = notesViewEntry.Document;
-                                                string sendMsg = string.Empty;
+                                                NotesDocument document = notesViewEntry.Document;
+                                                string messageSubject = string.Empty;
                                                 string toUser = string.Empty;
-                                                string fromUser = string.Empty;
+                                                string from = string.Empty;
                                                 string copyToStr = string.Empty;
                                                 string blindCopyToStr = string.Empty;
-                                                string sendUser = string.Empty;
+                                                string sender = string.Empty;
                                                 string body = string.Empty;
                                                 string sentDate = string.Empty;
 
                                                 try
                                                 {
-                                                    NotesItem subjectItem = view_NotesDocument.GetFirstItem(Module1.cx<string>(1419880133u));
+                                                    NotesItem subjectItem = document.GetFirstItem(Module1.cx<string>(1419880133u));
                                                     if (subjectItem.Text != null)
-                                                        sendMsg = subjectItem.Text.ToString().Trim();
+                                                        messageSubject = subjectItem.Text.ToString().Trim();
                                                 }
                                                 catch
                                                 {
@@ -271,9 +271,9 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     string address = "";
                                                     object[] values = null;
-                                                    if (view_NotesDocument.GetItemValue(Module1.cv<string>(4245745928u)) != null)
+                                                    if (document.GetItemValue(Module1.cv<string>(4245745928u)) != null)
                                                     {
-                                                        values = (object[])view_NotesDocument.GetItemValue(Module1.cx<string>(399344635u));
+                                                        values = (object[])document.GetItemValue(Module1.cx<string>(399344635u));
                                                         foreach (string value in values)
                                                         {
                                                             if (value.StartsWith(Module1.cw<string>(2938304958u)))
@@ -296,7 +296,7 @@ public partial class NotesMigrationForm : Form
                                                     if (toUser == "" || values.Length > toParts.Length + 1)
                                                     {
                                                         toUser = "";
-                                                        values = (object[])view_NotesDocument.GetItemValue(Module1.cu<string>(3480786366u));
+                                                        values = (object[])document.GetItemValue(Module1.cu<string>(3480786366u));
                                                         foreach (string value in values)
                                                         {
                                                             if (value.StartsWith(Module1.cw<string>(2938304958u)))
@@ -317,7 +317,7 @@ public partial class NotesMigrationForm : Form
 
                                                     if (toUser == "")
                                                     {
-                                                        toUser = view_NotesDocument.GetFirstItem(Module1.cv<string>(4245745928u)).Text;
+                                                        toUser = document.GetFirstItem(Module1.cv<string>(4245745928u)).Text;
                                                         if (toUser.StartsWith(Module1.cv<string>(4292390451u)))
                                                         {
                                                             toUser = toUser.Replace(Module1.cv<string>(4292390451u), "").Replace(Module1.cy<string>(881695685u), Module1.cy<string>(2624939493u));
@@ -334,9 +334,9 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     string address = "";
                                                     object[] values = null;
-                                                    if (view_NotesDocument.GetItemValue(Module1.cy<string>(3287508793u)) != null)
+                                                    if (document.GetItemValue(Module1.cy<string>(3287508793u)) != null)
                                                     {
-                                                        values = (object[])view_NotesDocument.GetItemValue(Module1.cu<string>(4114125424u));
+                                                        values = (object[])document.GetItemValue(Module1.cu<string>(4114125424u));
                                                         foreach (string value in values)
                                                         {
                                                             if (value.StartsWith(Module1.cy<string>(2770849873u)))
@@ -358,7 +358,7 @@ public partial class NotesMigrationForm : Form
                                                     if (copyToStr == "" || values.Length > copyToStr.Split(',').Length + 1)
                                                     {
                                                         copyToStr = "";
-                                                        values = (object[])view_NotesDocument.GetItemValue(Module1.cu<string>(672188451u));
+                                                        values = (object[])document.GetItemValue(Module1.cu<string>(672188451u));
                                                         foreach (string value in values)
                                                         {
                                                             if (value.StartsWith(Module1.cx<string>(3563668391u)))
@@ -379,7 +379,7 @@ public partial class NotesMigrationForm : Form
 
                                                     if (copyToStr == "")
                                                     {
-                                                        copyToStr = view_NotesDocument.GetFirstItem(Module1.cv<string>(2398382155u)).Text;
+                                                        copyToStr = document.GetFirstItem(Module1.cv<string>(2398382155u)).Text;
                                                         if (copyToStr.StartsWith(Module1.cu<string>(1152998827u)))
                                                         {
                                                             copyToStr = copyToStr.Replace(Module1.cw<string>(2938304958u), "").Replace(Module1.cu<string>(912593639u), Module1.cw<string>(1932914802u));
@@ -396,9 +396,9 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     string address = "";
                                                     object[] values = null;
-                                                    if (view_NotesDocument.GetItemValue(Module1.cu<string>(3873720236u)) != null)
+                                                    if (document.GetItemValue(Module1.cu<string>(3873720236u)) != null)
                                                     {
-                                                        values = (object[])view_NotesDocument.GetItemValue(Module1.cw<string>(2875201497u));
+                                                        values = (object[])document.GetItemValue(Module1.cw<string>(2875201497u));
                                                         foreach (string value in values)
                                                         {
                                                             if (value.StartsWith(Module1.cx<string>(3563668391u)))
@@ -420,7 +420,7 @@ public partial class NotesMigrationForm : Form
                                                     if (blindCopyToStr == "" || values.Length > blindCopyToStr.Split(',').Length + 1)
                                                     {
                                                         blindCopyToStr = "";
-                                                        values = (object[])view_NotesDocument.GetItemValue(Module1.cx<string>(905916994u));
+                                                        values = (object[])document.GetItemValue(Module1.cx<string>(905916994u));
                                                         foreach (string value in values)
                                                         {
                                                             if (value.StartsWith(Module1.cy<string>(2770849873u)))
@@ -441,7 +441,7 @@ public partial class NotesMigrationForm : Form
 
                                                     if (blindCopyToStr == "")
                                                     {
-                                                        blindCopyToStr = view_NotesDocument.GetFirstItem(Module1.cw<string>(3258004165u)).Text;
+                                                        blindCopyToStr = document.GetFirstItem(Module1.cw<string>(3258004165u)).Text;
                                                         if (blindCopyToStr.StartsWith(Module1.cv<string>(4292390451u)))
                                                         {
                                                             blindCopyToStr = blindCopyToStr.Replace(Module1.cv<string>(4292390451u), "").Replace(Module1.cx<string>(2433024851u), Module1.cv<string>(78434103u));
@@ -456,27 +456,27 @@ public partial class NotesMigrationForm : Form
 
                                                 try
                                                 {
-                                                    NotesItem fromItem = view_NotesDocument.GetFirstItem(Module1.cv<string>(877530043u));
+                                                    NotesItem fromItem = document.GetFirstItem(Module1.cv<string>(877530043u));
                                                     if (fromItem.Text != null)
-                                                        fromUser = fromItem.Text.ToString().Trim();
-                                                    if (fromUser.IndexOf(Module1.cu<string>(1152998827u), 0) == 0)
+                                                        from = fromItem.Text.ToString().Trim();
+                                                    if (from.IndexOf(Module1.cu<string>(1152998827u), 0) == 0)
                                                     {
                                                         try
                                                         {
-                                                            NotesItem principalItem = view_NotesDocument.GetFirstItem(Module1.cy<string>(1325399415u));
+                                                            NotesItem principalItem = document.GetFirstItem(Module1.cy<string>(1325399415u));
                                                             if (principalItem.Text != null)
-                                                                fromUser = principalItem.Text.ToString().Trim();
+                                                                from = principalItem.Text.ToString().Trim();
                                                         }
                                                         catch
                                                         {
                                                         }
-                                                        if (fromUser.IndexOf(Module1.cu<string>(1152998827u), 0) == 0)
+                                                        if (from.IndexOf(Module1.cu<string>(1152998827u), 0) == 0)
                                                         {
                                                             try
                                                             {
-                                                                NotesItem internetFromItem = view_NotesDocument.GetFirstItem(Module1.cu<string>(420171098u));
+                                                                NotesItem internetFromItem = document.GetFirstItem(Module1.cu<string>(420171098u));
                                                                 if (internetFromItem.Text != null)
-                                                                    fromUser = internetFromItem.Text.ToString().Trim();
+                                                                    from = internetFromItem.Text.ToString().Trim();
                                                             }
                                                             catch
                                                             {
@@ -490,9 +490,9 @@ public partial class NotesMigrationForm : Form
 
                                                 try
                                                 {
-                                                    NotesItem senderItem = view_NotesDocument.GetFirstItem(Module1.cv<string>(737596474u));
+                                                    NotesItem senderItem = document.GetFirstItem(Module1.cv<string>(737596474u));
                                                     if (senderItem != null && senderItem.Text != null)
-                                                        sendUser = senderItem.Text;
+                                                        sender = senderItem.Text;
                                                 }
                                                 catch
                                                 {
@@ -500,7 +500,7 @@ public partial class NotesMigrationForm : Form
 
                                                 try
                                                 {
-                                                    NotesItem bodyItem = view_NotesDocument.GetFirstItem(Module1.cw<string>(1230412927u));
+                                                    NotesItem bodyItem = document.GetFirstItem(Module1.cw<string>(1230412927u));
                                                     if (bodyItem.Text != null)
                                                         body = bodyItem.Text.ToString().Trim();
                                                 }
@@ -510,7 +510,7 @@ public partial class NotesMigrationForm : Form
 
                                                 try
                                                 {
-                                                    NotesItem dateItem = view_NotesDocument.GetFirstItem(Module1.cu<string>(2026743073u));
+                                                    NotesItem dateItem = document.GetFirstItem(Module1.cu<string>(2026743073u));
                                                     if (dateItem != null && dateItem.Text != null)
                                                         sentDate = dateItem.Text;
                                                 }
@@ -518,13 +518,13 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                 }
 
-                                                object[] items = (object[])view_NotesDocument.Items;
+                                                object[] items = (object[])document.Items;
 
                                                 // Create a new mail message
                                                 MailMessage eml = new MailMessage();
                                                 try
                                                 {
-                                                    eml.From = fromUser;
+                                                    eml.From = from;
                                                 }
                                                 catch
                                                 {
@@ -552,14 +552,14 @@ public partial class NotesMigrationForm : Form
                                                 }
                                                 try
                                                 {
-                                                    eml.Sender = sendUser;
+                                                    eml.Sender = sender;
                                                 }
                                                 catch
                                                 {
                                                 }
                                                 try
                                                 {
-                                                    eml.Subject = sendMsg;
+                                                    eml.Subject = messageSubject;
                                                 }
                                                 catch
                                                 {
@@ -590,7 +590,7 @@ public partial class NotesMigrationForm : Form
                                                             string fullFilename = attachFolder + Module1.cx<string>(3446169569u) + fileName;
                                                             if (!IsInsideFolder(attachFolder, fullFilename))
                                                                 continue;
-                                                            view_NotesDocument.GetAttachment(fileName).ExtractFile(fullFilename);
+                                                            document.GetAttachment(fileName).ExtractFile(fullFilename);
                                                             if (File.Exists(fullFilename))
                                                                 eml.Attachments.Add(new Attachment(fullFilename));
                                                         }
@@ -602,9 +602,9 @@ public partial class NotesMigrationForm : Form
 
                                                 try
                                                 {
-                                                    MapiMessage messagePST = MapiMessage.FromMailMessage(eml, MapiConversionOptions.UnicodeFormat);
-                                                    messagePST.SetMessageFlags(MapiMessageFlags.MSGFLAG_READ);
-                                                    messagePST.Save(messagePath);
+                                                    MapiMessage mapiMessage = MapiMessage.FromMailMessage(eml, MapiConversionOptions.UnicodeFormat);
+                                                    mapiMessage.SetMessageFlags(MapiMessageFlags.MSGFLAG_READ);
+                                                    mapiMessage.Save(messagePath);
                                                 }
                                                 catch
                                                 {
@@ -615,12 +615,12 @@ public partial class NotesMigrationForm : Form
                                                     try
                                                     {
                                                         MapiMessage message = MapiMessage.FromMailMessage(MailMessage.Load(messagePath), MapiConversionOptions.UnicodeFormat);
-                                                        MailMessage my = MailMessageInterpretorFactory.Instance.GetIntepretor(message.MessageClass).Interpret(message);
+                                                        MailMessage mailMessage = MailMessageInterpretorFactory.Instance.GetIntepretor(message.MessageClass).Interpret(message);
 
                                                         if (OptionFiveRadio.Checked || OptionThreeRadio.Checked)
                                                         {
-                                                            string FileName = string.Empty;
-                                                            string subject = my.Subject.ToString();
+                                                            string fileName = string.Empty;
+                                                            string subject = mailMessage.Subject;
                                                             subject = ToFileName(CollapseSpaces(subject));
                                                             string[] array;
                                                             if (OptionFiveRadio.Checked)
@@ -632,7 +632,7 @@ public partial class NotesMigrationForm : Form
                                                                 array[3] = Module1.cv<string>(1571058839u);
                                                                 array[4] = count.ToString();
                                                                 array[5] = Module1.cv<string>(44067678u);
-                                                                FileName = string.Concat(array);
+                                                                fileName = string.Concat(array);
                                                             }
                                                             else
                                                             {
@@ -643,10 +643,10 @@ public partial class NotesMigrationForm : Form
                                                                 array[3] = Module1.cu<string>(464109351u);
                                                                 array[4] = count.ToString();
                                                                 array[5] = Module1.cu<string>(1520197960u);
-                                                                FileName = string.Concat(array);
+                                                                fileName = string.Concat(array);
                                                             }
 
-                                                            if (!File.Exists(FileName))
+                                                            if (!File.Exists(fileName))
                                                             {
                                                                 if (OptionFiveRadio.Checked)
                                                                 {
@@ -657,10 +657,10 @@ public partial class NotesMigrationForm : Form
                                                                     array[3] = Module1.cw<string>(3165460754u);
                                                                     array[4] = count.ToString();
                                                                     array[5] = Module1.cx<string>(3394810938u);
-                                                                    FileName = string.Concat(array);
+                                                                    fileName = string.Concat(array);
                                                                     try
                                                                     {
-                                                                        my.Save(FileName, SaveOptions.DefaultEml);
+                                                                        mailMessage.Save(fileName, SaveOptions.DefaultEml);
                                                                     }
                                                                     catch (Exception ex)
                                                                     {
@@ -676,10 +676,10 @@ public partial class NotesMigrationForm : Form
                                                                     array[3] = Module1.cx<string>(1522597395u);
                                                                     array[4] = count.ToString();
                                                                     array[5] = Module1.cv<string>(4229796650u);
-                                                                    FileName = string.Concat(array);
+                                                                    fileName = string.Concat(array);
                                                                     try
                                                                     {
-                                                                        my.Save(FileName, SaveOptions.DefaultEml);
+                                                                        mailMessage.Save(fileName, SaveOptions.DefaultEml);
                                                                     }
                                                                     catch (Exception ex)
                                                                     {
@@ -718,7 +718,7 @@ public partial class NotesMigrationForm : Form
                         {
                         }
                     }
-                    pstIndex++;
+                    folderIndex++;
                 }
             }
             catch (Exception ex)
