@@ -965,12 +965,12 @@ public partial class MainForm3 : Form
         return attachment.LongFileName;
     }
 
-    internal static MarkupConverter1 CreateRtfConverter()
+    internal static MarkupConverter.MarkupConverter CreateRtfConverter()
     {
-        return new MarkupConverter1();
+        return new MarkupConverter.MarkupConverter();
     }
 
-    internal static string ConvertRtfText(MarkupConverter1 converter, string rtf)
+    internal static string ConvertRtfText(MarkupConverter.MarkupConverter converter, string rtf)
     {
         return converter.ConvertRtfToHtml(rtf);
     }

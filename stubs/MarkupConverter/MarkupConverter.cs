@@ -4,9 +4,9 @@ using RtfPipe;
 
 namespace MarkupConverter
 {
-    public class MarkupConverter1
+    public class MarkupConverter
     {
-        public MarkupConverter1()
+        public MarkupConverter()
         {
         }
 
