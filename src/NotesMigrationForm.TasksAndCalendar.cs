@@ -287,14 +287,14 @@ public partial class NotesMigrationForm : Form
 											{
 												try
 												{
-													NotesDocument calendarDocument = ((IViewEntry)entry).Document;
+													NotesDocument calendarDocument = entry.Document;
 													MapiCalendar calendar = ConvertToMapiCalendar(calendarDocument);
 													if (calendar != null)
 													{
 														// Subjects may contain characters that are invalid
 														// in file names, so they are replaced before the
 														// file name is built.
-														string calendarSubject = ToFileNamePart(((MapiMessageItemBase)calendar).Subject);
+														string calendarSubject = ToFileNamePart(calendar.Subject);
 														string calendarFileName = string.Concat(new string[6]
 														{
 															outputPath,
@@ -315,17 +315,17 @@ public partial class NotesMigrationForm : Form
 											{
 												try
 												{
-													NotesDocument taskDocument = ((IViewEntry)entry).Document;
+													NotesDocument taskDocument = entry.Document;
 													string taskSubject = string.Empty;
 													string startText = string.Empty;
 													string dueText = string.Empty;
 													string taskBody = string.Empty;
 													try
 													{
-														NotesItem subjectItem = ((IDocument)taskDocument).GetFirstItem(Module1.cy<string>(1147917923u));
-														if (((IItem2)subjectItem).Text != null)
+														NotesItem subjectItem = taskDocument.GetFirstItem(Module1.cy<string>(1147917923u));
+														if (subjectItem.Text != null)
 														{
-															taskSubject = ((IItem2)subjectItem).Text.ToString().Trim();
+															taskSubject = subjectItem.Text.Trim();
 														}
 													}
 													catch
@@ -333,10 +333,10 @@ public partial class NotesMigrationForm : Form
 													}
 													try
 													{
-														NotesItem startItem = ((IDocument)taskDocument).GetFirstItem(Module1.cu<string>(191378075u));
-														if (startItem != null && ((IItem2)startItem).Text != null)
+														NotesItem startItem = taskDocument.GetFirstItem(Module1.cu<string>(191378075u));
+														if (startItem != null && startItem.Text != null)
 														{
-															startText = ((IItem2)startItem).Text;
+															startText = startItem.Text;
 														}
 													}
 													catch
@@ -344,10 +344,10 @@ public partial class NotesMigrationForm : Form
 													}
 													try
 													{
-														NotesItem dueItem = ((IDocument)taskDocument).GetFirstItem(Module1.cw<string>(1634250082u));
-														if (dueItem != null && ((IItem2)dueItem).Text != null)
+														NotesItem dueItem = taskDocument.GetFirstItem(Module1.cw<string>(1634250082u));
+														if (dueItem != null && dueItem.Text != null)
 														{
-															dueText = ((IItem2)dueItem).Text;
+															dueText = dueItem.Text;
 														}
 													}
 													catch
@@ -355,10 +355,10 @@ public partial class NotesMigrationForm : Form
 													}
 													try
 													{
-														NotesItem bodyItem = ((IDocument)taskDocument).GetFirstItem(Module1.cy<string>(1789795184u));
-														if (((IItem2)bodyItem).Text != null)
+														NotesItem bodyItem = taskDocument.GetFirstItem(Module1.cy<string>(1789795184u));
+														if (bodyItem.Text != null)
 														{
-															taskBody = ((IItem2)bodyItem).Text.ToString().Trim();
+															taskBody = bodyItem.Text.Trim();
 														}
 													}
 													catch
@@ -388,8 +388,7 @@ public partial class NotesMigrationForm : Form
 													// otherwise it is built and discarded.
 													if (OptionEightRadio.Checked && extractPrefix == Module1.cv<string>(1228597900u))
 													{
-														string taskName = string.Empty;
-														taskName = ((MapiMessageItemBase)task).Subject;
+														string taskName = task.Subject;
 														// Spaces are collapsed before invalid characters are
 														// replaced, so the replacement underscores are not
 														// collapsed.
@@ -421,7 +420,7 @@ public partial class NotesMigrationForm : Form
 										try
 										{
 											// If advancing throws, the walk ends.
-											entry = ((IViewNavigator)navigator).GetNextDocument(entry);
+											entry = navigator.GetNextDocument(entry);
 										}
 										catch
 										{
