@@ -261,7 +261,7 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     NotesItem subjectItem = document.GetFirstItem(Module1.cx<string>(1419880133u));
                                                     if (subjectItem.Text != null)
-                                                        messageSubject = subjectItem.Text.ToString().Trim();
+                                                        messageSubject = subjectItem.Text.Trim();
                                                 }
                                                 catch
                                                 {
@@ -458,14 +458,14 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     NotesItem fromItem = document.GetFirstItem(Module1.cv<string>(877530043u));
                                                     if (fromItem.Text != null)
-                                                        from = fromItem.Text.ToString().Trim();
+                                                        from = fromItem.Text.Trim();
                                                     if (from.IndexOf(Module1.cu<string>(1152998827u), 0) == 0)
                                                     {
                                                         try
                                                         {
                                                             NotesItem principalItem = document.GetFirstItem(Module1.cy<string>(1325399415u));
                                                             if (principalItem.Text != null)
-                                                                from = principalItem.Text.ToString().Trim();
+                                                                from = principalItem.Text.Trim();
                                                         }
                                                         catch
                                                         {
@@ -476,7 +476,7 @@ public partial class NotesMigrationForm : Form
                                                             {
                                                                 NotesItem internetFromItem = document.GetFirstItem(Module1.cu<string>(420171098u));
                                                                 if (internetFromItem.Text != null)
-                                                                    from = internetFromItem.Text.ToString().Trim();
+                                                                    from = internetFromItem.Text.Trim();
                                                             }
                                                             catch
                                                             {
@@ -502,7 +502,7 @@ public partial class NotesMigrationForm : Form
                                                 {
                                                     NotesItem bodyItem = document.GetFirstItem(Module1.cw<string>(1230412927u));
                                                     if (bodyItem.Text != null)
-                                                        body = bodyItem.Text.ToString().Trim();
+                                                        body = bodyItem.Text.Trim();
                                                 }
                                                 catch
                                                 {

@@ -370,7 +370,7 @@ public partial class NotesMigrationForm : Form
                                                 // subject stays empty.
                                                 if (subjectItem.Text != null)
                                                 {
-                                                    subject = subjectItem.Text.ToString().Trim();
+                                                    subject = subjectItem.Text.Trim();
                                                 }
                                             }
                                             catch
@@ -629,7 +629,7 @@ public partial class NotesMigrationForm : Form
                                                 NotesItem fromItem = document.GetFirstItem(Module1.cv<string>(877530043u));
                                                 if (fromItem.Text != null)
                                                 {
-                                                    from = fromItem.Text.ToString().Trim();
+                                                    from = fromItem.Text.Trim();
                                                 }
 
                                                 // When the sender text starts with the prefix at
@@ -644,7 +644,7 @@ public partial class NotesMigrationForm : Form
                                                         NotesItem principalItem = document.GetFirstItem(Module1.cy<string>(1325399415u));
                                                         if (principalItem.Text != null)
                                                         {
-                                                            from = principalItem.Text.ToString().Trim();
+                                                            from = principalItem.Text.Trim();
                                                         }
                                                     }
                                                     catch
@@ -658,7 +658,7 @@ public partial class NotesMigrationForm : Form
                                                             NotesItem replyItem = document.GetFirstItem(Module1.cx<string>(112988360u));
                                                             if (replyItem.Text != null)
                                                             {
-                                                                from = replyItem.Text.ToString().Trim();
+                                                                from = replyItem.Text.Trim();
                                                             }
                                                         }
                                                         catch
@@ -691,7 +691,7 @@ public partial class NotesMigrationForm : Form
                                                 NotesItem bodyItem = document.GetFirstItem(Module1.cw<string>(1230412927u));
                                                 if (bodyItem.Text != null)
                                                 {
-                                                    body = bodyItem.Text.ToString().Trim();
+                                                    body = bodyItem.Text.Trim();
                                                 }
                                             }
                                             catch
