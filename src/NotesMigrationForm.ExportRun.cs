@@ -176,42 +176,42 @@ public partial class NotesMigrationForm : Form
         SetControlText(actionButton, Module1.cu<string>(3765129807u));
     }
 
-    private void UpdateProgress(int Total, string foldername, string subject)
+    private void UpdateProgress(int count, string folderName, string subject)
     {
         if (IsInvokeRequired(this))
         {
-            InvokeDelegate(new FolderProgressHandler(UpdateProgress), new object[] { Total, foldername, subject });
+            InvokeDelegate(new FolderProgressHandler(UpdateProgress), new object[] { count, folderName, subject });
             return;
         }
         SetControlText(sizeLabel, DatabaseTitle);
         SetControlText(messageLabel2, LastFolderPath);
-        SetControlText(outputTextBox, foldername);
+        SetControlText(outputTextBox, folderName);
         SetControlText(itemLabel, subject);
-        SetControlText(countLabel, Total.ToString());
+        SetControlText(countLabel, count.ToString());
     }
 
     /// <summary>
     /// Every worker reports 0 once as it starts and then the count of each folder from 1, so a 1
     /// moves the folder bar on.
     /// </summary>
-    private void UpdateProgressValue(int Total)
+    private void UpdateProgressValue(int count)
     {
         if (IsInvokeRequired(this))
         {
-            InvokeDelegate(new ProgressUpdateDelegate(UpdateProgressValue), new object[] { Total });
+            InvokeDelegate(new ProgressUpdateDelegate(UpdateProgressValue), new object[] { count });
             return;
         }
         SetControlVisible(progressBar, true);
-        if (Total == 0)
+        if (count == 0)
         {
             detailProgressBar.Maximum = FolderPaths.Count;
             detailProgressBar.Value = 0;
         }
-        else if (Total == 1 && detailProgressBar.Value < detailProgressBar.Maximum)
+        else if (count == 1 && detailProgressBar.Value < detailProgressBar.Maximum)
         {
             detailProgressBar.Value++;
         }
-        SetControlText(countLabel, Total.ToString());
+        SetControlText(countLabel, count.ToString());
     }
 
     private static string CollapseSpaces(string text)

@@ -12,11 +12,11 @@ public partial class NotesMigrationForm : Form
 			mailBoxPath = GetFileNameWithoutExt(ObjectToText(Address));
 			// The working folder is named from the mailbox file without its extension, so
 			// "C:\mail\box.nsf" gives OutputFolder + "NotesTemp_box".
-			string text = ConcatThree(OutputFolder, "NotesTemp_", mailBoxPath);
-			CreateDirectoryAt(text);
+			string workFolder = ConcatThree(OutputFolder, "NotesTemp_", mailBoxPath);
+			CreateDirectoryAt(workFolder);
 			// The folder must already exist before the mailbox folders are exported into it.
-			ExportMboxFolders(null, text, ObjectToText(Address), "");
-			ConcatFour(text, "SampleOrg", mailBoxName, "<password>");
+			ExportMboxFolders(null, workFolder, ObjectToText(Address), "");
+			ConcatFour(workFolder, "SampleOrg", mailBoxName, "<password>");
 			ShowDestinationLink();
 			EnableOptions();
 
