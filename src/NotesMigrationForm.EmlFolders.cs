@@ -132,10 +132,9 @@ public partial class NotesMigrationForm : Form
 
                                 try
                                 {
-                                    string currentFolder = folderName;
                                     folderInfo = baseFolderInfo;
                                     dirPath = baseDirPath;
-                                    folderPath = currentFolder;
+                                    folderPath = folderName;
                                     string displayPath = folderPath;
                                     if (GetStringLength(displayPath) > 40)
                                         displayPath = ConcatStrings(Module1.cx<string>(707496421u), RemoveTextAt(displayPath, 0, GetStringLength(displayPath) - 40));
@@ -218,8 +217,7 @@ public partial class NotesMigrationForm : Form
                                                     int lastBang = IndexOfCharFrom(folderPath, '!', 0);
                                                     if (lastBang != -1)
                                                         folderPath = RemoveTextAt(folderPath, lastBang, GetStringLength(folderPath) - lastBang);
-                                                    string lastSegment = folderPath;
-                                                    progressText = ConcatStrings(progressText, lastSegment);
+                                                    progressText = ConcatStrings(progressText, folderPath);
                                                 }
                                                 else
                                                 {

@@ -151,24 +151,23 @@ public partial class NotesMigrationForm : Form
 
                             try
                             {
-                                string checkedName = folderName;
                                 // The first matching test wins, and several tests give the same
                                 // prefix. If no branch matches, extractPrefix stays empty for this
                                 // folder. Only the value set at the last branch lets documents be
                                 // exported further down.
-                                if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cu<string>(2979262067u)))
+                                if (TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(2979262067u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
-                                else if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cy<string>(1623192765u)))
+                                else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cy<string>(1623192765u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
-                                else if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cx<string>(3761712135u)))
+                                else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cx<string>(3761712135u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
-                                else if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cu<string>(4181288007u)))
+                                else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(4181288007u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
@@ -176,7 +175,7 @@ public partial class NotesMigrationForm : Form
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
-                                else if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cx<string>(4099427041u)))
+                                else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cx<string>(4099427041u)))
                                 {
                                     extractPrefix = Module1.cx<string>(3049705252u);
                                 }
@@ -184,7 +183,7 @@ public partial class NotesMigrationForm : Form
                                 {
                                     extractPrefix = Module1.cx<string>(3049705252u);
                                 }
-                                else if (!TextContains(TrimText(ToLowerText(checkedName)), Module1.cu<string>(3383808102u))
+                                else if (!TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(3383808102u))
                                          && !AreStringsEqual(folderFlag, Module1.cy<string>(1106533845u)))
                                 {
                                     extractPrefix = Module1.cu<string>(3152504672u);
@@ -342,8 +341,7 @@ public partial class NotesMigrationForm : Form
                                             folderPath = RemoveTextAt(folderPath, markIndex, GetStringLength(folderPath) - markIndex);
                                         }
 
-                                        string leafName = folderPath;
-                                        progressPath = ConcatStrings(progressPath, leafName);
+                                        progressPath = ConcatStrings(progressPath, folderPath);
                                         UpdateProgress(itemCount, progressPath, null);
 
                                         // Documents are converted only when this option is checked

@@ -108,17 +108,16 @@ public partial class NotesMigrationForm : Form
 								}
 								try
 								{
-									string folderKey = currentFolder;
 									// The excluded names and form are checked first, so a folder
 									// matching any of them is neither calendar nor task even when
 									// it also matches a later test.
-									if (!TextContains(TrimText(ToLowerText(folderKey)), Module1.cw<string>(952782694u))
-										&& !TextContains(TrimText(ToLowerText(folderKey)), Module1.cx<string>(597388379u))
-										&& !TextContains(TrimText(ToLowerText(folderKey)), Module1.cv<string>(2799765715u))
-										&& !TextContains(TrimText(ToLowerText(folderKey)), Module1.cy<string>(2139851685u))
+									if (!TextContains(TrimText(ToLowerText(currentFolder)), Module1.cw<string>(952782694u))
+										&& !TextContains(TrimText(ToLowerText(currentFolder)), Module1.cx<string>(597388379u))
+										&& !TextContains(TrimText(ToLowerText(currentFolder)), Module1.cv<string>(2799765715u))
+										&& !TextContains(TrimText(ToLowerText(currentFolder)), Module1.cy<string>(2139851685u))
 										&& !AreStringsEqual(formName, Module1.cx<string>(3365247818u)))
 									{
-										if (TextContains(TrimText(ToLowerText(folderKey)), Module1.cw<string>(839204796u)) || AreStringsEqual(formName, Module1.cu<string>(3624213290u)))
+										if (TextContains(TrimText(ToLowerText(currentFolder)), Module1.cw<string>(839204796u)) || AreStringsEqual(formName, Module1.cu<string>(3624213290u)))
 										{
 											isCalendarFolder = true;
 											// Both the folder flag and extractPrefix are tested
@@ -126,7 +125,7 @@ public partial class NotesMigrationForm : Form
 											// the two agree.
 											extractPrefix = Module1.cw<string>(1958131191u);
 										}
-										else if (TextContains(TrimText(ToLowerText(folderKey)), Module1.cw<string>(1625844619u)))
+										else if (TextContains(TrimText(ToLowerText(currentFolder)), Module1.cw<string>(1625844619u)))
 										{
 											isTaskFolder = true;
 											extractPrefix = Module1.cx<string>(3666008824u);
@@ -143,12 +142,11 @@ public partial class NotesMigrationForm : Form
 								}
 								try
 								{
-									string folderLabel = currentFolder;
 									// outputPath is reset to the base for every folder; without
 									// this each folder's directories would nest under the previous
 									// folder's.
 									outputPath = baseOutputPath;
-									folderName = folderLabel;
+									folderName = currentFolder;
 									string displayName = folderName;
 									// Long names keep only their last 40 characters behind a
 									// prefix. Example: a 55-character name drops its first 15
@@ -280,8 +278,7 @@ public partial class NotesMigrationForm : Form
 											{
 												folderName = RemoveTextAt(folderName, lastBangIndex, GetStringLength(folderName) - lastBangIndex);
 											}
-											string lastDisplaySegment = folderName;
-											displayPath = ConcatStrings(displayPath, lastDisplaySegment);
+											displayPath = ConcatStrings(displayPath, folderName);
 											UpdateProgress(itemCount, displayPath, null);
 											if (isCalendarFolder && AreStringsEqual(extractPrefix, Module1.cv<string>(1228597900u)))
 											{
