@@ -247,7 +247,7 @@ public partial class NotesMigrationForm : Form
                                                 string messagePath = tempFolder + Module1.cy<string>(1539358502u) + count.ToString() + Module1.cw<string>(2803692573u);
                                                 NotesDocument document = notesViewEntry.Document;
                                                 string messageSubject = string.Empty;
-                                                string toUser = string.Empty;
+                                                string sendTo = string.Empty;
                                                 string from = string.Empty;
                                                 string copyToStr = string.Empty;
                                                 string blindCopyToStr = string.Empty;
@@ -279,21 +279,21 @@ public partial class NotesMigrationForm : Form
                                                                 address = value.Replace(Module1.cu<string>(1152998827u), "").Replace(Module1.cu<string>(912593639u), Module1.cx<string>(1067383667u));
                                                                 if (address.IndexOf('@') < 0)
                                                                     address = address.Replace(Module1.cy<string>(2624939493u), Module1.cv<string>(2998621905u));
-                                                                toUser = toUser + Module1.cy<string>(4232085887u) + address;
+                                                                sendTo = sendTo + Module1.cy<string>(4232085887u) + address;
                                                             }
                                                             else
                                                             {
-                                                                toUser = toUser + Module1.cy<string>(4232085887u) + value;
+                                                                sendTo = sendTo + Module1.cy<string>(4232085887u) + value;
                                                             }
                                                         }
-                                                        toUser = toUser.TrimEnd('.', ',');
-                                                        toUser = toUser.TrimStart(Module1.cv<char[]>(813386168u));
+                                                        sendTo = sendTo.TrimEnd('.', ',');
+                                                        sendTo = sendTo.TrimStart(Module1.cv<char[]>(813386168u));
                                                     }
 
-                                                    string[] toParts = toUser.Split(',');
-                                                    if (toUser == "" || values.Length > toParts.Length + 1)
+                                                    string[] toParts = sendTo.Split(',');
+                                                    if (sendTo == "" || values.Length > toParts.Length + 1)
                                                     {
-                                                        toUser = "";
+                                                        sendTo = "";
                                                         values = (object[])document.GetItemValue(Module1.cu<string>(3480786366u));
                                                         foreach (string value in values)
                                                         {
@@ -302,25 +302,25 @@ public partial class NotesMigrationForm : Form
                                                                 address = value.Replace(Module1.cw<string>(2938304958u), "").Replace(Module1.cv<string>(3598861655u), Module1.cy<string>(2624939493u));
                                                                 if (address.IndexOf('@') < 0)
                                                                     address = address.Replace(Module1.cu<string>(1938866567u), Module1.cv<string>(2998621905u));
-                                                                toUser = toUser + Module1.cu<string>(792391045u) + address;
+                                                                sendTo = sendTo + Module1.cu<string>(792391045u) + address;
                                                             }
                                                             else
                                                             {
-                                                                toUser = toUser + Module1.cw<string>(1903474852u) + value;
+                                                                sendTo = sendTo + Module1.cw<string>(1903474852u) + value;
                                                             }
                                                         }
-                                                        toUser = toUser.TrimEnd('.', ',');
-                                                        toUser = toUser.TrimStart(Module1.cv<char[]>(813386168u));
+                                                        sendTo = sendTo.TrimEnd('.', ',');
+                                                        sendTo = sendTo.TrimStart(Module1.cv<char[]>(813386168u));
                                                     }
 
-                                                    if (toUser == "")
+                                                    if (sendTo == "")
                                                     {
-                                                        toUser = document.GetFirstItem(Module1.cv<string>(4245745928u)).Text;
-                                                        if (toUser.StartsWith(Module1.cv<string>(4292390451u)))
+                                                        sendTo = document.GetFirstItem(Module1.cv<string>(4245745928u)).Text;
+                                                        if (sendTo.StartsWith(Module1.cv<string>(4292390451u)))
                                                         {
-                                                            toUser = toUser.Replace(Module1.cv<string>(4292390451u), "").Replace(Module1.cy<string>(881695685u), Module1.cy<string>(2624939493u));
-                                                            if (toUser.IndexOf('@') < 0)
-                                                                toUser = toUser.Replace(Module1.cx<string>(1067383667u), Module1.cv<string>(2998621905u));
+                                                            sendTo = sendTo.Replace(Module1.cv<string>(4292390451u), "").Replace(Module1.cy<string>(881695685u), Module1.cy<string>(2624939493u));
+                                                            if (sendTo.IndexOf('@') < 0)
+                                                                sendTo = sendTo.Replace(Module1.cx<string>(1067383667u), Module1.cv<string>(2998621905u));
                                                         }
                                                     }
                                                 }
@@ -529,7 +529,7 @@ public partial class NotesMigrationForm : Form
                                                 }
                                                 try
                                                 {
-                                                    eml.To = toUser;
+                                                    eml.To = sendTo;
                                                 }
                                                 catch
                                                 {
