@@ -620,42 +620,42 @@ public partial class NotesMigrationForm : Form
                                                             string fileName = string.Empty;
                                                             string subject = mailMessage.Subject;
                                                             subject = ToFileName(CollapseSpaces(subject));
-                                                            string[] array;
+                                                            string[] fileParts;
                                                             if (OptionFiveRadio.Checked)
                                                             {
-                                                                array = new string[6];
-                                                                array[0] = dirPath;
-                                                                array[1] = Module1.cy<string>(292081575u);
-                                                                array[2] = subject;
-                                                                array[3] = Module1.cv<string>(1571058839u);
-                                                                array[4] = count.ToString();
-                                                                array[5] = Module1.cv<string>(44067678u);
-                                                                fileName = string.Concat(array);
+                                                                fileParts = new string[6];
+                                                                fileParts[0] = dirPath;
+                                                                fileParts[1] = Module1.cy<string>(292081575u);
+                                                                fileParts[2] = subject;
+                                                                fileParts[3] = Module1.cv<string>(1571058839u);
+                                                                fileParts[4] = count.ToString();
+                                                                fileParts[5] = Module1.cv<string>(44067678u);
+                                                                fileName = string.Concat(fileParts);
                                                             }
                                                             else
                                                             {
-                                                                array = new string[6];
-                                                                array[0] = dirPath;
-                                                                array[1] = Module1.cu<string>(4158063677u);
-                                                                array[2] = subject;
-                                                                array[3] = Module1.cu<string>(464109351u);
-                                                                array[4] = count.ToString();
-                                                                array[5] = Module1.cu<string>(1520197960u);
-                                                                fileName = string.Concat(array);
+                                                                fileParts = new string[6];
+                                                                fileParts[0] = dirPath;
+                                                                fileParts[1] = Module1.cu<string>(4158063677u);
+                                                                fileParts[2] = subject;
+                                                                fileParts[3] = Module1.cu<string>(464109351u);
+                                                                fileParts[4] = count.ToString();
+                                                                fileParts[5] = Module1.cu<string>(1520197960u);
+                                                                fileName = string.Concat(fileParts);
                                                             }
 
                                                             if (!File.Exists(fileName))
                                                             {
                                                                 if (OptionFiveRadio.Checked)
                                                                 {
-                                                                    array = new string[6];
-                                                                    array[0] = dirPath;
-                                                                    array[1] = Module1.cx<string>(3446169569u);
-                                                                    array[2] = subject;
-                                                                    array[3] = Module1.cw<string>(3165460754u);
-                                                                    array[4] = count.ToString();
-                                                                    array[5] = Module1.cx<string>(3394810938u);
-                                                                    fileName = string.Concat(array);
+                                                                    fileParts = new string[6];
+                                                                    fileParts[0] = dirPath;
+                                                                    fileParts[1] = Module1.cx<string>(3446169569u);
+                                                                    fileParts[2] = subject;
+                                                                    fileParts[3] = Module1.cw<string>(3165460754u);
+                                                                    fileParts[4] = count.ToString();
+                                                                    fileParts[5] = Module1.cx<string>(3394810938u);
+                                                                    fileName = string.Concat(fileParts);
                                                                     try
                                                                     {
                                                                         mailMessage.Save(fileName, SaveOptions.DefaultEml);
@@ -667,14 +667,14 @@ public partial class NotesMigrationForm : Form
                                                                 }
                                                                 else if (OptionThreeRadio.Checked)
                                                                 {
-                                                                    array = new string[6];
-                                                                    array[0] = dirPath;
-                                                                    array[1] = Module1.cw<string>(3279038652u);
-                                                                    array[2] = subject;
-                                                                    array[3] = Module1.cx<string>(1522597395u);
-                                                                    array[4] = count.ToString();
-                                                                    array[5] = Module1.cv<string>(4229796650u);
-                                                                    fileName = string.Concat(array);
+                                                                    fileParts = new string[6];
+                                                                    fileParts[0] = dirPath;
+                                                                    fileParts[1] = Module1.cw<string>(3279038652u);
+                                                                    fileParts[2] = subject;
+                                                                    fileParts[3] = Module1.cx<string>(1522597395u);
+                                                                    fileParts[4] = count.ToString();
+                                                                    fileParts[5] = Module1.cv<string>(4229796650u);
+                                                                    fileName = string.Concat(fileParts);
                                                                     try
                                                                     {
                                                                         mailMessage.Save(fileName, SaveOptions.DefaultEml);
