@@ -32,13 +32,13 @@ public partial class NotesMigrationForm : Form
 
             ShowDestinationLink();
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
         catch (Exception ex)
         {
             ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
     }
 
@@ -470,7 +470,7 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Same flow as ExportVCards, but it runs MigrateNotesTasks instead of the contact export.
+    /// Same flow as ExportVCards, but it runs ExportTasksAndCalendar instead of the contact export.
     /// The messages differ and the warning-versus-information branch order is reversed.
     /// </summary>
     private void ExportCalendarAndTasks()
@@ -482,7 +482,7 @@ public partial class NotesMigrationForm : Form
             CreateDirectoryAt(outputPath);
             // As in the contact export, the PST folder starts as null and the folder path as
             // empty.
-            MigrateNotesTasks(null, outputPath, ObjectToText(Address), "");
+            ExportTasksAndCalendar(null, outputPath, ObjectToText(Address), "");
             if (StopRequested)
             {
                 ShowMessageBox(Module1.cu<string>(619148440), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -494,13 +494,13 @@ public partial class NotesMigrationForm : Form
 
             ShowDestinationLink();
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
         catch (Exception ex)
         {
             ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
     }
 }

@@ -87,7 +87,7 @@ public partial class NotesMigrationForm : Form
     {
         // Cross-thread checks are turned off before the controls are built. The worker methods
         // started from OnStartClick end a run through EnableOptions, ShowDestinationLink and
-        // StartProcessing, which, like the progress helpers, move to the form's thread themselves.
+        // FinishRun, which, like the progress helpers, move to the form's thread themselves.
         SetCrossThreadCallCheck(false);
         InitializeComponent();
     }
@@ -311,7 +311,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    exportThread = CreateThread(new ThreadStart(RunValidation));
+                    exportThread = CreateThread(new ThreadStart(ExportMsg));
                 }
                 else if (IsRadioChecked(MboxRadio))
                 {
@@ -320,7 +320,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    exportThread = CreateThread(new ThreadStart(ProcessActivation));
+                    exportThread = CreateThread(new ThreadStart(ExportMbox));
                 }
                 else if (IsRadioChecked(HtmlRadio))
                 {
@@ -329,7 +329,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    exportThread = CreateThread(new ThreadStart(ExportOptionOne));
+                    exportThread = CreateThread(new ThreadStart(ExportHtml));
                 }
                 else if (IsRadioChecked(SecondEmlRadio) || IsRadioChecked(EmlRadio))
                 {
@@ -338,7 +338,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    exportThread = CreateThread(new ThreadStart(ProcessInput));
+                    exportThread = CreateThread(new ThreadStart(ExportEml));
                 }
                 else if (IsRadioChecked(IcsMsgRadio))
                 {
@@ -365,7 +365,7 @@ public partial class NotesMigrationForm : Form
                     {
                         CreateDirectoryAt(OutputFolder);
                     }
-                    exportThread = CreateThread(new ThreadStart(OnStartClicked));
+                    exportThread = CreateThread(new ThreadStart(ExportContactsCsv));
                 }
                 else if (IsRadioChecked(PstRadio))
                 {
@@ -465,7 +465,7 @@ public partial class NotesMigrationForm : Form
             // picked.
             EnableOptions();
             ShowDestinationLink();
-            StartProcessing();
+            FinishRun();
         }
         catch (Exception ex)
         {
@@ -473,7 +473,7 @@ public partial class NotesMigrationForm : Form
             // re-enabled, as at the end of a run.
             MessageBox.Show(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
     }
 }

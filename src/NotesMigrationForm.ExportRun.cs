@@ -24,17 +24,17 @@ public partial class NotesMigrationForm : Form
     }
 
     /// <summary>
-    /// Worker for option one: the checked folders as HTML pages.
+    /// Worker for the HTML option: the checked folders as HTML pages.
     /// </summary>
-    private void ExportOptionOne()
+    private void ExportHtml()
     {
-        RunExport(ExportFolder2);
+        RunExport(ExportHtmlFolders);
     }
 
     /// <summary>
-    /// Worker for option nine: the contacts of the checked folders as CSV.
+    /// Worker for the CSV option: the contacts of the checked folders as CSV.
     /// </summary>
-    private void OnStartClicked()
+    private void ExportContactsCsv()
     {
         RunExport(WriteContactCsv);
     }
@@ -63,13 +63,13 @@ public partial class NotesMigrationForm : Form
             }
             ShowDestinationLink();
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
         catch (Exception ex)
         {
             ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             EnableOptions();
-            StartProcessing();
+            FinishRun();
         }
     }
 
@@ -78,7 +78,7 @@ public partial class NotesMigrationForm : Form
     /// a directory per folder under outputPath. A folder or document that fails is skipped; a
     /// database that fails to open is reported and ends the run as stopped.
     /// </summary>
-    private void ExportNotesFolder(FolderInfo folder, string outputPath, string databasePath, string folderPath)
+    private void ExportMsgFolders(FolderInfo folder, string outputPath, string databasePath, string folderPath)
     {
         try
         {
@@ -134,7 +134,7 @@ public partial class NotesMigrationForm : Form
                             {
                                 if (item.type == IT_TYPE.ATTACHMENT)
                                 {
-                                    string attachmentName = ExtractArgument(GetItemValues(item));
+                                    string attachmentName = FirstValueText(GetItemValues(item));
                                     string tempFilePath = ConcatStrings(GetTempFolderPath(), System.IO.Path.GetFileName(attachmentName));
                                     ExtractEmbeddedFile(GetAttachmentByName(document, attachmentName), tempFilePath);
                                     AddAttachment(mapiMessage.Attachments, attachmentName, ReadAllBytes(tempFilePath));
@@ -164,11 +164,11 @@ public partial class NotesMigrationForm : Form
     /// Ends a run: the progress is cleared and the action button shows the caption that
     /// OnStartClick reads as ended, so the next click hides the window.
     /// </summary>
-    private void StartProcessing()
+    private void FinishRun()
     {
         if (IsInvokeRequired(this))
         {
-            InvokeDelegate(new CompletedHandler(StartProcessing), new object[0]);
+            InvokeDelegate(new CompletedHandler(FinishRun), new object[0]);
             return;
         }
         SetControlVisible(progressBar, false);
@@ -176,42 +176,42 @@ public partial class NotesMigrationForm : Form
         SetControlText(actionButton, Module1.cu<string>(3765129807u));
     }
 
-    private void UpdateProgress(int Total, string foldername, string subject)
+    private void UpdateProgress(int count, string folderName, string subject)
     {
         if (IsInvokeRequired(this))
         {
-            InvokeDelegate(new FolderProgressHandler(UpdateProgress), new object[] { Total, foldername, subject });
+            InvokeDelegate(new FolderProgressHandler(UpdateProgress), new object[] { count, folderName, subject });
             return;
         }
         SetControlText(databaseLabel, DatabaseTitle);
         SetControlText(folderLabel, LastFolderPath);
-        SetControlText(outputTextBox, foldername);
+        SetControlText(outputTextBox, folderName);
         SetControlText(subjectLabel, subject);
-        SetControlText(countLabel, Total.ToString());
+        SetControlText(countLabel, count.ToString());
     }
 
     /// <summary>
     /// Every worker reports 0 once as it starts and then the count of each folder from 1, so a 1
     /// moves the folder bar on.
     /// </summary>
-    private void UpdateProgressValue(int Total)
+    private void UpdateProgressValue(int count)
     {
         if (IsInvokeRequired(this))
         {
-            InvokeDelegate(new ProgressUpdateDelegate(UpdateProgressValue), new object[] { Total });
+            InvokeDelegate(new ProgressUpdateDelegate(UpdateProgressValue), new object[] { count });
             return;
         }
         SetControlVisible(progressBar, true);
-        if (Total == 0)
+        if (count == 0)
         {
             folderProgressBar.Maximum = FolderPaths.Count;
             folderProgressBar.Value = 0;
         }
-        else if (Total == 1 && folderProgressBar.Value < folderProgressBar.Maximum)
+        else if (count == 1 && folderProgressBar.Value < folderProgressBar.Maximum)
         {
             folderProgressBar.Value++;
         }
-        SetControlText(countLabel, Total.ToString());
+        SetControlText(countLabel, count.ToString());
     }
 
     private static string CollapseSpaces(string text)
@@ -223,7 +223,7 @@ public partial class NotesMigrationForm : Form
     /// The first value of a GetItemValue result, as text. An absent item gives an empty array,
     /// and then this throws.
     /// </summary>
-    private static string ExtractArgument(object value)
+    private static string FirstValueText(object value)
     {
         return ObjectToText(((object[])value)[0]);
     }

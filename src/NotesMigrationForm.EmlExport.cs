@@ -3,11 +3,11 @@ using System.Windows.Forms;
 public partial class NotesMigrationForm : Form
 {
     /// <summary>
-    /// Worker for options five and three: the checked folders as MSG or EML files, through
+    /// Worker for the two EML options (SecondEmlRadio, EmlRadio): the checked folders as MSG or EML files, through
     /// RunExport, which reports a failure and ends the run.
     /// </summary>
-    private void ProcessInput()
+    private void ExportEml()
     {
-        RunExport(ExportNotesFolder3);
+        RunExport(ExportEmlFolders);
     }
 }

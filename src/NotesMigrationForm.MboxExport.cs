@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 public partial class NotesMigrationForm : Form
 {
-	private void ProcessActivation()
+	private void ExportMbox()
 	{
 		try
 		{
@@ -12,11 +12,11 @@ public partial class NotesMigrationForm : Form
 			mailBoxPath = GetFileNameWithoutExt(ObjectToText(Address));
 			// The working folder is named from the mailbox file without its extension, so
 			// "C:\mail\box.nsf" gives OutputFolder + "NotesTemp_box".
-			string text = ConcatThree(OutputFolder, "NotesTemp_", mailBoxPath);
-			CreateDirectoryAt(text);
+			string workFolder = ConcatThree(OutputFolder, "NotesTemp_", mailBoxPath);
+			CreateDirectoryAt(workFolder);
 			// The folder must already exist before the mailbox folders are exported into it.
-			ExportFolder(null, text, ObjectToText(Address), "");
-			ConcatFour(text, "SampleOrg", mailBoxName, "<password>");
+			ExportMboxFolders(null, workFolder, ObjectToText(Address), "");
+			ConcatFour(workFolder, "SampleOrg", mailBoxName, "<password>");
 			ShowDestinationLink();
 			EnableOptions();
 
@@ -29,13 +29,13 @@ public partial class NotesMigrationForm : Form
 				ShowMessageBox(Module1.cu<string>(619148440u), Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			// Runs only after the completion message has been issued.
-			StartProcessing();
+			FinishRun();
 		}
 		catch (Exception ex)
 		{
 			ShowMessageBox(ex.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			EnableOptions();
-			StartProcessing();
+			FinishRun();
 		}
 	}
 }

@@ -36,7 +36,7 @@ public partial class NotesMigrationForm : Form
     /// database that fails to open is reported and ends the run as stopped. The outputFolder and
     /// folderPath parameters are overwritten per folder and act as working variables.
     /// </summary>
-    public void ExportFolder2(FolderInfo folder, string outputFolder, string databasePath, string folderPath)
+    public void ExportHtmlFolders(FolderInfo folder, string outputFolder, string databasePath, string folderPath)
     {
         NotesDatabase database = default;
         int itemCount = default;
@@ -151,24 +151,23 @@ public partial class NotesMigrationForm : Form
 
                             try
                             {
-                                string checkedName = folderName;
                                 // The first matching test wins, and several tests give the same
                                 // prefix. If no branch matches, extractPrefix stays empty for this
                                 // folder. Only the value set at the last branch lets documents be
                                 // exported further down.
-                                if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cu<string>(2979262067u)))
+                                if (TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(2979262067u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
-                                else if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cy<string>(1623192765u)))
+                                else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cy<string>(1623192765u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
-                                else if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cx<string>(3761712135u)))
+                                else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cx<string>(3761712135u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
-                                else if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cu<string>(4181288007u)))
+                                else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(4181288007u)))
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
@@ -176,7 +175,7 @@ public partial class NotesMigrationForm : Form
                                 {
                                     extractPrefix = Module1.cw<string>(2244208546u);
                                 }
-                                else if (TextContains(TrimText(ToLowerText(checkedName)), Module1.cx<string>(4099427041u)))
+                                else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cx<string>(4099427041u)))
                                 {
                                     extractPrefix = Module1.cx<string>(3049705252u);
                                 }
@@ -184,7 +183,7 @@ public partial class NotesMigrationForm : Form
                                 {
                                     extractPrefix = Module1.cx<string>(3049705252u);
                                 }
-                                else if (!TextContains(TrimText(ToLowerText(checkedName)), Module1.cu<string>(3383808102u))
+                                else if (!TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(3383808102u))
                                          && !AreStringsEqual(folderFlag, Module1.cy<string>(1106533845u)))
                                 {
                                     extractPrefix = Module1.cu<string>(3152504672u);
@@ -342,8 +341,7 @@ public partial class NotesMigrationForm : Form
                                             folderPath = RemoveTextAt(folderPath, markIndex, GetStringLength(folderPath) - markIndex);
                                         }
 
-                                        string leafName = folderPath;
-                                        progressPath = ConcatStrings(progressPath, leafName);
+                                        progressPath = ConcatStrings(progressPath, folderPath);
                                         UpdateProgress(itemCount, progressPath, null);
 
                                         // Documents are converted only when this option is checked
@@ -370,7 +368,7 @@ public partial class NotesMigrationForm : Form
                                                 // subject stays empty.
                                                 if (subjectItem.Text != null)
                                                 {
-                                                    subject = subjectItem.Text.ToString().Trim();
+                                                    subject = subjectItem.Text.Trim();
                                                 }
                                             }
                                             catch
@@ -629,7 +627,7 @@ public partial class NotesMigrationForm : Form
                                                 NotesItem fromItem = document.GetFirstItem(Module1.cv<string>(877530043u));
                                                 if (fromItem.Text != null)
                                                 {
-                                                    from = fromItem.Text.ToString().Trim();
+                                                    from = fromItem.Text.Trim();
                                                 }
 
                                                 // When the sender text starts with the prefix at
@@ -644,7 +642,7 @@ public partial class NotesMigrationForm : Form
                                                         NotesItem principalItem = document.GetFirstItem(Module1.cy<string>(1325399415u));
                                                         if (principalItem.Text != null)
                                                         {
-                                                            from = principalItem.Text.ToString().Trim();
+                                                            from = principalItem.Text.Trim();
                                                         }
                                                     }
                                                     catch
@@ -658,7 +656,7 @@ public partial class NotesMigrationForm : Form
                                                             NotesItem replyItem = document.GetFirstItem(Module1.cx<string>(112988360u));
                                                             if (replyItem.Text != null)
                                                             {
-                                                                from = replyItem.Text.ToString().Trim();
+                                                                from = replyItem.Text.Trim();
                                                             }
                                                         }
                                                         catch
@@ -691,7 +689,7 @@ public partial class NotesMigrationForm : Form
                                                 NotesItem bodyItem = document.GetFirstItem(Module1.cw<string>(1230412927u));
                                                 if (bodyItem.Text != null)
                                                 {
-                                                    body = bodyItem.Text.ToString().Trim();
+                                                    body = bodyItem.Text.Trim();
                                                 }
                                             }
                                             catch

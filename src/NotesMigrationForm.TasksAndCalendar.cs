@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 public partial class NotesMigrationForm : Form
 {
-	public void MigrateNotesTasks(FolderInfo e, string outputPath, string databasePath, string folderName)
+	public void ExportTasksAndCalendar(FolderInfo folder, string outputPath, string databasePath, string folderName)
 	{
 		try
 		{
@@ -108,17 +108,16 @@ public partial class NotesMigrationForm : Form
 								}
 								try
 								{
-									string folderKey = currentFolder;
 									// The excluded names and form are checked first, so a folder
 									// matching any of them is neither calendar nor task even when
 									// it also matches a later test.
-									if (!TextContains(TrimText(ToLowerText(folderKey)), Module1.cw<string>(952782694u))
-										&& !TextContains(TrimText(ToLowerText(folderKey)), Module1.cx<string>(597388379u))
-										&& !TextContains(TrimText(ToLowerText(folderKey)), Module1.cv<string>(2799765715u))
-										&& !TextContains(TrimText(ToLowerText(folderKey)), Module1.cy<string>(2139851685u))
+									if (!TextContains(TrimText(ToLowerText(currentFolder)), Module1.cw<string>(952782694u))
+										&& !TextContains(TrimText(ToLowerText(currentFolder)), Module1.cx<string>(597388379u))
+										&& !TextContains(TrimText(ToLowerText(currentFolder)), Module1.cv<string>(2799765715u))
+										&& !TextContains(TrimText(ToLowerText(currentFolder)), Module1.cy<string>(2139851685u))
 										&& !AreStringsEqual(formName, Module1.cx<string>(3365247818u)))
 									{
-										if (TextContains(TrimText(ToLowerText(folderKey)), Module1.cw<string>(839204796u)) || AreStringsEqual(formName, Module1.cu<string>(3624213290u)))
+										if (TextContains(TrimText(ToLowerText(currentFolder)), Module1.cw<string>(839204796u)) || AreStringsEqual(formName, Module1.cu<string>(3624213290u)))
 										{
 											isCalendarFolder = true;
 											// Both the folder flag and extractPrefix are tested
@@ -126,7 +125,7 @@ public partial class NotesMigrationForm : Form
 											// the two agree.
 											extractPrefix = Module1.cw<string>(1958131191u);
 										}
-										else if (TextContains(TrimText(ToLowerText(folderKey)), Module1.cw<string>(1625844619u)))
+										else if (TextContains(TrimText(ToLowerText(currentFolder)), Module1.cw<string>(1625844619u)))
 										{
 											isTaskFolder = true;
 											extractPrefix = Module1.cx<string>(3666008824u);
@@ -143,12 +142,11 @@ public partial class NotesMigrationForm : Form
 								}
 								try
 								{
-									string folderLabel = currentFolder;
 									// outputPath is reset to the base for every folder; without
 									// this each folder's directories would nest under the previous
 									// folder's.
 									outputPath = baseOutputPath;
-									folderName = folderLabel;
+									folderName = currentFolder;
 									string displayName = folderName;
 									// Long names keep only their last 40 characters behind a
 									// prefix. Example: a 55-character name drops its first 15
@@ -280,21 +278,20 @@ public partial class NotesMigrationForm : Form
 											{
 												folderName = RemoveTextAt(folderName, lastBangIndex, GetStringLength(folderName) - lastBangIndex);
 											}
-											string lastDisplaySegment = folderName;
-											displayPath = ConcatStrings(displayPath, lastDisplaySegment);
+											displayPath = ConcatStrings(displayPath, folderName);
 											UpdateProgress(itemCount, displayPath, null);
 											if (isCalendarFolder && AreStringsEqual(extractPrefix, Module1.cv<string>(1228597900u)))
 											{
 												try
 												{
-													NotesDocument calendarDocument = ((IViewEntry)entry).Document;
+													NotesDocument calendarDocument = entry.Document;
 													MapiCalendar calendar = ConvertToMapiCalendar(calendarDocument);
 													if (calendar != null)
 													{
 														// Subjects may contain characters that are invalid
 														// in file names, so they are replaced before the
 														// file name is built.
-														string calendarSubject = ToFileNamePart(((MapiMessageItemBase)calendar).Subject);
+														string calendarSubject = ToFileNamePart(calendar.Subject);
 														string calendarFileName = string.Concat(new string[6]
 														{
 															outputPath,
@@ -315,17 +312,17 @@ public partial class NotesMigrationForm : Form
 											{
 												try
 												{
-													NotesDocument taskDocument = ((IViewEntry)entry).Document;
+													NotesDocument taskDocument = entry.Document;
 													string taskSubject = string.Empty;
 													string startText = string.Empty;
 													string dueText = string.Empty;
 													string taskBody = string.Empty;
 													try
 													{
-														NotesItem subjectItem = ((IDocument)taskDocument).GetFirstItem(Module1.cy<string>(1147917923u));
-														if (((IItem2)subjectItem).Text != null)
+														NotesItem subjectItem = taskDocument.GetFirstItem(Module1.cy<string>(1147917923u));
+														if (subjectItem.Text != null)
 														{
-															taskSubject = ((IItem2)subjectItem).Text.ToString().Trim();
+															taskSubject = subjectItem.Text.Trim();
 														}
 													}
 													catch
@@ -333,10 +330,10 @@ public partial class NotesMigrationForm : Form
 													}
 													try
 													{
-														NotesItem startItem = ((IDocument)taskDocument).GetFirstItem(Module1.cu<string>(191378075u));
-														if (startItem != null && ((IItem2)startItem).Text != null)
+														NotesItem startItem = taskDocument.GetFirstItem(Module1.cu<string>(191378075u));
+														if (startItem != null && startItem.Text != null)
 														{
-															startText = ((IItem2)startItem).Text;
+															startText = startItem.Text;
 														}
 													}
 													catch
@@ -344,10 +341,10 @@ public partial class NotesMigrationForm : Form
 													}
 													try
 													{
-														NotesItem dueItem = ((IDocument)taskDocument).GetFirstItem(Module1.cw<string>(1634250082u));
-														if (dueItem != null && ((IItem2)dueItem).Text != null)
+														NotesItem dueItem = taskDocument.GetFirstItem(Module1.cw<string>(1634250082u));
+														if (dueItem != null && dueItem.Text != null)
 														{
-															dueText = ((IItem2)dueItem).Text;
+															dueText = dueItem.Text;
 														}
 													}
 													catch
@@ -355,10 +352,10 @@ public partial class NotesMigrationForm : Form
 													}
 													try
 													{
-														NotesItem bodyItem = ((IDocument)taskDocument).GetFirstItem(Module1.cy<string>(1789795184u));
-														if (((IItem2)bodyItem).Text != null)
+														NotesItem bodyItem = taskDocument.GetFirstItem(Module1.cy<string>(1789795184u));
+														if (bodyItem.Text != null)
 														{
-															taskBody = ((IItem2)bodyItem).Text.ToString().Trim();
+															taskBody = bodyItem.Text.Trim();
 														}
 													}
 													catch
@@ -388,8 +385,7 @@ public partial class NotesMigrationForm : Form
 													// otherwise it is built and discarded.
 													if (IcsMsgRadio.Checked && extractPrefix == Module1.cv<string>(1228597900u))
 													{
-														string taskName = string.Empty;
-														taskName = ((MapiMessageItemBase)task).Subject;
+														string taskName = task.Subject;
 														// Spaces are collapsed before invalid characters are
 														// replaced, so the replacement underscores are not
 														// collapsed.
@@ -421,7 +417,7 @@ public partial class NotesMigrationForm : Form
 										try
 										{
 											// If advancing throws, the walk ends.
-											entry = ((IViewNavigator)navigator).GetNextDocument(entry);
+											entry = navigator.GetNextDocument(entry);
 										}
 										catch
 										{
