@@ -17,16 +17,16 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.iconImages = CreateImageList(this.components);
 		this.treeSplitContainer = CreateSplitContainer();
 		this.resultGrid = CreateDataGridView();
-		this.nameColumn = CreateTextColumn();
-		this.typeColumn = CreateTextColumn();
-		this.dateColumn = CreateTextColumn();
-		this.sizeColumn = CreateTextColumn();
-		this.pathColumn = CreateTextColumn();
+		this.numberColumn = CreateTextColumn();
+		this.iconColumn = CreateTextColumn();
+		this.senderColumn = CreateTextColumn();
+		this.subjectColumn = CreateTextColumn();
+		this.toColumn = CreateTextColumn();
 		this.contentTabs = CreateTabControl();
 		this.mailTabPage = CreateTabPage();
 		this.previewBrowser = CreateWebBrowser();
-		this.taskTabPage = CreateTabPage();
-		this.logListBox = CreateListBox();
+		this.attachmentTabPage = CreateTabPage();
+		this.attachmentListBox = CreateListBox();
 		this.detailsPanel = CreatePanel();
 		this.logoPictureBox = CreatePictureBox();
 		this.openToolButton = CreateToolStripButton();
@@ -53,7 +53,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.exitMenuItem = CreateMenuItem();
 		this.aboutMenuItem = CreateMenuItem();
 		this.settingsMenuItem = CreateMenuItem();
-		this.logMenuItem = CreateMenuItem();
+		this.attachmentsMenuItem = CreateMenuItem();
 		this.linkLabel = CreateLinkLabel();
 		this.mainToolStrip = CreateToolStrip();
 		this.firstSeparator = CreateToolStripSeparator();
@@ -80,7 +80,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		BeginInitialize(this.resultGrid);
 		SuspendControlLayout(this.contentTabs);
 		SuspendControlLayout(this.mailTabPage);
-		SuspendControlLayout(this.taskTabPage);
+		SuspendControlLayout(this.attachmentTabPage);
 		SuspendControlLayout(this.detailsPanel);
 		BeginInitialize(this.logoPictureBox);
 		SuspendControlLayout(this.menuStrip);
@@ -191,11 +191,11 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.resultGrid.BackgroundColor = Color.White;
 		this.resultGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
 		this.resultGrid.Columns.AddRange(new DataGridViewColumn[] {
-			this.nameColumn,
-			this.typeColumn,
-			this.dateColumn,
-			this.sizeColumn,
-			this.pathColumn});
+			this.numberColumn,
+			this.iconColumn,
+			this.senderColumn,
+			this.subjectColumn,
+			this.toColumn});
 		this.resultGrid.Cursor = Cursors.Hand;
 		this.resultGrid.Dock = DockStyle.Fill;
 		this.resultGrid.Location = new Point(0, 0);
@@ -208,44 +208,44 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.resultGrid.CellContentClick += new DataGridViewCellEventHandler(this.HandleResultGridCell);
 		this.resultGrid.CellEnter += new DataGridViewCellEventHandler(this.HandleResultGridCell);
 		//
-		// nameColumn
+		// numberColumn
 		//
-		this.nameColumn.HeaderText = Module1.cu<string>(2381390171u);
-		this.nameColumn.Name = Module1.cv<string>(2940902595u);
-		this.nameColumn.ReadOnly = true;
+		this.numberColumn.HeaderText = Module1.cu<string>(2381390171u);
+		this.numberColumn.Name = Module1.cv<string>(2940902595u);
+		this.numberColumn.ReadOnly = true;
 		//
-		// typeColumn
+		// iconColumn
 		//
-		this.typeColumn.HeaderText = Module1.cv<string>(4272708746u);
-		this.typeColumn.Name = Module1.cx<string>(1971550830u);
-		this.typeColumn.ReadOnly = true;
-		this.typeColumn.Width = 300;
+		this.iconColumn.HeaderText = Module1.cv<string>(4272708746u);
+		this.iconColumn.Name = Module1.cx<string>(1971550830u);
+		this.iconColumn.ReadOnly = true;
+		this.iconColumn.Width = 300;
 		//
-		// dateColumn
+		// senderColumn
 		//
-		this.dateColumn.HeaderText = Module1.cv<string>(877530043u);
-		this.dateColumn.Name = Module1.cw<string>(3392616550u);
-		this.dateColumn.ReadOnly = true;
-		this.dateColumn.Width = 300;
+		this.senderColumn.HeaderText = Module1.cv<string>(877530043u);
+		this.senderColumn.Name = Module1.cw<string>(3392616550u);
+		this.senderColumn.ReadOnly = true;
+		this.senderColumn.Width = 300;
 		//
-		// sizeColumn
+		// subjectColumn
 		//
-		this.sizeColumn.HeaderText = Module1.cw<string>(2130630648u);
-		this.sizeColumn.Name = Module1.cx<string>(1419880133u);
-		this.sizeColumn.ReadOnly = true;
-		this.sizeColumn.Width = 300;
+		this.subjectColumn.HeaderText = Module1.cw<string>(2130630648u);
+		this.subjectColumn.Name = Module1.cx<string>(1419880133u);
+		this.subjectColumn.ReadOnly = true;
+		this.subjectColumn.Width = 300;
 		//
-		// pathColumn
+		// toColumn
 		//
-		this.pathColumn.HeaderText = Module1.cv<string>(2847613549u);
-		this.pathColumn.Name = Module1.cu<string>(2020782389u);
-		this.pathColumn.ReadOnly = true;
-		this.pathColumn.Width = 200;
+		this.toColumn.HeaderText = Module1.cv<string>(2847613549u);
+		this.toColumn.Name = Module1.cu<string>(2020782389u);
+		this.toColumn.ReadOnly = true;
+		this.toColumn.Width = 200;
 		//
 		// contentTabs
 		//
 		this.contentTabs.Controls.Add(this.mailTabPage);
-		this.contentTabs.Controls.Add(this.taskTabPage);
+		this.contentTabs.Controls.Add(this.attachmentTabPage);
 		this.contentTabs.Dock = DockStyle.Fill;
 		this.contentTabs.Location = new Point(0, 104);
 		this.contentTabs.Multiline = true;
@@ -276,25 +276,25 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.previewBrowser.Size = new Size(802, 205);
 		this.previewBrowser.TabIndex = 2;
 		//
-		// taskTabPage
+		// attachmentTabPage
 		//
-		this.taskTabPage.Controls.Add(this.logListBox);
-		this.taskTabPage.Location = new Point(4, 40);
-		this.taskTabPage.Name = Module1.cv<string>(3354564253u);
-		this.taskTabPage.Padding = new Padding(3);
-		this.taskTabPage.Size = new Size(808, 211);
-		this.taskTabPage.TabIndex = 1;
-		this.taskTabPage.Text = Module1.cx<string>(246022400u);
-		this.taskTabPage.UseVisualStyleBackColor = true;
+		this.attachmentTabPage.Controls.Add(this.attachmentListBox);
+		this.attachmentTabPage.Location = new Point(4, 40);
+		this.attachmentTabPage.Name = Module1.cv<string>(3354564253u);
+		this.attachmentTabPage.Padding = new Padding(3);
+		this.attachmentTabPage.Size = new Size(808, 211);
+		this.attachmentTabPage.TabIndex = 1;
+		this.attachmentTabPage.Text = Module1.cx<string>(246022400u);
+		this.attachmentTabPage.UseVisualStyleBackColor = true;
 		//
-		// logListBox
+		// attachmentListBox
 		//
-		this.logListBox.Dock = DockStyle.Fill;
-		this.logListBox.FormattingEnabled = true;
-		this.logListBox.Location = new Point(3, 3);
-		this.logListBox.Name = Module1.cw<string>(1655367887u);
-		this.logListBox.Size = new Size(802, 205);
-		this.logListBox.TabIndex = 1;
+		this.attachmentListBox.Dock = DockStyle.Fill;
+		this.attachmentListBox.FormattingEnabled = true;
+		this.attachmentListBox.Location = new Point(3, 3);
+		this.attachmentListBox.Name = Module1.cw<string>(1655367887u);
+		this.attachmentListBox.Size = new Size(802, 205);
+		this.attachmentListBox.TabIndex = 1;
 		//
 		// detailsPanel
 		//
@@ -497,7 +497,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 			this.exitMenuItem,
 			this.aboutMenuItem,
 			this.settingsMenuItem,
-			this.logMenuItem});
+			this.attachmentsMenuItem});
 		this.openMenuItem.Name = Module1.cu<string>(4239979499u);
 		this.openMenuItem.Size = new Size(44, 20);
 		this.openMenuItem.Text = Module1.cw<string>(2580801997u);
@@ -531,12 +531,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		this.settingsMenuItem.Text = Module1.cu<string>(1256568442u);
 		this.settingsMenuItem.Click += new EventHandler(this.OnSettingsMenuItemClick);
 		//
-		// logMenuItem
+		// attachmentsMenuItem
 		//
-		this.logMenuItem.Name = Module1.cv<string>(4013726624u);
-		this.logMenuItem.Size = new Size(179, 22);
-		this.logMenuItem.Text = Module1.cv<string>(4060371147u);
-		this.logMenuItem.Click += new EventHandler(this.OnLogMenuItemClick);
+		this.attachmentsMenuItem.Name = Module1.cv<string>(4013726624u);
+		this.attachmentsMenuItem.Size = new Size(179, 22);
+		this.attachmentsMenuItem.Text = Module1.cv<string>(4060371147u);
+		this.attachmentsMenuItem.Click += new EventHandler(this.OnAttachmentsMenuItemClick);
 		//
 		// linkLabel
 		//
@@ -745,7 +745,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 		((ISupportInitialize)this.resultGrid).EndInit();
 		this.contentTabs.ResumeLayout(false);
 		this.mailTabPage.ResumeLayout(false);
-		this.taskTabPage.ResumeLayout(false);
+		this.attachmentTabPage.ResumeLayout(false);
 		this.detailsPanel.ResumeLayout(false);
 		this.detailsPanel.PerformLayout();
 		this.menuStrip.ResumeLayout(false);

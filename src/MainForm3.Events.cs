@@ -186,9 +186,9 @@ public partial class MainForm3 : Form
         }
     }
 
-    private void OnLogMenuItemClick(object sender, EventArgs e)
+    private void OnAttachmentsMenuItemClick(object sender, EventArgs e)
     {
-        SetSelectedTab(contentTabs, taskTabPage);
+        SetSelectedTab(contentTabs, attachmentTabPage);
     }
 
     private void OnOpenButtonMouseEnter(object sender, EventArgs e)
@@ -490,12 +490,12 @@ public partial class MainForm3 : Form
 
     /// <summary>
     /// Mail: the designer's five columns, the grid's layout at start, in RenderMailRow's order.
-    /// dateColumn and sizeColumn carry the header ids by which the export reads the sender and
+    /// senderColumn and subjectColumn carry the header ids by which the export reads the sender and
     /// the subject item.
     /// </summary>
     private void ConfigureMailColumns()
     {
-        GetColumns(resultGrid).AddRange(new DataGridViewColumn[] { nameColumn, typeColumn, dateColumn, sizeColumn, pathColumn });
+        GetColumns(resultGrid).AddRange(new DataGridViewColumn[] { numberColumn, iconColumn, senderColumn, subjectColumn, toColumn });
     }
 
     /// <summary>

@@ -959,9 +959,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									this.currentRecord = new RecordData();
 									this.currentRecord.Number = recordNumber;
-									// The log list is emptied once per contact, so it only ever
+									// The attachment list is emptied once per contact, so it only ever
 									// shows entries from the current document.
-									this.logListBox.Items.Clear();
+									this.attachmentListBox.Items.Clear();
 									// AttachmentName is overwritten on each pass, so only the last
 									// attachment's name remains.
 									foreach (MapiAttachment mapiAttachment in contact.Attachments)

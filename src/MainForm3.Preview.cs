@@ -261,14 +261,14 @@ public partial class MainForm3 : Form
                     {
                         SetBrowserUrl(previewBrowser, CreateUri(previewPath));
                     }
-                    ClearListItems(GetListItems(logListBox));
+                    ClearListItems(GetListItems(attachmentListBox));
                     try
                     {
                         if (record.Entries.Count > 0)
                         {
                             foreach (TextValues entry in record.Entries)
                             {
-                                AddListItem(GetListItems(logListBox), entry.FileName);
+                                AddListItem(GetListItems(attachmentListBox), entry.FileName);
                             }
                         }
                     }
@@ -278,15 +278,15 @@ public partial class MainForm3 : Form
                     // The attachment list is hidden when empty and otherwise selects its first
                     // row; both paths return, so the attachment step at the end never runs for
                     // calendar items.
-                    if (GetListItemCount(GetListItems(logListBox)) == 0)
+                    if (GetListItemCount(GetListItems(attachmentListBox)) == 0)
                     {
-                        SetControlVisible(logListBox, false);
+                        SetControlVisible(attachmentListBox, false);
                         return;
                     }
-                    SetControlVisible(logListBox, true);
-                    if (GetListItemCount(GetListItems(logListBox)) > 0)
+                    SetControlVisible(attachmentListBox, true);
+                    if (GetListItemCount(GetListItems(attachmentListBox)) > 0)
                     {
-                        SetSelectedIndex(logListBox, 0);
+                        SetSelectedIndex(attachmentListBox, 0);
                     }
                     return;
                 }
@@ -533,25 +533,25 @@ public partial class MainForm3 : Form
                     {
                         SetBrowserUrl(previewBrowser, CreateUri(previewPath));
                     }
-                    ClearListItems(GetListItems(logListBox));
+                    ClearListItems(GetListItems(attachmentListBox));
                     try
                     {
                         // A record lists a single entry, AttachmentName; adding a null value throws and is
                         // swallowed, which leaves the list empty and hidden.
-                        AddListItem(GetListItems(logListBox), record.AttachmentName);
+                        AddListItem(GetListItems(attachmentListBox), record.AttachmentName);
                     }
                     catch
                     {
                     }
-                    if (GetListItemCount(GetListItems(logListBox)) == 0)
+                    if (GetListItemCount(GetListItems(attachmentListBox)) == 0)
                     {
-                        SetControlVisible(logListBox, false);
+                        SetControlVisible(attachmentListBox, false);
                         return;
                     }
-                    SetControlVisible(logListBox, true);
-                    if (GetListItemCount(GetListItems(logListBox)) > 0)
+                    SetControlVisible(attachmentListBox, true);
+                    if (GetListItemCount(GetListItems(attachmentListBox)) > 0)
                     {
-                        SetSelectedIndex(logListBox, 0);
+                        SetSelectedIndex(attachmentListBox, 0);
                     }
                     return;
                 }
@@ -568,28 +568,28 @@ public partial class MainForm3 : Form
                 {
                     return;
                 }
-                ClearListItems(GetListItems(logListBox));
+                ClearListItems(GetListItems(attachmentListBox));
                 // Each attachment name is added in its own try block, so one bad attachment does
                 // not stop the rest from being listed.
                 foreach (MapiAttachment attachment in GetAttachments(message))
                 {
                     try
                     {
-                        AddListItem(GetListItems(logListBox), GetAttachmentFileName(attachment));
+                        AddListItem(GetListItems(attachmentListBox), GetAttachmentFileName(attachment));
                     }
                     catch (Exception)
                     {
                     }
                 }
-                if (GetListItemCount(GetListItems(logListBox)) == 0)
+                if (GetListItemCount(GetListItems(attachmentListBox)) == 0)
                 {
-                    SetControlVisible(logListBox, false);
+                    SetControlVisible(attachmentListBox, false);
                     return;
                 }
-                SetControlVisible(logListBox, true);
-                if (GetListItemCount(GetListItems(logListBox)) > 0)
+                SetControlVisible(attachmentListBox, true);
+                if (GetListItemCount(GetListItems(attachmentListBox)) > 0)
                 {
-                    SetSelectedIndex(logListBox, 0);
+                    SetSelectedIndex(attachmentListBox, 0);
                 }
             }
             catch

@@ -128,7 +128,7 @@ public class MainWindowTests
             Load(form, path, "Calendar", 2, "ConfigureCalendarColumns");
 
             Assert.Single(Ui.Field<DataGridView>(form, "resultGrid").Rows.Cast<DataGridViewRow>());
-            Assert.Empty(Ui.Field<ListBox>(form, "logListBox").Items);
+            Assert.Empty(Ui.Field<ListBox>(form, "attachmentListBox").Items);
         }
     }
 
