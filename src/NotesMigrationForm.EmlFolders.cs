@@ -94,7 +94,7 @@ public partial class NotesMigrationForm : Form
 
                         string folderName = GetStringLength(parentPath) > 0 ? parentPath : relativePath;
                         string folderType = string.Empty;
-                        extractPrefix = string.Empty;
+                        folderKind = string.Empty;
 
                         try
                         {
@@ -113,17 +113,17 @@ public partial class NotesMigrationForm : Form
                                         || TextContains(labelName, Module1.cu<string>(4181288007u))
                                         || AreStringsEqual(folderType, Module1.cv<string>(3353360942u)))
                                     {
-                                        extractPrefix = Module1.cy<string>(1753317589u);
+                                        folderKind = Module1.cy<string>(1753317589u);
                                     }
                                     else if (TextContains(labelName, Module1.cy<string>(3940265127u))
                                         || AreStringsEqual(folderType, Module1.cu<string>(3624213290u))
                                         || TextContains(labelName, Module1.cx<string>(3702962724u)))
                                     {
-                                        extractPrefix = Module1.cu<string>(1589870950u);
+                                        folderKind = Module1.cu<string>(1589870950u);
                                     }
                                     else if (AreStringsEqual(folderType, Module1.cy<string>(1106533845u)))
                                     {
-                                        extractPrefix = Module1.cu<string>(1760603148u);
+                                        folderKind = Module1.cu<string>(1760603148u);
                                     }
                                 }
                                 catch
@@ -242,7 +242,7 @@ public partial class NotesMigrationForm : Form
                                             UpdateProgress(count, progressText, null);
 
                                             if ((IsRadioChecked(SecondEmlRadio) || IsRadioChecked(EmlRadio))
-                                                && (AreStringsEqual(extractPrefix, Module1.cw<string>(2610158629u)) || AreStringsEqual(extractPrefix, Module1.cy<string>(3454111212u))))
+                                                && (AreStringsEqual(folderKind, Module1.cw<string>(2610158629u)) || AreStringsEqual(folderKind, Module1.cy<string>(3454111212u))))
                                             {
                                                 string messagePath = tempFolder + Module1.cy<string>(1539358502u) + count.ToString() + Module1.cw<string>(2803692573u);
                                                 NotesDocument document = notesViewEntry.Document;

@@ -139,7 +139,7 @@ public partial class NotesMigrationForm : Form
                     string folderName = GetStringLength(trimmedPath) > 0 ? trimmedPath : relativePath;
 
                     string folderFlag = "";
-                    extractPrefix = string.Empty;
+                    folderKind = string.Empty;
                     try
                     {
                         // A folder with no pending id is skipped without touching the output tree.
@@ -152,41 +152,41 @@ public partial class NotesMigrationForm : Form
                             try
                             {
                                 // The first matching test wins, and several tests give the same
-                                // prefix. If no branch matches, extractPrefix stays empty for this
+                                // kind. If no branch matches, folderKind stays empty for this
                                 // folder. Only the value set at the last branch lets documents be
                                 // exported further down.
                                 if (TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(2979262067u)))
                                 {
-                                    extractPrefix = Module1.cw<string>(2244208546u);
+                                    folderKind = Module1.cw<string>(2244208546u);
                                 }
                                 else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cy<string>(1623192765u)))
                                 {
-                                    extractPrefix = Module1.cw<string>(2244208546u);
+                                    folderKind = Module1.cw<string>(2244208546u);
                                 }
                                 else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cx<string>(3761712135u)))
                                 {
-                                    extractPrefix = Module1.cw<string>(2244208546u);
+                                    folderKind = Module1.cw<string>(2244208546u);
                                 }
                                 else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(4181288007u)))
                                 {
-                                    extractPrefix = Module1.cw<string>(2244208546u);
+                                    folderKind = Module1.cw<string>(2244208546u);
                                 }
                                 else if (AreStringsEqual(folderFlag, Module1.cx<string>(3365247818u)))
                                 {
-                                    extractPrefix = Module1.cw<string>(2244208546u);
+                                    folderKind = Module1.cw<string>(2244208546u);
                                 }
                                 else if (TextContains(TrimText(ToLowerText(folderName)), Module1.cx<string>(4099427041u)))
                                 {
-                                    extractPrefix = Module1.cx<string>(3049705252u);
+                                    folderKind = Module1.cx<string>(3049705252u);
                                 }
                                 else if (AreStringsEqual(folderFlag, Module1.cu<string>(3624213290u)))
                                 {
-                                    extractPrefix = Module1.cx<string>(3049705252u);
+                                    folderKind = Module1.cx<string>(3049705252u);
                                 }
                                 else if (!TextContains(TrimText(ToLowerText(folderName)), Module1.cu<string>(3383808102u))
                                          && !AreStringsEqual(folderFlag, Module1.cy<string>(1106533845u)))
                                 {
-                                    extractPrefix = Module1.cu<string>(3152504672u);
+                                    folderKind = Module1.cu<string>(3152504672u);
                                 }
                             }
                             catch
@@ -348,7 +348,7 @@ public partial class NotesMigrationForm : Form
                                         // and the folder's prefix has the value from the last
                                         // branch above. Otherwise they are only counted for
                                         // progress.
-                                        if (IsRadioChecked(HtmlRadio) && AreStringsEqual(extractPrefix, Module1.cu<string>(3152504672u)))
+                                        if (IsRadioChecked(HtmlRadio) && AreStringsEqual(folderKind, Module1.cu<string>(3152504672u)))
                                         {
                                             NotesDocument document = entry.Document;
                                             string subject = "";

@@ -99,7 +99,7 @@ public partial class NotesMigrationForm : Form
 
 				string folderName = GetStringLength(parentPath) <= 0 ? relativePath : parentPath;
 				string folderType = string.Empty;
-				extractPrefix = string.Empty;
+				folderKind = string.Empty;
 
 				try
 				{
@@ -116,26 +116,26 @@ public partial class NotesMigrationForm : Form
 					try
 					{
 						string lowerName = TrimText(ToLowerText(folderName));
-						// The folder name decides extractPrefix. folderType is only ever given the
+						// The folder name decides folderKind. folderType is only ever given the
 						// empty string above, so the name tests decide the outcome. If no branch
-						// matches, extractPrefix stays empty for this folder.
+						// matches, folderKind stays empty for this folder.
 						if (TextContains(lowerName, Module1.cx<string>(1728031919u))
 							|| TextContains(lowerName, Module1.cx<string>(597388379u))
 							|| TextContains(lowerName, Module1.cx<string>(3761712135u))
 							|| TextContains(lowerName, Module1.cu<string>(4181288007u))
 							|| AreStringsEqual(folderType, Module1.cy<string>(1925892598u)))
 						{
-							extractPrefix = Module1.cv<string>(1064108135u);
+							folderKind = Module1.cv<string>(1064108135u);
 						}
 						else if (TextContains(lowerName, Module1.cx<string>(4099427041u))
 							|| AreStringsEqual(folderType, Module1.cy<string>(3726306040u)))
 						{
-							extractPrefix = Module1.cw<string>(4065678475u);
+							folderKind = Module1.cw<string>(4065678475u);
 						}
 						else if (!TextContains(lowerName, Module1.cv<string>(3633228080u))
 							&& !AreStringsEqual(folderType, Module1.cy<string>(1106533845u)))
 						{
-							extractPrefix = Module1.cy<string>(1022699582u);
+							folderKind = Module1.cy<string>(1022699582u);
 						}
 					}
 					catch { }
@@ -231,7 +231,7 @@ public partial class NotesMigrationForm : Form
 							// An existing mailbox file is appended to rather than replaced. A
 							// folder exported twice, or two folders that map to the same
 							// directory, therefore add to the same file.
-							if (AreStringsEqual(extractPrefix, Module1.cv<string>(4205240454u)))
+							if (AreStringsEqual(folderKind, Module1.cv<string>(4205240454u)))
 							{
 								if (FileExists(mboxPath))
 								{
@@ -319,7 +319,7 @@ public partial class NotesMigrationForm : Form
 								// folders.
 								string messagePath = tempFolder + Module1.cy<string>(1539358502u) + messageCount.ToString() + Module1.cy<string>(1701054438u);
 
-								if (IsRadioChecked(MboxRadio) && AreStringsEqual(extractPrefix, Module1.cx<string>(450703266u)))
+								if (IsRadioChecked(MboxRadio) && AreStringsEqual(folderKind, Module1.cx<string>(450703266u)))
 								{
 									string senderAddress = string.Empty;
 									string body = string.Empty;
@@ -724,7 +724,7 @@ public partial class NotesMigrationForm : Form
 										{
 											Aspose.Email.Outlook.MapiMessage savedMessage = Aspose.Email.Outlook.MapiMessage.FromMailMessage(Aspose.Email.Mail.MailMessage.Load(messagePath), Aspose.Email.Outlook.MapiConversionOptions.UnicodeFormat);
 											Aspose.Email.Mail.MailMessage mailMessage = Aspose.Email.Outlook.MailMessageInterpretorFactory.Instance.GetIntepretor(savedMessage.MessageClass).Interpret(savedMessage);
-											if (MboxRadio.Checked && extractPrefix == Module1.cy<string>(1022699582u))
+											if (MboxRadio.Checked && folderKind == Module1.cy<string>(1022699582u))
 											{
 												writer.WriteMessage(mailMessage);
 											}
@@ -751,7 +751,7 @@ public partial class NotesMigrationForm : Form
 						{
 							// The writer is disposed before its stream is closed so that buffered
 							// output reaches the file.
-							if (extractPrefix == Module1.cv<string>(4205240454u) && writer != null)
+							if (folderKind == Module1.cv<string>(4205240454u) && writer != null)
 							{
 								writer.Dispose();
 								stream.Close();

@@ -120,20 +120,20 @@ public partial class NotesMigrationForm : Form
 										if (TextContains(TrimText(ToLowerText(currentFolder)), Module1.cw<string>(839204796u)) || AreStringsEqual(formName, Module1.cu<string>(3624213290u)))
 										{
 											isCalendarFolder = true;
-											// Both the folder flag and extractPrefix are tested
+											// Both the folder flag and folderKind are tested
 											// again before saving, so an item is written only when
 											// the two agree.
-											extractPrefix = Module1.cw<string>(1958131191u);
+											folderKind = Module1.cw<string>(1958131191u);
 										}
 										else if (TextContains(TrimText(ToLowerText(currentFolder)), Module1.cw<string>(1625844619u)))
 										{
 											isTaskFolder = true;
-											extractPrefix = Module1.cx<string>(3666008824u);
+											folderKind = Module1.cx<string>(3666008824u);
 										}
 										else if (AreStringsEqual(formName, Module1.cu<string>(1296425751u)))
 										{
 											isTaskFolder = true;
-											extractPrefix = Module1.cy<string>(1048298104u);
+											folderKind = Module1.cy<string>(1048298104u);
 										}
 									}
 								}
@@ -280,7 +280,7 @@ public partial class NotesMigrationForm : Form
 											}
 											displayPath = ConcatStrings(displayPath, folderName);
 											UpdateProgress(itemCount, displayPath, null);
-											if (isCalendarFolder && AreStringsEqual(extractPrefix, Module1.cv<string>(1228597900u)))
+											if (isCalendarFolder && AreStringsEqual(folderKind, Module1.cv<string>(1228597900u)))
 											{
 												try
 												{
@@ -308,7 +308,7 @@ public partial class NotesMigrationForm : Form
 												{
 												}
 											}
-											if (isTaskFolder && extractPrefix == Module1.cw<string>(1958131191u))
+											if (isTaskFolder && folderKind == Module1.cw<string>(1958131191u))
 											{
 												try
 												{
@@ -381,9 +381,9 @@ public partial class NotesMigrationForm : Form
 													}
 													MapiTask task = new MapiTask(taskSubject, taskBody, startDate, dueDate);
 													// The task is written only when this option is
-													// checked and extractPrefix has the required value;
+													// checked and folderKind has the required value;
 													// otherwise it is built and discarded.
-													if (IcsMsgRadio.Checked && extractPrefix == Module1.cv<string>(1228597900u))
+													if (IcsMsgRadio.Checked && folderKind == Module1.cv<string>(1228597900u))
 													{
 														string taskName = task.Subject;
 														// Spaces are collapsed before invalid characters are

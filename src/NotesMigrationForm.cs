@@ -31,7 +31,7 @@ public partial class NotesMigrationForm : Form
     public string Caption;
     private string displayTitle = string.Empty;
     public string Address = string.Empty;
-    private string extractPrefix = string.Empty;
+    private string folderKind = string.Empty;
     Thread exportThread;
     bool StopRequested;
     string currentValue = string.Empty;
