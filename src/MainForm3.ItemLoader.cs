@@ -269,33 +269,33 @@ public partial class MainForm3 : System.Windows.Forms.Form
 				{
 					// The calendar and contact branches share the same base folder name. Whichever
 					// branch runs wipes what the other wrote in an earlier run.
-					string text33 = Path.GetTempPath() + Module1.cv<string>(3493294511u);
+					string tempFolder = Path.GetTempPath() + Module1.cv<string>(3493294511u);
 					try
 					{
-						if (!Directory.Exists(text33))
+						if (!Directory.Exists(tempFolder))
 						{
-							Directory.CreateDirectory(text33);
+							Directory.CreateDirectory(tempFolder);
 						}
 						else
 						{
-							Directory.Delete(text33, true);
-							Directory.CreateDirectory(text33);
+							Directory.Delete(tempFolder, true);
+							Directory.CreateDirectory(tempFolder);
 						}
 					}
 					catch
 					{
 					}
-					string text34 = text33 + Module1.cu<string>(3460072443u);
+					string tempSubfolder = tempFolder + Module1.cu<string>(3460072443u);
 					try
 					{
-						if (!Directory.Exists(text34))
+						if (!Directory.Exists(tempSubfolder))
 						{
-							Directory.CreateDirectory(text34);
+							Directory.CreateDirectory(tempSubfolder);
 						}
 						else
 						{
-							Directory.Delete(text34, true);
-							Directory.CreateDirectory(text34);
+							Directory.Delete(tempSubfolder, true);
+							Directory.CreateDirectory(tempSubfolder);
 						}
 					}
 					catch
@@ -303,8 +303,8 @@ public partial class MainForm3 : System.Windows.Forms.Form
 					}
 					try
 					{
-						NotesView view5 = this.Database.GetView(this.selectedViewName.Trim());
-						NotesViewNavigator viewNavigator3 = view5.CreateViewNav(0);
+						NotesView view = this.Database.GetView(this.selectedViewName.Trim());
+						NotesViewNavigator viewNavigator3 = view.CreateViewNav(0);
 						NotesViewEntry viewEntry3 = viewNavigator3.GetFirstDocument();
 						// Same rule as for tasks: a first document of size 0 skips the whole view.
 						if (viewEntry3 != null && viewEntry3.Document.Size != 0)
@@ -313,8 +313,8 @@ public partial class MainForm3 : System.Windows.Forms.Form
 							{
 								try
 								{
-									string calendarPath = text33 + Module1.cu<string>(1578258785u) + count.ToString() + Module1.cy<string>(3981649205u);
-									NotesDocument document5 = viewEntry3.Document;
+									string calendarPath = tempFolder + Module1.cu<string>(1578258785u) + count.ToString() + Module1.cy<string>(3981649205u);
+									NotesDocument document = viewEntry3.Document;
 									string summary = string.Empty;
 									string startText = string.Empty;
 									string endText = string.Empty;
@@ -322,28 +322,28 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									string location = string.Empty;
 									try
 									{
-										summary = this.ExtractText(document5.GetItemValue(Module1.cu<string>(1513606609u)));
+										summary = this.ExtractText(document.GetItemValue(Module1.cu<string>(1513606609u)));
 									}
 									catch
 									{
 									}
 									try
 									{
-										location = this.ExtractText(document5.GetItemValue(Module1.cv<string>(918035517u)));
+										location = this.ExtractText(document.GetItemValue(Module1.cv<string>(918035517u)));
 									}
 									catch
 									{
 									}
 									try
 									{
-										startText = this.ExtractText(document5.GetItemValue(Module1.cw<string>(4221325347u)));
+										startText = this.ExtractText(document.GetItemValue(Module1.cw<string>(4221325347u)));
 									}
 									catch
 									{
 									}
 									try
 									{
-										endText = this.ExtractText(document5.GetItemValue(Module1.cy<string>(2457270967u)));
+										endText = this.ExtractText(document.GetItemValue(Module1.cy<string>(2457270967u)));
 									}
 									catch
 									{
@@ -352,14 +352,14 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									{
 										// The result is discarded. Only the read happens, and a
 										// failure is swallowed.
-										this.ExtractText(document5.GetItemValue(Module1.cv<string>(877530043u)));
+										this.ExtractText(document.GetItemValue(Module1.cv<string>(877530043u)));
 									}
 									catch
 									{
 									}
 									try
 									{
-										description = this.ExtractText(document5.GetItemValue(Module1.cu<string>(387845010u)));
+										description = this.ExtractText(document.GetItemValue(Module1.cu<string>(387845010u)));
 									}
 									catch
 									{
@@ -368,9 +368,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									// fresh list means one appointment's files never carry over to
 									// the next.
 									this.exportRecords = new List<TextValues>();
-									if (document5.HasEmbedded)
+									if (document.HasEmbedded)
 									{
-										object[] documentItems = (object[])document5.Items;
+										object[] documentItems = (object[])document.Items;
 										int itemIndex = 0;
 										while (itemIndex < documentItems.Length)
 										{
@@ -475,9 +475,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 								}
 							}
 						}
-						if (view5 != null)
+						if (view != null)
 						{
-							view5.Clear();
+							view.Clear();
 						}
 					}
 					catch
@@ -492,33 +492,33 @@ public partial class MainForm3 : System.Windows.Forms.Form
 			{
 				try
 				{
-					string text33 = Path.GetTempPath() + Module1.cv<string>(3493294511u);
+					string tempFolder = Path.GetTempPath() + Module1.cv<string>(3493294511u);
 					try
 					{
-						if (!Directory.Exists(text33))
+						if (!Directory.Exists(tempFolder))
 						{
-							Directory.CreateDirectory(text33);
+							Directory.CreateDirectory(tempFolder);
 						}
 						else
 						{
-							Directory.Delete(text33, true);
-							Directory.CreateDirectory(text33);
+							Directory.Delete(tempFolder, true);
+							Directory.CreateDirectory(tempFolder);
 						}
 					}
 					catch
 					{
 					}
-					string text34 = text33 + Module1.cx<string>(3989318999u);
+					string tempSubfolder = tempFolder + Module1.cx<string>(3989318999u);
 					try
 					{
-						if (!Directory.Exists(text34))
+						if (!Directory.Exists(tempSubfolder))
 						{
-							Directory.CreateDirectory(text34);
+							Directory.CreateDirectory(tempSubfolder);
 						}
 						else
 						{
-							Directory.Delete(text34, true);
-							Directory.CreateDirectory(text34);
+							Directory.Delete(tempSubfolder, true);
+							Directory.CreateDirectory(tempSubfolder);
 						}
 					}
 					catch
@@ -532,8 +532,8 @@ public partial class MainForm3 : System.Windows.Forms.Form
 						{
 							this.items = new List<RecordData>();
 						}
-						NotesView view3 = this.Database.GetView(this.selectedViewName.Trim());
-						NotesViewNavigator viewNavigator = view3.CreateViewNav(0);
+						NotesView view = this.Database.GetView(this.selectedViewName.Trim());
+						NotesViewNavigator viewNavigator = view.CreateViewNav(0);
 						NotesViewEntry viewEntry = viewNavigator.GetFirstDocument();
 						if (viewEntry != null && viewEntry.Document.Size != 0)
 						{
@@ -550,12 +550,12 @@ public partial class MainForm3 : System.Windows.Forms.Form
 								}
 								try
 								{
-									string path = text33 + Module1.cu<string>(1578258785u) + count.ToString() + Module1.cx<string>(2535742113u);
-									NotesDocument document3 = viewEntry.Document;
+									string path = tempFolder + Module1.cu<string>(1578258785u) + count.ToString() + Module1.cx<string>(2535742113u);
+									NotesDocument document = viewEntry.Document;
 									MapiContact contact = new MapiContact();
 									try
 									{
-										NotesItem firstItem12 = document3.GetFirstItem(Module1.cx<string>(3101063883u));
+										NotesItem firstItem12 = document.GetFirstItem(Module1.cx<string>(3101063883u));
 										if (firstItem12 != null && ((IItem2)firstItem12).Text != null)
 										{
 											contact.NameInfo.GivenName = ((IItem2)firstItem12).Text;
@@ -566,7 +566,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem13 = document3.GetFirstItem(Module1.cy<string>(354157692u));
+										NotesItem firstItem13 = document.GetFirstItem(Module1.cy<string>(354157692u));
 										if (firstItem13 != null && ((IItem2)firstItem13).Text != null)
 										{
 											contact.NameInfo.Initials = ((IItem2)firstItem13).Text;
@@ -577,7 +577,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem14 = document3.GetFirstItem(Module1.cw<string>(3236969678u));
+										NotesItem firstItem14 = document.GetFirstItem(Module1.cw<string>(3236969678u));
 										if (firstItem14 != null && ((IItem2)firstItem14).Text != null)
 										{
 											contact.NameInfo.Surname = ((IItem2)firstItem14).Text;
@@ -588,7 +588,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem15 = document3.GetFirstItem(Module1.cy<string>(3266816754u));
+										NotesItem firstItem15 = document.GetFirstItem(Module1.cy<string>(3266816754u));
 										// The display item is preferred. Without it, the name is
 										// built from the parts that are present, each joined with
 										// its separator only when something precedes it. For
@@ -631,7 +631,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem16 = document3.GetFirstItem(Module1.cv<string>(4006384264u));
+										NotesItem firstItem16 = document.GetFirstItem(Module1.cv<string>(4006384264u));
 										if (firstItem16 != null && ((IItem2)firstItem16).Text != null)
 										{
 											contact.Telephones.MobileTelephoneNumber = ((IItem2)firstItem16).Text;
@@ -642,7 +642,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem17 = document3.GetFirstItem(Module1.cw<string>(3506194448u));
+										NotesItem firstItem17 = document.GetFirstItem(Module1.cw<string>(3506194448u));
 										if (firstItem17 != null && ((IItem2)firstItem17).Text != null)
 										{
 											contact.PhysicalAddresses.WorkAddress.City = ((IItem2)firstItem17).Text;
@@ -653,7 +653,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem18 = document3.GetFirstItem(Module1.cu<string>(2329290030u));
+										NotesItem firstItem18 = document.GetFirstItem(Module1.cu<string>(2329290030u));
 										if (firstItem18 != null && ((IItem2)firstItem18).Text != null)
 										{
 											contact.ElectronicAddresses.DefaultEmailAddress = (MapiContactElectronicAddress)((IItem2)firstItem18).Text;
@@ -664,7 +664,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem19 = document3.GetFirstItem(Module1.cy<string>(3908694015u));
+										NotesItem firstItem19 = document.GetFirstItem(Module1.cy<string>(3908694015u));
 										if (firstItem19 != null && ((IItem2)firstItem19).Text != null)
 										{
 											contact.ElectronicAddresses.Email2 = (MapiContactElectronicAddress)((IItem2)firstItem19).Text;
@@ -675,7 +675,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem20 = document3.GetFirstItem(Module1.cw<string>(2652227603u));
+										NotesItem firstItem20 = document.GetFirstItem(Module1.cw<string>(2652227603u));
 										if (firstItem20 != null && ((IItem2)firstItem20).Text != null)
 										{
 											contact.ElectronicAddresses.Email1 = (MapiContactElectronicAddress)((IItem2)firstItem20).Text;
@@ -686,7 +686,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem21 = document3.GetFirstItem(Module1.cv<string>(3256400716u));
+										NotesItem firstItem21 = document.GetFirstItem(Module1.cv<string>(3256400716u));
 										if (firstItem21 != null && ((IItem2)firstItem21).Text != null)
 										{
 											contact.ElectronicAddresses.Email3 = (MapiContactElectronicAddress)((IItem2)firstItem21).Text;
@@ -697,7 +697,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem22 = document3.GetFirstItem(Module1.cx<string>(3211171925u));
+										NotesItem firstItem22 = document.GetFirstItem(Module1.cx<string>(3211171925u));
 										if (firstItem22 != null && ((IItem2)firstItem22).Text != null)
 										{
 											contact.ProfessionalInfo.Title = ((IItem2)firstItem22).Text;
@@ -708,7 +708,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem23 = document3.GetFirstItem(Module1.cv<string>(2485532152u));
+										NotesItem firstItem23 = document.GetFirstItem(Module1.cv<string>(2485532152u));
 										if (firstItem23 != null && ((IItem2)firstItem23).Text != null)
 										{
 											// This writes Title again. When both items are
@@ -721,7 +721,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem24 = document3.GetFirstItem(Module1.cu<string>(1009571903u));
+										NotesItem firstItem24 = document.GetFirstItem(Module1.cu<string>(1009571903u));
 										if (firstItem24 != null && ((IItem2)firstItem24).Text != null)
 										{
 											contact.ProfessionalInfo.CompanyName = ((IItem2)firstItem24).Text;
@@ -732,7 +732,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem25 = document3.GetFirstItem(Module1.cx<string>(1515206615u));
+										NotesItem firstItem25 = document.GetFirstItem(Module1.cx<string>(1515206615u));
 										if (firstItem25 != null && ((IItem2)firstItem25).Text != null)
 										{
 											contact.PhysicalAddresses.WorkAddress.Country = ((IItem2)firstItem25).Text;
@@ -743,7 +743,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem26 = document3.GetFirstItem(Module1.cy<string>(2338025216u));
+										NotesItem firstItem26 = document.GetFirstItem(Module1.cy<string>(2338025216u));
 										if (firstItem26 != null && ((IItem2)firstItem26).Text != null)
 										{
 											contact.PhysicalAddresses.WorkAddress.PostalCode = ((IItem2)firstItem26).Text.Trim();
@@ -754,7 +754,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem27 = document3.GetFirstItem(Module1.cy<string>(2677202644u));
+										NotesItem firstItem27 = document.GetFirstItem(Module1.cy<string>(2677202644u));
 										if (firstItem27 != null && ((IItem2)firstItem27).Text != null)
 										{
 											contact.PhysicalAddresses.WorkAddress.StateOrProvince = ((IItem2)firstItem27).Text.Trim();
@@ -765,7 +765,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem28 = document3.GetFirstItem(Module1.cv<string>(1792003356u));
+										NotesItem firstItem28 = document.GetFirstItem(Module1.cv<string>(1792003356u));
 										if (firstItem28 != null && ((IItem2)firstItem28).Text != null)
 										{
 											contact.PhysicalAddresses.WorkAddress.Street = ((IItem2)firstItem28).Text.Trim();
@@ -776,7 +776,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem29 = document3.GetFirstItem(Module1.cy<string>(4138438658u));
+										NotesItem firstItem29 = document.GetFirstItem(Module1.cy<string>(4138438658u));
 										if (firstItem29 != null && ((IItem2)firstItem29).Text != null)
 										{
 											contact.PhysicalAddresses.WorkAddress.Address = ((IItem2)firstItem29).Text.Trim();
@@ -787,7 +787,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem30 = document3.GetFirstItem(Module1.cu<string>(1249977091u));
+										NotesItem firstItem30 = document.GetFirstItem(Module1.cu<string>(1249977091u));
 										if (firstItem30 != null && ((IItem2)firstItem30).Text != null)
 										{
 											contact.ElectronicAddresses.BusinessFax.FaxNumber = ((IItem2)firstItem30).Text.Trim();
@@ -798,7 +798,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem31 = document3.GetFirstItem(Module1.cx<string>(494671117u));
+										NotesItem firstItem31 = document.GetFirstItem(Module1.cx<string>(494671117u));
 										if (firstItem31 != null && ((IItem2)firstItem31).Text != null)
 										{
 											contact.Telephones.BusinessTelephoneNumber = ((IItem2)firstItem31).Text.Trim();
@@ -809,7 +809,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem32 = document3.GetFirstItem(Module1.cv<string>(824746471u));
+										NotesItem firstItem32 = document.GetFirstItem(Module1.cv<string>(824746471u));
 										if (firstItem32 != null && ((IItem2)firstItem32).Text != null)
 										{
 											contact.ProfessionalInfo.DepartmentName = ((IItem2)firstItem32).Text.Trim();
@@ -820,7 +820,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem33 = document3.GetFirstItem(Module1.cy<string>(3835738825u));
+										NotesItem firstItem33 = document.GetFirstItem(Module1.cy<string>(3835738825u));
 										if (firstItem33 != null && ((IItem2)firstItem33).Text != null)
 										{
 											contact.PhysicalAddresses.HomeAddress.City = ((IItem2)firstItem33).Text.Trim();
@@ -831,7 +831,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem34 = document3.GetFirstItem(Module1.cv<string>(3825945221u));
+										NotesItem firstItem34 = document.GetFirstItem(Module1.cv<string>(3825945221u));
 										if (firstItem34 != null && ((IItem2)firstItem34).Text != null)
 										{
 											contact.PhysicalAddresses.HomeAddress.Country = ((IItem2)firstItem34).Text.Trim();
@@ -842,7 +842,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem35 = document3.GetFirstItem(Module1.cv<string>(778101948u));
+										NotesItem firstItem35 = document.GetFirstItem(Module1.cv<string>(778101948u));
 										if (firstItem35 != null && ((IItem2)firstItem35).Text != null)
 										{
 											contact.PhysicalAddresses.HomeAddress.PostalCode = ((IItem2)firstItem35).Text.Trim();
@@ -853,7 +853,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem36 = document3.GetFirstItem(Module1.cu<string>(2015130908u));
+										NotesItem firstItem36 = document.GetFirstItem(Module1.cu<string>(2015130908u));
 										if (firstItem36 != null && ((IItem2)firstItem36).Text != null)
 										{
 											contact.PhysicalAddresses.HomeAddress.StateOrProvince = ((IItem2)firstItem36).Text.Trim();
@@ -864,7 +864,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem37 = document3.GetFirstItem(Module1.cx<string>(3431388009u));
+										NotesItem firstItem37 = document.GetFirstItem(Module1.cx<string>(3431388009u));
 										if (firstItem37 != null && ((IItem2)firstItem37).Text != null)
 										{
 											contact.PhysicalAddresses.HomeAddress.Street = ((IItem2)firstItem37).Text.Trim();
@@ -875,7 +875,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem38 = document3.GetFirstItem(Module1.cy<string>(182648790u));
+										NotesItem firstItem38 = document.GetFirstItem(Module1.cy<string>(182648790u));
 										if (firstItem38 != null && ((IItem2)firstItem38).Text != null)
 										{
 											contact.ElectronicAddresses.HomeFax.FaxNumber = ((IItem2)firstItem38).Text.Trim();
@@ -886,7 +886,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem39 = document3.GetFirstItem(Module1.cu<string>(4202001930u));
+										NotesItem firstItem39 = document.GetFirstItem(Module1.cu<string>(4202001930u));
 										if (firstItem39 != null && ((IItem2)firstItem39).Text != null)
 										{
 											contact.Telephones.HomeTelephoneNumber = ((IItem2)firstItem39).Text.Trim();
@@ -897,7 +897,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem40 = document3.GetFirstItem(Module1.cu<string>(3961596742u));
+										NotesItem firstItem40 = document.GetFirstItem(Module1.cu<string>(3961596742u));
 										if (firstItem40 != null && ((IItem2)firstItem40).Text != null)
 										{
 											contact.PersonalInfo.PersonalHomePage = ((IItem2)firstItem40).Text.Trim();
@@ -908,7 +908,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem41 = document3.GetFirstItem(Module1.cv<string>(888604830u));
+										NotesItem firstItem41 = document.GetFirstItem(Module1.cv<string>(888604830u));
 										if (firstItem41 != null && ((IItem2)firstItem41).Text != null)
 										{
 											contact.NameInfo.Nickname = ((IItem2)firstItem41).Text.Trim();
@@ -919,7 +919,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem42 = document3.GetFirstItem(Module1.cv<string>(3303045239u));
+										NotesItem firstItem42 = document.GetFirstItem(Module1.cv<string>(3303045239u));
 										if (firstItem42 != null && ((IItem2)firstItem42).Text != null)
 										{
 											contact.PersonalInfo.Notes = ((IItem2)firstItem42).Text.Trim();
@@ -933,9 +933,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									// bare file name, read into memory and deleted. Two
 									// attachments with the same name reuse the same path one after
 									// the other.
-									if (document3.HasEmbedded)
+									if (document.HasEmbedded)
 									{
-										object[] documentItems = (object[])document3.Items;
+										object[] documentItems = (object[])document.Items;
 										int i = 0;
 										while (i < documentItems.Length)
 										{
@@ -946,7 +946,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 												int valueIndex = 0;
 												while (valueIndex < values.Length)
 												{
-													NotesEmbeddedObject attachment = document3.GetAttachment(values[valueIndex].ToString());
+													NotesEmbeddedObject attachment = document.GetAttachment(values[valueIndex].ToString());
 													string attachmentPath = Path.GetTempPath() + Path.GetFileName(attachment.Name);
 													attachment.ExtractFile(attachmentPath);
 													contact.Attachments.Add(attachment.Name, File.ReadAllBytes(attachmentPath));
@@ -1018,7 +1018,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									string text35 = "";
 									try
 									{
-										text35 = this.ExtractText(document3.GetItemValue(Module1.cy<string>(281202502u)));
+										text35 = this.ExtractText(document.GetItemValue(Module1.cy<string>(281202502u)));
 									}
 									catch
 									{
@@ -1027,7 +1027,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									string text36 = "";
 									try
 									{
-										text36 = this.ExtractText(document3.GetItemValue(Module1.cw<string>(2992961297u)));
+										text36 = this.ExtractText(document.GetItemValue(Module1.cw<string>(2992961297u)));
 									}
 									catch
 									{
@@ -1098,9 +1098,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 								}
 							}
 						}
-						if (view3 != null)
+						if (view != null)
 						{
-							view3.Clear();
+							view.Clear();
 						}
 					}
 					catch
@@ -1151,8 +1151,8 @@ public partial class MainForm3 : System.Windows.Forms.Form
 					}
 					try
 					{
-						NotesView view2 = this.Database.GetView(this.selectedViewName.Trim());
-						NotesViewNavigator notesViewNavigator2 = view2.CreateViewNav(0);
+						NotesView view = this.Database.GetView(this.selectedViewName.Trim());
+						NotesViewNavigator notesViewNavigator2 = view.CreateViewNav(0);
 						NotesViewEntry notesViewEntry2 = notesViewNavigator2.GetFirstDocument();
 						if (notesViewEntry2 != null && notesViewEntry2.Document.Size != 0)
 						{
@@ -1163,7 +1163,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									// The file index is count before the bump below, so the first
 									// mail is file 0 and row 1.
 									string mailPath = text12 + Module1.cu<string>(1578258785u) + count.ToString() + Module1.cw<string>(2803692573u);
-									NotesDocument document2 = notesViewEntry2.Document;
+									NotesDocument document = notesViewEntry2.Document;
 									string subject = string.Empty;
 									string to = string.Empty;
 									string from = string.Empty;
@@ -1174,7 +1174,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									string dateText = string.Empty;
 									try
 									{
-										NotesItem firstItem5 = document2.GetFirstItem(Module1.cx<string>(1419880133u));
+										NotesItem firstItem5 = document.GetFirstItem(Module1.cx<string>(1419880133u));
 										if (((IItem2)firstItem5).Text != null)
 										{
 											subject = ((IItem2)firstItem5).Text.ToString().Trim();
@@ -1191,9 +1191,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										// one item, rewrites entries that start with the prefix
 										// and leaves all other entries unchanged, joined with
 										// separators. Trailing dots and commas are then trimmed.
-										if (document2.GetItemValue(Module1.cx<string>(1698845628u)) != null)
+										if (document.GetItemValue(Module1.cx<string>(1698845628u)) != null)
 										{
-											values = (object[])document2.GetItemValue(Module1.cx<string>(1698845628u));
+											values = (object[])document.GetItemValue(Module1.cx<string>(1698845628u));
 											for (int i = 0; i < values.Length; i++)
 											{
 												string value = (string)values[i];
@@ -1230,7 +1230,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										if (to == "" || values.Length > parts.Length + 1)
 										{
 											to = "";
-											values = (object[])document2.GetItemValue(Module1.cy<string>(1095654772u));
+											values = (object[])document.GetItemValue(Module1.cy<string>(1095654772u));
 											for (int j = 0; j < values.Length; j++)
 											{
 												string value = (string)values[j];
@@ -1265,7 +1265,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										// as To.
 										if (to == "")
 										{
-											to = ((IItem2)document2.GetFirstItem(Module1.cw<string>(1768862467u))).Text;
+											to = ((IItem2)document.GetFirstItem(Module1.cw<string>(1768862467u))).Text;
 										}
 									}
 									catch
@@ -1275,9 +1275,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									{
 										string address = "";
 										object[] values = null;
-										if (document2.GetItemValue(Module1.cw<string>(1251447414u)) != null)
+										if (document.GetItemValue(Module1.cw<string>(1251447414u)) != null)
 										{
-											values = (object[])document2.GetItemValue(Module1.cw<string>(1251447414u));
+											values = (object[])document.GetItemValue(Module1.cw<string>(1251447414u));
 											for (int i = 0; i < values.Length; i++)
 											{
 												string value = (string)values[i];
@@ -1309,7 +1309,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										}).Length + 1)
 										{
 											cc = "";
-											values = (object[])document2.GetItemValue(Module1.cx<string>(2036560534u));
+											values = (object[])document.GetItemValue(Module1.cx<string>(2036560534u));
 											for (int j = 0; j < values.Length; j++)
 											{
 												string value = (string)values[j];
@@ -1342,7 +1342,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										}
 										if (cc == "")
 										{
-											cc = ((IItem2)document2.GetFirstItem(Module1.cv<string>(2398382155u))).Text;
+											cc = ((IItem2)document.GetFirstItem(Module1.cv<string>(2398382155u))).Text;
 										}
 									}
 									catch
@@ -1352,9 +1352,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									{
 										string address = "";
 										object[] values = null;
-										if (document2.GetItemValue(Module1.cw<string>(3258004165u)) != null)
+										if (document.GetItemValue(Module1.cw<string>(3258004165u)) != null)
 										{
-											values = (object[])document2.GetItemValue(Module1.cw<string>(3258004165u));
+											values = (object[])document.GetItemValue(Module1.cw<string>(3258004165u));
 											for (int i = 0; i < values.Length; i++)
 											{
 												string value = (string)values[i];
@@ -1385,7 +1385,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										}).Length + 1)
 										{
 											bcc = "";
-											values = (object[])document2.GetItemValue(Module1.cw<string>(2875201497u));
+											values = (object[])document.GetItemValue(Module1.cw<string>(2875201497u));
 											for (int j = 0; j < values.Length; j++)
 											{
 												string value = (string)values[j];
@@ -1418,7 +1418,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										}
 										if (bcc == "")
 										{
-											bcc = ((IItem2)document2.GetFirstItem(Module1.cv<string>(924174566u))).Text;
+											bcc = ((IItem2)document.GetFirstItem(Module1.cv<string>(924174566u))).Text;
 										}
 									}
 									catch
@@ -1426,7 +1426,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem6 = document2.GetFirstItem(Module1.cu<string>(1185324915u));
+										NotesItem firstItem6 = document.GetFirstItem(Module1.cu<string>(1185324915u));
 										if (((IItem2)firstItem6).Text != null)
 										{
 											from = ((IItem2)firstItem6).Text.ToString().Trim();
@@ -1438,7 +1438,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 										{
 											try
 											{
-												NotesItem firstItem7 = document2.GetFirstItem(Module1.cu<string>(2747958637u));
+												NotesItem firstItem7 = document.GetFirstItem(Module1.cu<string>(2747958637u));
 												if (((IItem2)firstItem7).Text != null)
 												{
 													from = ((IItem2)firstItem7).Text.ToString().Trim();
@@ -1451,7 +1451,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 											{
 												try
 												{
-													NotesItem firstItem8 = document2.GetFirstItem(Module1.cx<string>(112988360u));
+													NotesItem firstItem8 = document.GetFirstItem(Module1.cx<string>(112988360u));
 													if (((IItem2)firstItem8).Text != null)
 													{
 														from = ((IItem2)firstItem8).Text.ToString().Trim();
@@ -1468,7 +1468,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem9 = document2.GetFirstItem(Module1.cu<string>(299968504u));
+										NotesItem firstItem9 = document.GetFirstItem(Module1.cu<string>(299968504u));
 										if (firstItem9 != null && ((IItem2)firstItem9).Text != null)
 										{
 											sender = ((IItem2)firstItem9).Text;
@@ -1479,7 +1479,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem10 = document2.GetFirstItem(Module1.cy<string>(1789795184u));
+										NotesItem firstItem10 = document.GetFirstItem(Module1.cy<string>(1789795184u));
 										if (((IItem2)firstItem10).Text != null)
 										{
 											body = ((IItem2)firstItem10).Text.ToString().Trim();
@@ -1490,7 +1490,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									try
 									{
-										NotesItem firstItem11 = document2.GetFirstItem(Module1.cx<string>(281845813u));
+										NotesItem firstItem11 = document.GetFirstItem(Module1.cx<string>(281845813u));
 										if (firstItem11 != null && ((IItem2)firstItem11).Text != null)
 										{
 											dateText = ((IItem2)firstItem11).Text;
@@ -1501,7 +1501,7 @@ public partial class MainForm3 : System.Windows.Forms.Form
 									}
 									// The item list is read before the message is built, and
 									// drives the attachment scan below.
-									object[] documentItems = (object[])document2.Items;
+									object[] documentItems = (object[])document.Items;
 									MailMessage mailMessage = new MailMessage();
 									try
 									{
@@ -1645,9 +1645,9 @@ public partial class MainForm3 : System.Windows.Forms.Form
 								}
 							}
 						}
-						if (view2 != null)
+						if (view != null)
 						{
-							view2.Clear();
+							view.Clear();
 						}
 					}
 					catch
